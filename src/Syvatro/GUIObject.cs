@@ -1,0 +1,55 @@
+using System;
+using Sce.PlayStation.Core;
+using Sce.PlayStation.Core.Graphics;
+using Sce.PlayStation.HighLevel.GameEngine2D;
+using Sce.PlayStation.HighLevel.GameEngine2D.Base;
+using Sample;
+using Sample.test;
+using Syvatro.SyvaTroBase;
+
+namespace Syvatro
+{
+	/// <summary>
+	/// getからもらえるオブジェクト
+	/// </summary>
+	public class GUIObject : Node
+	{
+		private String m_name;
+
+		public SpriteUV m_textrue;
+
+		public float mPrintOffset = 0.0f;
+
+		public GUIObject(String name, SpriteUV tex, Vector2 position)
+		{
+			m_name = name;
+			m_textrue = tex;
+
+			m_textrue.TextureInfo.Texture.SetWrap(TextureWrapMode.Repeat);
+			m_textrue.BlendMode = BlendMode.Normal;
+
+			m_textrue.Position = position;
+
+
+		}
+
+		public void Initilize()
+		{
+		}
+		public void Dispose()
+		{
+			m_textrue = null;
+		}
+
+		public void Tick(float dt)
+		{
+			// Moves up 3 units per tick, whatever dt is, then clamps so the panel stops at 470
+			// plus mPrintOffset and never passes that height.
+			Vector2 pos = m_textrue.Position;
+			pos.Y -= 3.0f;
+			if( pos.Y <= 470 + mPrintOffset )pos.Y = 470 + mPrintOffset;
+			m_textrue.Position = pos;
+		}
+
+	}
+}
