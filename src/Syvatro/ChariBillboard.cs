@@ -5,7 +5,7 @@ using Sce.PlayStation.Core.Environment;   // SCE.PSE.Core.Component
 using Sce.PlayStation.HighLevel.GameEngine2D;   // SCE.PSE.Core.Component
 using Sce.PlayStation.HighLevel.GameEngine2D.Base;   // SCE.PSE.Core.Component
 
-using Sample.Game;
+using static Sample.Game;
 
 namespace Syvatro
 {

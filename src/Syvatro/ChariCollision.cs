@@ -9,6 +9,7 @@ using Sce.PlayStation.Core.Graphics;
 using Sce.PlayStation.Core.Audio;
 using Sce.PlayStation.Core.Input;
 using Sce.PlayStation.HighLevel.GameEngine2D.Base;
+using Math = System.Math;
 using Sce.PlayStation.HighLevel.GameEngine2D;
 using Sample;
 

@@ -2,7 +2,7 @@ using System;
 
 namespace Syvatro
 {
-	public class ChariConst {
+	public class ChariConst : ChariDefinition {
 		public enum CHARI_VEHICLE_TYPE_ENUM : int {
 			CHARI_VEHICLE_TYPE_NORMAL,	
 			CHARI_VEHICLE_TYPE_ROCKET,	

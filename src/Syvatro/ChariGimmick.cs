@@ -7,8 +7,8 @@ using Sce.PlayStation.HighLevel.GameEngine2D;
 using Sce.PlayStation.HighLevel.GameEngine2D.Base;
 
 using Sample;
-using Sample.Support;
-using Sample.Game;
+using static Sample.Support;
+using static Sample.Game;
 
 namespace Syvatro
 {

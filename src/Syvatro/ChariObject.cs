@@ -286,7 +286,11 @@ namespace Syvatro
 													 CHARI_OBJECT_TYPE_GIMMICK_QUICKSAND,
 													 CHARI_OBJECT_TYPE_GIMMICK_CABER,
 													 CHARI_OBJECT_TYPE_RAYCAST,
-													 CHARI_OBJECT_TYPE_MAX };
+													 CHARI_OBJECT_TYPE_MAX,
+													 // other names some objects use for the values above
+													 CHARI_OBJECT_TYPE_SIZE = CHARI_OBJECT_TYPE_MAX,
+													 CHARI_OBJECT_TYPE_GOAL = CHARI_OBJECT_TYPE_GIMMICK_GOAL,
+													 CHARI_OBJECT_TYPE_GIMMICK_ELECTORN_BEAM_CABER = CHARI_OBJECT_TYPE_GIMMICK_CABER };
 
 
         /// <summary>
@@ -840,6 +844,8 @@ namespace Syvatro
         }
 
         public void setType(int type) { mType = type; }
+        public void setType(CHARI_OBJECT_TYPE_ENUM type) { mType = (int)type; }
+        public static ChariComponent getRoot() { return ChariComponent.getRoot(); }
         public void setExecutionOrder(int executionOrder) { mExecutionOrder = executionOrder; }
         public void setTriggerOrder(int triggerOrder) { mTriggerOrder = triggerOrder; }
         public void setDrawOrder(int drawOrder) { mDrawOrder = drawOrder; }

@@ -7,6 +7,7 @@ using Sce.PlayStation.Core.Audio;
 using Sce.PlayStation.HighLevel.GameEngine2D;
 using Sce.PlayStation.HighLevel.GameEngine2D.Base;
 using System.Collections.Generic;
+using Math = Sce.PlayStation.HighLevel.GameEngine2D.Base.Math;
 namespace Syvatro {
 /// <summary>
 /// Single shared drawing surface. Game coordinates are a half-size screen doubled into a 960x544

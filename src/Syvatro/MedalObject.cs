@@ -5,8 +5,6 @@ using Sce.PlayStation.Core.Graphics;
 using Sce.PlayStation.HighLevel.GameEngine2D;
 using Sce.PlayStation.HighLevel.GameEngine2D.Base;
 using Sample;
-using Sample.test;
-using Syvatro.SyvaTroBase;
 
 namespace Syvatro
 {

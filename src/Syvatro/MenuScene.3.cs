@@ -14,33 +14,8 @@ namespace Syvatro{
 	/// Menu scene node that owns the menu sprites; each loader assumes its target lists are already
 	/// allocated and empty.
 	/// </summary>
-	public class MenuScene : Node
+	public partial class MenuScene : Node
 	{
-		private const int StageViews = 10;
-		// エフェクト用_アワードアイコンのグレースケールフィルター
-		private SpriteUV mspAwardFilter;
-		// テキストテクスチャを参照するリスト
-		public List<SpriteTile> mspTileList;
-		//アワードのテキストテクスチャを参照するリスト
-		public List<SpriteTile> mspTileAwardList;
-		//クラシックモードのテクスチャを参照するリスト
-		public List<SpriteTile> mspClassicTileList;
-		//オプションのテキストテクスチャを参照するリスト
-		public List<SpriteTile> messageTilList;
-		//テキストデータが格納されているリスト
-		public List<string> messageList;
-		//フォントDirectUIデータ
-		private List<DirectUIOffset> mDirectListfontX;
-		//フォントDirectUIデータ
-		private List<DirectUIOffset> mDirectListTile;
-		//アワードDirectUIデータ
-		private List<DirectUIOffset> mDirectAwardList;
-		// デバッグフォント用
-		private SpriteTile	mDebugTile;
-
-		// クラシックモードのゲージアニメーションのフラグ
-		private bool[] isClasscOpen;
-		
 		//クラシックモードのリソースを読み込む関数
 		public void ClassicLoad()
 		{

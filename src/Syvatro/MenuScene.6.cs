@@ -2,9 +2,7 @@ using Sce.PlayStation.Core;
 using Sce.PlayStation.Core.Graphics;
 using Sce.PlayStation.HighLevel.GameEngine2D;
 using Sample;
-using Sample.Framework;
-using Sample.Support;
-using Sample.Framework.scheduler;
+using static Sample.Support;
 using Sce.PlayStation.Core.Imaging;
 using Sce.PlayStation.Core.Input;
 using Sce.PlayStation.HighLevel.GameEngine2D.Base;
@@ -1035,20 +1033,6 @@ namespace Syvatro
             }
         }
 
-        /// <summary>
-        /// Screens of this menu. m_NowMode selects which branch of UpdateInput runs.
-        /// </summary>
-        public enum Mode
-        {
-            Mode_select,
-            Stage_select,
-            Part_select,
-            Grand_select,
-            Ranking_select,
-            Classic_select,
-            Award_select,
-            Credit_select,
-        };
 
 	}
 

@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using Sce.PlayStation.Core;
+using Sce.PlayStation.HighLevel.GameEngine2D;
+using Sce.PlayStation.HighLevel.GameEngine2D.Base;
+
+namespace Syvatro
+{
+	public class ChariGimmickMedal : ChariObject
+	{
+		public ChariGimmickMedal() { throw new NotImplementedException(); }
+	}
+}

@@ -1,0 +1,10 @@
+using System;
+using Sce.PlayStation.Core.Input;
+
+namespace Syvatro
+{
+	public class ChariMenkyo
+	{
+		public void Tick(float dt, GamePadData pad) { throw new NotImplementedException(); }
+	}
+}
