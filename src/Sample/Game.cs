@@ -1255,6 +1255,7 @@ namespace Sample
 			MainScene.gPos = Vector2.Zero;
 			MainScene.getRoot().mUpdate = null;
 			MainScene.getRoot().mPlayGrandPrixSkinID = -1;
+			MainScene.getRoot().m_getCoinList = 0;
 
       if (mChariTitle != null) mChariTitle.Delete();
       if (Instance.isGrandprix)

@@ -303,7 +303,7 @@ namespace Syvatro
             }
         }
 
-        public ChariObject onDupeWithOffset(Vector2 offset)
+        public override ChariObject onDupeWithOffset(ref Vector2 offset)
         {
             ChariBillboard pBb = new ChariBillboard();
             pBb.setBillboardPoints(getBlockList(), offset, mTexIndex);

@@ -499,7 +499,7 @@ namespace Syvatro
 
 							if (mPrevTargetY > prevCamPosY)
 							{
-								prevDiff 	= mPrevTargetY - camPosY;
+								prevDiff 	= mPrevTargetY - prevCamPosY;
 								prevMargin 	= 3f;
 							}
 							else if (mPrevTargetY < prevCamPosY)
@@ -510,7 +510,7 @@ namespace Syvatro
 							
 							float prevSpeed  	= mPrevSpeed * velocityRatio;
 							float prevDivisor  	= (prevDiff > (16.666666f - prevMargin)) ? prevMargin : (16.666666f - prevDiff);
-							prevCamPosY 		+= ((mTargetY - prevCamPosY) / prevDivisor) * prevSpeed * 0.025f;
+							prevCamPosY 		+= ((mPrevTargetY - prevCamPosY) / prevDivisor) * prevSpeed * 0.025f;
 							// The blend weight steps 3/4, 2/4, 1/4 over the frames after a change.
 							// The pass where the counter reaches 0 is skipped, so the new motion
 							// takes over fully.

@@ -214,9 +214,9 @@ namespace Syvatro
 		private void onTriggerStay(OneBlock oneBlock, ChariVehicle pVehicle)
 		{
 			Vector2 vehiclePos = pVehicle.getCenterPos();
-            // Bottom is centre Y plus the radius, so larger Y is lower; the crash test compares
+            // Bottom is centre Y minus the radius, as Y grows upward; the crash test compares
             // against the top edge minus sDeep.
-            float vehicleBottom = vehiclePos.Y + ChariVehicle.sColliderRadius;
+            float vehicleBottom = vehiclePos.Y - ChariVehicle.sColliderRadius;
 			float woodTopPos = oneBlock.mPos.Y + oneBlock.mHalfScale.Y;
 			float deepPos = woodTopPos - sDeep;
 			
@@ -237,15 +237,15 @@ namespace Syvatro
 				Vector2 vehicleVel = pVehicle.getVelocity();
 				if(vehicleVel.Y < 0)
 				{
-					// Upward velocity is clamped to exactly sPower, so any higher jump speed is
-					// cut to 2 while inside the sand.
+					// A fall is slowed to exactly sPower, so the vehicle sinks slowly into the
+					// sand.
 					vehicleVel.Y = -sPower;
 					pVehicle.setVelocity(vehicleVel);
 				}
 				else
 				{
-					// Downward or zero velocity keeps 75% each collision pass, so a fall of 8
-					// becomes 6, then 4.5, easing the sink.
+					// Upward or zero velocity keeps 75% each collision pass, so a jump speed of 8
+					// becomes 6, then 4.5, while inside the sand.
 					vehicleVel.Y *= 0.75f;
 					pVehicle.setVelocity(vehicleVel);
 				}

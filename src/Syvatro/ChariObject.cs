@@ -249,6 +249,7 @@ namespace Syvatro
 													 "CHARI_OBJECT_TYPE_GIMMICK_BIRD",
 													 "CHARI_OBJECT_TYPE_GIMMICK_QUICKSAND",
 													 "CHARI_OBJECT_TYPE_GIMMICK_CABER",
+													 "CHARI_OBJECT_TYPE_RAYCAST",
 													 "CHARI_OBJECT_TYPE_MAX"};
         // オブジェクトタイプ定義
         public enum CHARI_OBJECT_TYPE_ENUM {

@@ -659,10 +659,10 @@ public Boolean raycastUpDownFrailBlock(Sce.PlayStation.Core.Vector2 origin
             for (int ii = 0; ii < sizeVec3; ++ii) {
                 float orgX = cliffVec3List[ii].X;
                 if (left_x <= orgX && orgX <= right_x) {
-                    // Each cliff point packs a vertical wall column: X, bottom Y in Y and top Y in
+                    // Each cliff point packs a vertical wall column: X, top Y in Y and bottom Y in
                     // Z. Columns with the bottom above the top are ignored.
-                    float orgMinY = cliffVec3List[ii].Y;
-                    float orgMaxY = cliffVec3List[ii].Z;
+                    float orgMinY = cliffVec3List[ii].Z;
+                    float orgMaxY = cliffVec3List[ii].Y;
                     if (orgMinY > orgMaxY) continue;
 
                     if (orgMinY <= posY && posY <= orgMaxY) {
@@ -1115,7 +1115,7 @@ private bool getOutsideCaberPoint(ref Sce.PlayStation.Core.Vector2 point) {
         float cymax = center.Y + radius;
 
         float minY = Math.Min(prevcymin, cymin);
-        float maxY = Math.Min(prevcymax, cymax);
+        float maxY = Math.Max(prevcymax, cymax);
 
          List<ChariObject> listChariCliff = mpChariComponent.getTypedList(
             ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_CLIFF);
@@ -1135,14 +1135,14 @@ private bool getOutsideCaberPoint(ref Sce.PlayStation.Core.Vector2 point) {
                      // Only columns that lie right of the previous center and within reach of the
                      // current right edge count. A wall the rider was already past is ignored.
                      if (prevcxmax < fX && prevcxmin <= fX && fX <= cxmax) {
-                         float fMinY = cliffVec3List[i].Y;
-                         float fMaxY = cliffVec3List[i].Z;
+                         float fMinY = cliffVec3List[i].Z;
+                         float fMaxY = cliffVec3List[i].Y;
                          if (fMinY > fMaxY) continue;
 
                          // The column's vertical extent must overlap the band combined from the
                          // previous and current circles.
                          if (fMinY <= maxY && minY <= fMaxY ) {
-                             ChariConst.WALL_HIT_MODE hitModeWork = wallCollisionCheck(prevCenter, center, fX, fMinY, fMaxY, radius);
+                             ChariConst.WALL_HIT_MODE hitModeWork = wallCollisionCheck(prevCenter, ref center, fX, fMinY, fMaxY, radius);
                             if (hitModeWork != ChariConst.WALL_HIT_MODE.WALL_HIT_MODE_NONE) {
                                 // When several columns hit, the mode of the last one examined is
                                 // returned.
@@ -1153,7 +1153,7 @@ private bool getOutsideCaberPoint(ref Sce.PlayStation.Core.Vector2 point) {
                                 cymax = center.Y + radius;
 
                                 minY = Math.Min(prevcymin, cymin);
-                                maxY = Math.Min(prevcymax, cymax);
+                                maxY = Math.Max(prevcymax, cymax);
 
                             }
                          }
@@ -1183,7 +1183,7 @@ private bool getOutsideCaberPoint(ref Sce.PlayStation.Core.Vector2 point) {
 			       	float fPosYMax = pOneBlock.mWork.Y + pOneBlock.mHalfScale.Y;
 
 	    			if (fPosYMin <= maxY && minY <= fPosYMax) {
-	                    ChariConst.WALL_HIT_MODE hitModeWork = wallCollisionCheck(prevCenter, center, fPosX, fPosYMin, fPosYMax, radius);
+	                    ChariConst.WALL_HIT_MODE hitModeWork = wallCollisionCheck(prevCenter, ref center, fPosX, fPosYMin, fPosYMax, radius);
 	                    if (hitModeWork != ChariConst.WALL_HIT_MODE.WALL_HIT_MODE_NONE) {
 	                        hitMode = hitModeWork;
                             
@@ -1192,7 +1192,7 @@ private bool getOutsideCaberPoint(ref Sce.PlayStation.Core.Vector2 point) {
                             cymax = center.Y + radius;
 
                             minY = Math.Min(prevcymin, cymin);
-                            maxY = Math.Min(prevcymax, cymax);
+                            maxY = Math.Max(prevcymax, cymax);
 	                    }
 	                }
                 }
@@ -1214,7 +1214,7 @@ private bool getOutsideCaberPoint(ref Sce.PlayStation.Core.Vector2 point) {
     /// and DOWN the bottom end y0. The order of the tests depends on the sign of cxMove, so the end
     /// on the moving side wins when more than one test passes. Assumes y0 &lt;= y1.
     /// </summary>
-    ChariConst.WALL_HIT_MODE wallCollisionCheck(Sce.PlayStation.Core.Vector2 prevCenter, Sce.PlayStation.Core.Vector2 centerWork, float x0, float y0, float y1, float radius) {
+    ChariConst.WALL_HIT_MODE wallCollisionCheck(Sce.PlayStation.Core.Vector2 prevCenter, ref Sce.PlayStation.Core.Vector2 centerWork, float x0, float y0, float y1, float radius) {
         ChariConst.WALL_HIT_MODE hitMode = ChariConst.WALL_HIT_MODE.WALL_HIT_MODE_NONE;
 
         float cxMove = centerWork.Y - prevCenter.Y;

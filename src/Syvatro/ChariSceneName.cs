@@ -57,10 +57,9 @@ namespace Syvatro
 
 
         /// <summary>
-        /// This method takes no offset, so it does not override the base onDupeWithOffset(ref
-        /// Vector2).
+        /// The copy keeps the name; the offset does not apply to it.
         /// </summary>
-        public ChariObject onDupeWithOffset()
+        public override ChariObject onDupeWithOffset(ref Vector2 offset)
         {
             ChariSceneName pSceneName = new ChariSceneName();
             pSceneName.setSceneName(mSceneName);

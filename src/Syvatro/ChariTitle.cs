@@ -102,6 +102,9 @@ namespace Syvatro
 				xmlName = mChariConst.getCourseName(stageNo, MainScene.getRoot().m_NowStage % 10, true);
 			}
                
+			MainScene.getRoot().mSelectedCountry = MainScene.getRoot().m_NowStage / 10;
+			MainScene.getRoot().mSelectedArea = MainScene.getRoot().m_NowStage % 10;
+
 			//グランプリではないなら
 			if(!Sample.Game.Instance.isGrandprix)
 			{
