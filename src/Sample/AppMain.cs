@@ -154,6 +154,7 @@ namespace Sample
 			debugString.Clear();
 			FPS ();
 			GamePadData pad = GamePad.GetData (0);
+			Syvatro.UserInput.Update (pad);
 			long basicTicks;
 			basicTicks = AppMain.Watch.ElapsedMilliseconds;
 			Director.Instance.Update ();
@@ -194,17 +195,16 @@ namespace Sample
 			long now = _stopwatch.ElapsedTicks;
 			_counter		++;
 
-			// The window is measured in Stopwatch ticks and closes after at least 1000 ticks. For
-			// example, 30 frames over 1500 ticks gives 30 / 1.5 = 20.
-			if (1000 <= now - _before_time) {
-				float measureTime = (now - _before_time) / 1000.0f;
+			// The window closes after at least 0.1 ms, so in practice every frame, whatever the
+			// Stopwatch frequency. For example, 1 frame over 20 ms gives 50 frames per second.
+			if (System.Diagnostics.Stopwatch.Frequency / 10000 <= now - _before_time) {
+				float measureTime = (now - _before_time) / (float)System.Diagnostics.Stopwatch.Frequency;
 				_fpsPrint = (float)_counter / measureTime;
 
 				_before_time = now;
 				_counter = 0f;
 
-				// The rate is stored scaled by 10000, so 20 becomes 200000.
-				Game.Instance.sGameFps = (int)(_fpsPrint * 10000);
+				Game.Instance.sGameFps = (int)_fpsPrint;
 			}
 		}
 	}
