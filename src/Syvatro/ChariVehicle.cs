@@ -188,11 +188,13 @@ namespace Syvatro
 				mVelocity.Y = Math.Max(mVelocity.Y - sGravity * s_fixedDeltaTime, -sMaxFallVelocity);
 			}
 			float prevY = mPos.Y;
-			mPos += mVelocity * s_fixedDeltaTime;
+			mPos.Y += mVelocity.Y * s_fixedDeltaTime;
 
-			// walls
+			// walls, met by the horizontal part of the move
+			Vector2 from = getCenterPos();
+			mPos.X += mVelocity.X * s_fixedDeltaTime;
 			Vector2 pushed = getCenterPos();
-			WALL_HIT_MODE mode = mpRaycast.checkWallCircle(getCenterPos(), sColliderRadius, ref pushed, mPrevCenter);
+			WALL_HIT_MODE mode = mpRaycast.checkWallCircle(getCenterPos(), sColliderRadius, ref pushed, from);
 			if (mode != WALL_HIT_MODE.WALL_HIT_MODE_NONE) {
 				mPos = pushed - new Vector2(0, sColliderRadius);
 				if (mode == WALL_HIT_MODE.WALL_HIT_MODE_LEFT) mVelocity.X = 0;

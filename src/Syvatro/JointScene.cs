@@ -136,7 +136,7 @@ namespace Syvatro
 					Support.MusicSystem.Instance.PlayNoClobber(ChariTheme.ChariThemeBgmName[ChariCourseDefinition.getThemeStatic()]);
 				}
 			}
-			if (++mCounter == sCountdownFrames * (ChariConst.s_countdownMax + 1)) {
+			if (++mCounter == sCountdownFrames * ChariConst.s_countdownMax) {
 				Game.Instance.GameJointOut();
 			}
 		}
