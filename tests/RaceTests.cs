@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using Sample;
+using Sce.PlayStation.Core;
 using Sce.PlayStation.HighLevel.GameEngine2D;
 using Syvatro;
 using Xunit;
@@ -103,5 +105,80 @@ public class RaceTests : IDisposable
 		Assert.Equal(x, Rider.getPos().X);
 		Assert.Contains("scene: NoCleanupScene MenuScene", GameDriver.Run("Down", "wait 1", "Down", "wait 1", "Circle", "wait 5"));
 		WaitForSave();
+	}
+
+	/// <summary>A course of the given objects with its rider, started without a countdown.</summary>
+	static ChariComponent Course(params ChariObject[] objects)
+	{
+		GameDriver.Start("wait 1");
+		FenlerenUserData.getData().initialize(0);
+		ChariComponent root = new ChariComponent();
+		root.initialize();
+		foreach (ChariObject obj in new ChariObject[] { new ChariGameManager(), new ChariRaycast(), new ChariVehicle(), new ChariCamera() })
+			root.addChild(obj, true);
+		foreach (ChariObject obj in objects)
+			root.addChild(obj, true);
+		MainScene.getRoot().isScrollstop = false;
+		return root;
+	}
+
+	static T Make<T>(T obj, System.Action<T> set) { set(obj); return obj; }
+
+	static void Frames(ChariComponent root, int n)
+	{
+		while (n-- > 0) root.updateFrame();
+	}
+
+	[Fact]
+	public void TheRiderLandsOnAFloorBelowStopsAtAWallAndTakesAMedalOnce()
+	{
+		ChariComponent root = Course(
+			Make(new ChariFloor(), f => f.setFloorPoints(new List<float> { -20, 10, 10, 10 }, 0, 0, 0)),
+			Make(new ChariFloor(), f => f.setFloorPoints(new List<float> { 10, 0, 60, 0 }, 0, 0, 0)),
+			Make(new ChariCliff(), c => c.setCliffPoints(new List<float> { 50, 8, -5 })),
+			Make(new ChariGimmickMedal(), m => m.setGimmickMedalPoints(new List<float> { 46, 3, 1 })));
+		Frames(root, 150);
+		Assert.Equal(new Vector2(47, 0), Rider.getPos());
+		Assert.False(Rider.isMiss());
+		Assert.Equal(2, MainScene.getRoot().m_getCoinList);
+		Assert.Single(MainScene.getRoot().m_guiList);
+	}
+
+	[Fact]
+	public void AFallBelowTheDeadlineEndsTheRunAndShowsTheFailScreen()
+	{
+		ChariComponent root = Course(Make(new ChariFloor(), f => f.setFloorPoints(new List<float> { -20, 0, 20, 0 }, 0, 0, 0)));
+		ChariGameManager manager = (ChariGameManager)root.getTypedFirstObject(ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GAME_MANAGER);
+		for (int n = 0; n < 300 && !manager.IsGameover(); n++)
+			root.updateFrame();
+		Assert.True(Rider.isMiss());
+		Assert.InRange(Rider.getPos().Y, -110, -100);
+		Assert.Equal(1u, FenlerenUserData.getData().mGameData.mNumberOfFailed);
+		Frames(root, 119);
+		Assert.Equal(JointScene.JOINT_MODE.COUNTDOWN, MainScene.mJoint.mNowType);
+		Frames(root, 1);
+		Assert.Equal(JointScene.JOINT_MODE.FAILD, MainScene.mJoint.mNowType);
+	}
+
+	[Fact]
+	public void TheLoaderTurnsAStageFileIntoItsObjects()
+	{
+		ChariComponent root = new ChariComponent();
+		root.initialize();
+		new ChariObjectUtil().initializeChariComponentGimmickFromXml(ref root, "stage/01Paris_1-4.xml", 0);
+		Assert.Equal(new[] { "Texture01ParisRoad01SideSkin" }, ChariSkinTexture.getSideSkinNameListStatic());
+		Assert.Equal(new[] { "Texture01ParisBillboard01" }, ChariSkinTexture.getBillboardNameListStatic());
+		Assert.Equal(1, ChariCourseDefinition.getThemeStatic());
+		List<ChariObject> floors = root.getTypedList(ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_FLOOR);
+		Assert.Equal(3, floors.Count);
+		Assert.Equal(new[] { new Vector2(175, 0), new Vector2(300, 0), new Vector2(300, 8), new Vector2(470, 8) }, ((ChariFloor)floors[1]).getPointList());
+		Assert.Equal(new Vector3(300, 8, -10), ((ChariCliff)root.getTypedFirstObject(ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_CLIFF)).getPointList()[0]);
+		Assert.Equal(new Vector2(440, 520), ((ChariBookmark)root.getTypedFirstObject(ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_BOOKMARK)).getBookmark()[0]);
+		float x = 0, y = 0, rot = 1;
+		((ChariGimmickGoal)root.getTypedFirstObject(ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_GOAL)).getPosAndRot(ref x, ref y, ref rot);
+		Assert.Equal((650f, 8f, 0f), (x, y, rot));
+		foreach (var type in new[] { ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_MEDAL, ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_QUICKSAND,
+			ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_BLOCK_CONTAINER, ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_BILLBOARD, ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_SCENE_NAME })
+			Assert.Single(root.getTypedList(type));
 	}
 }
