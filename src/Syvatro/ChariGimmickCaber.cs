@@ -276,7 +276,8 @@ namespace Syvatro
         {
             ////// get window
             mWindowMinX = mpCamera.getWindowMinX();
-            mWindowMinY = mpCamera.getWindowMinY();
+            // The camera keeps the window's lower edge as its max Y (the floors cull against it).
+            mWindowMinY = mpCamera.getWindowMaxY();
 
             ////// set counter
             mUpdateCounter = (uint)ChariComponent.getRoot().getUpdateCounter();

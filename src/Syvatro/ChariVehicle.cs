@@ -74,11 +74,12 @@ namespace Syvatro
 		public void setVelocity(Vector2 velocity) { mVelocity = velocity; }
 
 		/// <summary>
-		/// The swamp's slowed velocity; the rider does not speed up again in the next update.
+		/// The swamp's slowed velocity, down to a quarter of the normal one; the rider does not
+		/// speed up again in the next update.
 		/// </summary>
 		public void setVelocityBySwamp(Vector2 velocity)
 		{
-			mVelocity = velocity;
+			mVelocity = new Vector2(Math.Max(velocity.X, sNormalVelocityX * 0.25f), velocity.Y);
 			mSwamp = true;
 		}
 
