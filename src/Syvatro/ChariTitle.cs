@@ -102,6 +102,10 @@ namespace Syvatro
 				xmlName = mChariConst.getCourseName(stageNo, MainScene.getRoot().m_NowStage % 10, true);
 			}
                
+			MainScene.getRoot().mSelectedCountry = MainScene.getRoot().m_NowStage / 10;
+			MainScene.getRoot().mSelectedArea = MainScene.getRoot().m_NowStage % 10;
+			MainScene.getRoot().mSelectedIsExtraStage = MainScene.getRoot().m_NowStage / 10 > 10;
+
 			//グランプリではないなら
 			if(!Sample.Game.Instance.isGrandprix)
 			{
