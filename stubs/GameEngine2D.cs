@@ -144,6 +144,9 @@ namespace Sce.PlayStation.HighLevel.GameEngine2D
 		}
 
 		// Runs a snapshot: tasks scheduled meanwhile start next frame, tasks unscheduled meanwhile are skipped.
+		// A new Director starts with no tasks, as a new run of the program would.
+		internal void Clear() { entries.Clear(); }
+
 		internal void Update(float dt)
 		{
 			foreach (Entry e in entries.ToArray())
@@ -171,6 +174,7 @@ namespace Sce.PlayStation.HighLevel.GameEngine2D
 		public static void Initialize(int sprites, int vertices, GraphicsContext context)
 		{
 			Instance = new Director(context);
+			Scheduler.Instance.Clear();
 		}
 
 		public void RunWithScene(Scene scene, bool manualLoop) { ReplaceScene(scene); }

@@ -8,22 +8,8 @@ using Sce.PlayStation.HighLevel.GameEngine2D;
 using Syvatro;
 using Xunit;
 
-public class RaceTests : IDisposable
+public class RaceTests
 {
-	/// <summary>Stops the tasks a game started by an earlier test left scheduled, so they see no input.</summary>
-	public RaceTests()
-	{
-		Game game = Game.Instance;
-		if (game == null) return;
-		Scheduler.Instance.Unschedule(game.OptionScene2, game.MenuTask);
-		Scheduler.Instance.Unschedule(game.GameScene, game.GameTask);
-	}
-
-	public void Dispose()
-	{
-		new RaceTests();
-	}
-
 	static ChariVehicle Rider { get { return (ChariVehicle)ChariComponent.getRoot().getTypedFirstObject(ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_VEHICLE); } }
 
 	static void WaitForSave()
