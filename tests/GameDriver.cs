@@ -19,6 +19,9 @@ public static class GameDriver
 		Console.SetOut(output);
 		GamePad.SetInput(new StringReader(""));
 		AppMain.Initialize();
+		// The texture lists are static: a race of an earlier game in this process left them full.
+		Game.CreateRenderer();
+		Game.DisposeGameRenderer();
 		return Run(lines);
 	}
 

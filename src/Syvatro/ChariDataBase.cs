@@ -483,7 +483,7 @@ namespace Syvatro
 
 	public class ChariDataBlock : ChariDataBase {
 		public ChariDataBlock() {
-			setType((int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOOR );
+			setType((int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_BLOCK );
 			sConstructCount++;
 		}
 		public override void Dispose() {

@@ -6,8 +6,119 @@ using Sce.PlayStation.HighLevel.GameEngine2D.Base;
 
 namespace Syvatro
 {
+	/// <summary>
+	/// Cannons standing on the course, each (X, Y, angle in degrees, power) with X, Y the middle of
+	/// its foot and the angle counter-clockwise from the course's forward direction. A rider who
+	/// reaches one gets in (SE308) and is held there for sHoldFrames updates; then the cannon fires
+	/// (SE309) and the rider flies off at the power's speed along the angle. Each cannon fires once.
+	/// </summary>
 	public class ChariGimmickCannon : ChariObject
 	{
-		public ChariGimmickCannon() { throw new NotImplementedException(); }
+		const float sHalfSize = 4.0f;
+		const int sHoldFrames = 20;
+
+		public class OneBlock
+		{
+			public Vector2 mPos;
+			public float mAngle;
+			public float mPower;
+			public int mFlags;
+			public int mTimer;
+		}
+		List<OneBlock> mBlockList = new List<OneBlock>();
+		ChariVehicle mpPlayer;
+		ChariCamera mpCamera;
+		SpriteUV mSprite;
+		ChariDrawObject mDrawObject;
+
+		public ChariGimmickCannon()
+		{
+			setType(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_CANNON);
+			setExecutionOrder((int)_COE_.CHARI_OBJECT_EXEC_GIMMICK_CANNON);
+			setTriggerOrder((int)_COT_.CHARI_OBJECT_TRIG_GIMMICK_CANNON);
+			setDrawOrder((int)_COD_.CHARI_OBJECT_DRAW_GIMMICK_CANNON);
+			setDrawLowerOrder((int)_CODD_.CHARI_OBJECT_DLOW_GIMMICK_CANNON);
+			setDrawTextOrder((int)_COD_DT_.CHARI_OBJECT_DTXT_GIMMICK_CANNON);
+		}
+
+		public void setGimmickCannonPoints(List<float> points)
+		{
+			for (int i = 0; i + 3 < points.Count; i += 4) {
+				mBlockList.Add(new OneBlock { mPos = new Vector2(points[i], points[i + 1]), mAngle = points[i + 2], mPower = points[i + 3], mFlags = GimmickFlagsActive });
+			}
+		}
+
+		public override void onInitialize()
+		{
+			mpPlayer = (ChariVehicle)getRoot().getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_VEHICLE);
+			mpCamera = (ChariCamera)getRoot().getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_CAMERA);
+			mSprite = new SpriteUV();
+			mDrawObject = new ChariDrawObject("cannon", mSprite, mSprite.Position, getDrawOrder());
+			MainScene.getRoot().m_stageList.Add(mDrawObject);
+			MainScene.getRoot().m_stageList.Sort((x, y) => x.mOrder - y.mOrder);
+			mDrawObject.mDrawUpdate += draw;
+		}
+
+		public override void onFinalize()
+		{
+			if (mDrawObject != null) {
+				MainScene.getRoot().m_stageList.Remove(mDrawObject);
+				mDrawObject.mDrawUpdate -= draw;
+				mDrawObject.Dispose();
+				mDrawObject = null;
+			}
+		}
+
+		/// <summary>
+		/// Waiting (GimmickFlagsActive), holding the rider (GimmickFlagsAfterEffect), fired
+		/// (GimmickFlagsLaunched).
+		/// </summary>
+		public override void onCheckCollision()
+		{
+			if (mpPlayer.isMiss()) return;
+			Vector2 pos = mpPlayer.getPos();
+			foreach (OneBlock ob in mBlockList) {
+				if (ob.mFlags == GimmickFlagsActive && FMath.Abs(pos.X - ob.mPos.X) <= sHalfSize && FMath.Abs(pos.Y - ob.mPos.Y) <= sHalfSize) {
+					ob.mFlags = GimmickFlagsAfterEffect;
+					ob.mTimer = sHoldFrames;
+					Sample.Support.SoundSystem.Instance.Play("SoundSE308.wav");
+				}
+				if (ob.mFlags != GimmickFlagsAfterEffect) continue;
+				if (--ob.mTimer > 0) {
+					mpPlayer.setVelocity(Vector2.Zero);
+				} else {
+					float angle = ob.mAngle * ChariMath.DEGREE_RADIAN_RATE;
+					mpPlayer.setVelocity(new Vector2(MathF.Cos(angle), MathF.Sin(angle)) * ob.mPower);
+					ob.mFlags = GimmickFlagsLaunched;
+					Sample.Support.SoundSystem.Instance.Play("SoundSE309.wav");
+				}
+			}
+		}
+
+		/// <summary>
+		/// The barrel turned by its angle about its middle.
+		/// </summary>
+		public override void onDraw()
+		{
+			Vector2[] uv = { new Vector2(1, 1), new Vector2(0, 1), new Vector2(0, 0), new Vector2(1, 0) };
+			foreach (OneBlock ob in mBlockList) {
+				if (ob.mPos.X + sHalfSize < mpCamera.getWindowMinX() || ob.mPos.X - sHalfSize > mpCamera.getWindowMaxX()) continue;
+				Matrix3 mtx = mpCamera.getWorldToWindowMtx() * ChariMath.Mtx23MultTranslate(ob.mPos + new Vector2(0, sHalfSize), ChariMath.Mtx23RotFIdx(ob.mAngle * -0.7111111f));
+				Vector2[] quad = new Vector2[4];
+				for (int i = 0; i < 4; i++) {
+					quad[i] = ChariMath.Vec2Transform(mtx, new Vector2(i == 0 || i == 3 ? sHalfSize : -sHalfSize, i < 2 ? sHalfSize : -sHalfSize));
+				}
+				Sample.Game.Renderer.DrawRequestRT_LT_LB_RB(141, quad, uv, -1.0f, sNormalDrawOffsetCannon * sDrawOffsetScale, false);
+			}
+		}
+
+		public override ChariObject onDupeWithOffset(ref Vector2 offset)
+		{
+			ChariGimmickCannon self = new ChariGimmickCannon();
+			foreach (OneBlock ob in mBlockList) {
+				self.mBlockList.Add(new OneBlock { mPos = ob.mPos + offset, mAngle = ob.mAngle, mPower = ob.mPower, mFlags = GimmickFlagsActive });
+			}
+			return self;
+		}
 	}
 }

@@ -17,7 +17,8 @@ namespace Syvatro
 	/// SIDE, TOP, TEXTURE ... as integers, POSZ as a float, FLOATn as n comma-separated floats,
 	/// FLOATnARRAY as a list of FLOATn, STRING as text, and SIDE_SKIN, TOP_SKIN and
 	/// BILLBOARD_TEXTURE as lists of STRING. Each object gets the floats of its first float array
-	/// (or single FLOATn) through its own setter.
+	/// (or single FLOATn) through its own setter; the falling, frail, moving and sine-moving blocks
+	/// keep that array inside their data record (BLOCK, MOVING_BLOCK, SIN_MOVING_BLOCK).
 	/// </summary>
 	public class ChariObjectUtil
 	{
@@ -100,7 +101,8 @@ namespace Syvatro
 
 		static ChariObject build(OT type, ChariDataBase data, ChariCourseParts parts)
 		{
-			List<float> f = floats(data);
+			ChariDataBase record = data.getTypedData((int)DT.CHARI_DATA_TYPE_BLOCK) ?? data.getTypedData((int)DT.CHARI_DATA_TYPE_MOVING_BLOCK) ?? data.getTypedData((int)DT.CHARI_DATA_TYPE_SIN_MOVING_BLOCK);
+			List<float> f = floats(record ?? data);
 			if (type == OT.CHARI_OBJECT_TYPE_COURSE_PARTS) {
 				if (parts != null) {
 					List<Vector2> info = new List<Vector2>();
@@ -171,6 +173,36 @@ namespace Syvatro
 				break;
 			case OT.CHARI_OBJECT_TYPE_GIMMICK_CABER:
 				((ChariGimmickCaber)obj).setGimmickCaberPoints(f);
+				break;
+			case OT.CHARI_OBJECT_TYPE_GIMMICK_FALLING_BLOCK:
+				((ChariGimmickFallingBlock)obj).setGimmickFallingBlockPoints(f);
+				break;
+			case OT.CHARI_OBJECT_TYPE_GIMMICK_FRAIL_BLOCK:
+				((ChariGimmickFrailBlock)obj).setGimmickFrailBlockPoints(f);
+				break;
+			case OT.CHARI_OBJECT_TYPE_GIMMICK_SIN_MOVING_BLOCK:
+				((ChariGimmickSinMovingBlock)obj).setGimmickSinMovingBlockPoints(f);
+				break;
+			case OT.CHARI_OBJECT_TYPE_GIMMICK_MOVING_BLOCK:
+				((ChariGimmickMovingBlock)obj).setGimmickMovingBlockPoints(f);
+				break;
+			case OT.CHARI_OBJECT_TYPE_GIMMICK_TRAMPOLINE:
+				((ChariGimmickTrampoline)obj).setGimmickTrampolinePoints(f);
+				break;
+			case OT.CHARI_OBJECT_TYPE_GIMMICK_FAN:
+				((ChariGimmickFan)obj).setGimmickFanPoints(f);
+				break;
+			case OT.CHARI_OBJECT_TYPE_GIMMICK_CANNON:
+				((ChariGimmickCannon)obj).setGimmickCannonPoints(f);
+				break;
+			case OT.CHARI_OBJECT_TYPE_GIMMICK_NEEDLE:
+				((ChariGimmickNeedle)obj).setGimmickNeedlePoints(f);
+				break;
+			case OT.CHARI_OBJECT_TYPE_GIMMICK_BIRD:
+				((ChariGimmickBird)obj).setGimmickBirdPoints(f);
+				break;
+			case OT.CHARI_OBJECT_TYPE_GIMMICK_VEHICLE:
+				((ChariGimmickVehicle)obj).setGimmickVehiclePoints(f);
 				break;
 			}
 			return obj;

@@ -13,7 +13,8 @@ namespace Syvatro
 	/// in units per second and one update is s_fixedDeltaTime long. The player runs at the stage
 	/// velocity once the countdown is over, jumps with Circle (a second jump in the air), lands on
 	/// floors, bridges and blocks, is held back by walls and stopped by ceilings, all through
-	/// ChariRaycast.
+	/// ChariRaycast. On an item bike (mVehicleType, set by ChariGimmickVehicle) it runs twice as
+	/// fast (rocket), jumps as often as the player likes (propeller) or sinks slowly (glider).
 	/// </summary>
 	public class ChariVehicle : ChariObject
 	{
@@ -30,6 +31,8 @@ namespace Syvatro
 		const float sGravity = 200.0f;
 		const float sJumpVelocity = 100.0f;
 		const float sMaxFallVelocity = 150.0f;
+		const float sGliderFallVelocity = 20.0f;
+		const float sRocketVelocityRatio = 2.0f;
 		const float sAcceleration = 1.0f;
 		const float sStepUp = 1.5f;
 		const float sSnap = 2.0f;
@@ -180,13 +183,16 @@ namespace Syvatro
 				float target = getTargetVelocity();
 				if (mSwamp) mSwamp = false;
 				else if (mVelocity.X < target) mVelocity.X = Math.Min(target, mVelocity.X + sAcceleration);
-				if (mVelocity.X > target) mVelocity.X = target;
-				if (mRivalInfo == null && UserInput.Circle.Press && mJumpCount < sMaxJumpCount) jump();
+				// a rider thrown off the ground (by a cannon) keeps its speed until it lands
+				if (mVelocity.X > target && mOnGround && mVelocity.Y <= 0) mVelocity.X = target;
+				// the propeller bike jumps as often as the rider likes
+				if (mRivalInfo == null && UserInput.Circle.Press && (mJumpCount < sMaxJumpCount || mVehicleType == CHARI_VEHICLE_TYPE_ENUM.CHARI_VEHICLE_TYPE_PROPELLER)) jump();
 			} else {
 				mVelocity.X = 0;
 			}
 			if (!mOnGround) {
-				mVelocity.Y = Math.Max(mVelocity.Y - sGravity * s_fixedDeltaTime, -sMaxFallVelocity);
+				// the glider sinks slowly
+				mVelocity.Y = Math.Max(mVelocity.Y - sGravity * s_fixedDeltaTime, mVehicleType == CHARI_VEHICLE_TYPE_ENUM.CHARI_VEHICLE_TYPE_GLIDER ? -sGliderFallVelocity : -sMaxFallVelocity);
 			}
 			float prevY = mPos.Y;
 			mPos.Y += mVelocity.Y * s_fixedDeltaTime;
@@ -239,7 +245,7 @@ namespace Syvatro
 
 		float getTargetVelocity()
 		{
-			if (mRivalInfo == null) return mpGameManager.GetStageVelocity(sNormalVelocityX);
+			if (mRivalInfo == null) return mpGameManager.GetStageVelocity(sNormalVelocityX) * (mVehicleType == CHARI_VEHICLE_TYPE_ENUM.CHARI_VEHICLE_TYPE_ROCKET ? sRocketVelocityRatio : 1.0f);
 			// The rival keeps close to the player: fast while behind, slow when far ahead.
 			float playerX = mpPlayer.getPos().X;
 			if (mPos.X < playerX - 10.0f) return mRivalInfo.mMaximumVelocity;
