@@ -1262,6 +1262,7 @@ namespace Sample
       {
         mChariGrandprix.Delete();
         mChariGrandprix = null;
+        isGrandprix = false;
       }
 
       // Menu textures are recreated before the game renderer is freed.

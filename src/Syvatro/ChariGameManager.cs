@@ -25,6 +25,7 @@ namespace Syvatro
 		bool mGameover;
 		int mGameoverType;
 		int mGameoverCounter;
+		int mFinalScore;
 		int mState;
 		float mStartX;
 		ChariVehicle mpPlayer;
@@ -44,10 +45,11 @@ namespace Syvatro
 
 		/// <summary>
 		/// The distance ridden since the start times the course's score ratio, from the moment the
-		/// score is enabled.
+		/// score is enabled; it stays at its last value once the run is over.
 		/// </summary>
 		public int GetScore()
 		{
+			if (mGameover) return mFinalScore;
 			if (!mScoreEnabled) return 0;
 			float score = (mpPlayer.getPos().X - mStartX) * getDefinition().mScoreRatio;
 			return (int)Math.Min(Math.Max(score, 0.0f), sInplayMaxScore);
@@ -96,12 +98,13 @@ namespace Syvatro
 		public void Gameover(int type)
 		{
 			if (mGameover) return;
+			mFinalScore = GetScore();
 			mGameover = true;
 			mGameoverType = type;
 			mGameoverCounter = 0;
 
 			int length = (int)(mpPlayer.getPos().X - mStartX);
-			if (mIsGrandPrix) LogRecord.GainGrandPrixRanLength(length);
+			if (mIsGrandPrix) setGrandPrixResult();
 			else LogRecord.GainWorldTourRanLength(length);
 			LogRecord.GainNumberOfJump();
 			LogRecord.jumpCounter = 0;
@@ -162,6 +165,34 @@ namespace Syvatro
 				MenuScene.getRoot().isCreditPlay = true;
 				MenuScene.getRoot().isEndingMode = true;
 			}
+		}
+
+		/// <summary>
+		/// The score (the metres shown) takes its place in the top ten of the difficulty, highest
+		/// first and below an equal older score, with the time it was made; the tenth drops out. It
+		/// counts towards the awards and the unlocks of Hard mode and the classic games.
+		/// </summary>
+		void setGrandPrixResult()
+		{
+			MainScene ms = MainScene.getRoot();
+			FenlerenUserData.ScoreData data = FenlerenUserData.getData().mScoreData;
+			int diff = Game.Instance.mGrandprixDifficulty;
+			uint score = (uint)mFinalScore;
+			for (int i = 0; i < 10; i++) {
+				if (score <= data.mGrandPrixScore[diff, i]) continue;
+				for (int j = 9; j > i; j--) {
+					data.mGrandPrixScore[diff, j] = data.mGrandPrixScore[diff, j - 1];
+					data.mGrandPrixDateTime[diff, j] = data.mGrandPrixDateTime[diff, j - 1];
+				}
+				data.mGrandPrixScore[diff, i] = score;
+				data.mGrandPrixDateTime[diff, i] = Game.Instance.getNowTime();
+				break;
+			}
+			LogRecord.GainGrandPrixRanLength(mFinalScore);
+			Achievement.ReportGrandPrixScore(mFinalScore, diff);
+			ms.checkAndChangeUserDataForOpenGrandPrixHardMode(score);
+			ms.checkAndGoAroundJapanOPEN(score);
+			ms.checkAndGroundPrixOPEN(score);
 		}
 
 		static int countMedals(int flag)

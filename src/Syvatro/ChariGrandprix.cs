@@ -177,10 +177,10 @@ namespace Syvatro
                   }
                 }
               }
-              if (areaindex >= 15) areaindex = 15;
-              // Next(1, n) excludes n, so with areaindex 3 only skins 1 and 2 can be drawn. An
-              // areaindex below 1 makes Next throw.
-              index = Sample.Game.Instance.Random.Next(1, areaindex);
+              if (areaindex >= 14) areaindex = 14;
+              // Skins 1 to areaindex (at most 14), the newest country included. An areaindex below
+              // 1 makes Next throw.
+              index = Sample.Game.Instance.Random.Next(1, areaindex + 1);
             }
             else
             {

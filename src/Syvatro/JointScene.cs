@@ -9,9 +9,9 @@ namespace Syvatro
 {
 	/// <summary>
 	/// The screens laid over a run: the countdown before it, the pause menu (continue, retry,
-	/// exit), the fail and Grand Prix result screens (retry, exit) and the goal screen with the
-	/// medals won (next, retry, exit). Up and Down move the cursor, Circle chooses, Cross
-	/// continues a paused run.
+	/// exit), the fail screen and the Grand Prix result with its difficulty and score (retry,
+	/// exit) and the goal screen with the medals won (next, retry, exit). Up and Down move the
+	/// cursor, Circle chooses, Cross continues a paused run.
 	/// </summary>
 	public class JointScene : Node
 	{
@@ -23,7 +23,7 @@ namespace Syvatro
 			"12b.png", "12b02.png", "09w_01.png", "09w_02.png", "09w_03.png", "09w_04.png", "09w_05.png",
 			"countdown_1.png", "countdown_2.png", "countdown_3.png", "countdown_4.png", "countdown_5.png",
 			"13c.png", "13d.png", "13e.png", "13b01.png", "13b02.png", "13b03.png", "13b04.png",
-			"14a.png", "15a.png", "16a.png", "16d.png", "16e.png", "16f.png"
+			"14a.png", "15a.png", "16a.png", "16d.png", "16e.png", "16f.png", "16h01.png", "16h02.png"
 		};
 		// Update frames per countdown step.
 		static readonly int sCountdownFrames = (int)(ChariConst.s_countdownTime / ChariConst.s_fixedDeltaTime + 0.5f);
@@ -58,6 +58,8 @@ namespace Syvatro
 				break;
 			case JOINT_MODE.RESULT:
 				Add("16a.png", 480, 420);
+				Add(Game.Instance.mGrandprixDifficulty == 1 ? "16h02.png" : "16h01.png", 320, 330);
+				AddNumber(((ChariGameManager)ChariComponent.getRoot().getTypedFirstObject(ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GAME_MANAGER)).GetScore(), 608, 330);
 				AddCommands(COMMAND.RETRY, COMMAND.EXIT);
 				break;
 			case JOINT_MODE.GOAL:
@@ -82,6 +84,20 @@ namespace Syvatro
 			mspList.Add(sprite);
 			AddChild(sprite);
 			return sprite;
+		}
+
+		/// <summary>
+		/// The number in the 12ss digits, right-aligned with its last digit at x, 32 px apart.
+		/// </summary>
+		void AddNumber(int number, float x, float y)
+		{
+			string digits = number.ToString();
+			for (int i = 0; i < digits.Length; i++) {
+				SpriteTile digit = Support.TiledSpriteFromFile(sDir + "12ss.png", 10, 1);
+				digit.TileIndex2D = new Vector2i(digits[digits.Length - 1 - i] - '0', 0);
+				digit.Position = new Vector2(x - 32 * i, y);
+				AddChild(digit);
+			}
 		}
 
 		void AddCommands(params COMMAND[] commands)

@@ -300,8 +300,8 @@ namespace Syvatro
         }
 
         /// <summary>
-        /// Applies on difficulty 0 at 10000 or more. It sets bits 1 and 2 together and latches on
-        /// bit 1 only.
+        /// Applies on difficulty 0 at 10000 or more. It sets bit 1 (Hard open) and latches on it;
+        /// bit 2 is left for the menu to set once it has shown the unlock.
         /// </summary>
         public bool checkAndChangeUserDataForOpenGrandPrixHardMode(uint socre)
         {
@@ -314,7 +314,6 @@ namespace Syvatro
                     if ((userData.mMiscData.mOver10000m & 1) == 0)
                     {
                         userData.mMiscData.mOver10000m |= 1;
-                        userData.mMiscData.mOver10000m |= 2;
                         ret = true;
 						// Marks the instance this method is called on, not getRoot(), unlike the
 						// ending checks.
