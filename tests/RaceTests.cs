@@ -1,51 +1,21 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Threading;
 using Sample;
 using Sce.PlayStation.Core;
 using Sce.PlayStation.HighLevel.GameEngine2D;
 using Syvatro;
 using Xunit;
+using static Race;
 
 public class RaceTests
 {
-	static ChariVehicle Rider { get { return (ChariVehicle)ChariComponent.getRoot().getTypedFirstObject(ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_VEHICLE); } }
-
-	static void WaitForSave()
-	{
-		while (FenlerenUserData.IsSaveCheck)
-			Thread.Sleep(5);
-	}
-
-	/// <summary>A fresh save, the mode menu, then area select's start of the stage as the menu does it.</summary>
+	/// <summary>Area select's start of the stage, as the menu does it.</summary>
 	static string StartStage(int stage)
 	{
-		WaitForSave();
-		File.Delete(FenlerenUserData.GAMEFILE);
-		FenlerenUserData.getData().initialize(0);
-		string log = GameDriver.Start("wait 40", "Circle", "wait 500", "Circle", "wait 10");
+		string log = ToMenu();
 		MainScene.getRoot().m_NowStage = stage;
 		Game.Instance.isGameStart = true;
 		return log + ToRace();
-	}
-
-	/// <summary>Through the loading screen until the countdown shows.</summary>
-	static string ToRace()
-	{
-		string log = "";
-		while (Director.Instance.CurrentScene != Game.Instance.GameScene)
-			log += GameDriver.Run("wait 1");
-		return log + GameDriver.Run("wait 2", "screen");
-	}
-
-	/// <summary>Frame by frame until the rider passes x (pressing Circle then) or the frames run out.</summary>
-	static string RideTo(float x, string press = "wait 1", int frames = 1000)
-	{
-		string log = "";
-		while (frames-- > 0 && (Rider == null || Rider.getPos().X < x))
-			log += GameDriver.Run("wait 1");
-		return log + GameDriver.Run(press);
 	}
 
 	[Fact]
@@ -91,28 +61,6 @@ public class RaceTests
 		Assert.Equal(x, Rider.getPos().X);
 		Assert.Contains("scene: NoCleanupScene MenuScene", GameDriver.Run("Down", "wait 1", "Down", "wait 1", "Circle", "wait 5"));
 		WaitForSave();
-	}
-
-	/// <summary>A course of the given objects with its rider, started without a countdown.</summary>
-	static ChariComponent Course(params ChariObject[] objects)
-	{
-		GameDriver.Start("wait 1");
-		FenlerenUserData.getData().initialize(0);
-		ChariComponent root = new ChariComponent();
-		root.initialize();
-		foreach (ChariObject obj in new ChariObject[] { new ChariGameManager(), new ChariRaycast(), new ChariVehicle(), new ChariCamera() })
-			root.addChild(obj, true);
-		foreach (ChariObject obj in objects)
-			root.addChild(obj, true);
-		MainScene.getRoot().isScrollstop = false;
-		return root;
-	}
-
-	static T Make<T>(T obj, System.Action<T> set) { set(obj); return obj; }
-
-	static void Frames(ChariComponent root, int n)
-	{
-		while (n-- > 0) root.updateFrame();
 	}
 
 	[Fact]

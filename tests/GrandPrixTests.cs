@@ -1,0 +1,121 @@
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using Sample;
+using Syvatro;
+using Xunit;
+using static Race;
+
+public class GrandPrixTests
+{
+	/// <summary>The mode menu, then Grand Prix select's start of a run, as the menu does it.</summary>
+	static string StartGrandPrix(int difficulty)
+	{
+		string log = ToMenu();
+		Game.Instance.mGrandprixDifficulty = difficulty;
+		Game.Instance.isGrandprix = true;
+		Game.Instance.LoadGame();
+		return log + GameDriver.Run("wait 20", "screen") + ToRace();
+	}
+
+	[Fact]
+	public void ANormalGrandPrixRunsUntilAMissShowsTheResultAndRanksTheScore()
+	{
+		string log = StartGrandPrix(0);
+		Assert.Contains("sprite: countdown_1.png", log);
+		Assert.Contains("sprite: 12ss.png 912 16", log);
+		log = RideTo(100, "screen");
+		int score = Manager.GetScore();
+		Assert.Contains("sprite: 12t.png", log);
+		RideTo(300);
+		Assert.InRange(score, 1, Manager.GetScore() - 1);
+
+		long before = Game.Instance.getNowTime();
+		for (int n = 0; n < 20000 && MainScene.mJoint == null; n++)
+			GameDriver.Run("wait 1");
+		log = GameDriver.Run("screen");
+		score = Manager.GetScore();
+		Assert.True(Rider.isMiss());
+		Assert.Contains("sprite: 16a.png", log);
+		Assert.Contains("sprite: 16h01.png", log);
+		Assert.Equal(score.ToString().Length, Regex.Matches(log, "sprite: 12ss.png [0-9]+ 330").Count);
+
+		Assert.Contains("scene: NoCleanupScene MenuScene", GameDriver.Run("Down", "wait 1", "Circle", "wait 5"));
+		Assert.False(Game.Instance.isGrandprix);
+		WaitForSave();
+		FenlerenUserData data = FenlerenUserData.getData();
+		data.initialize(0);
+		data.GameDataLoad();
+		Assert.Equal((uint)score, data.mScoreData.mGrandPrixScore[0, 0]);
+		Assert.InRange(data.mScoreData.mGrandPrixDateTime[0, 0], before, Game.Instance.getNowTime());
+		Assert.Equal(0u, data.mScoreData.mGrandPrixScore[0, 1]);
+		Assert.Equal(1u, data.mGameData.mNumberOfPlayedGrandPrix);
+	}
+
+	/// <summary>A flat Grand Prix course whose score is the distance times ratio.</summary>
+	static ChariComponent Course(float ratio)
+	{
+		ChariComponent root = Race.Course(
+			Make(new ChariCourseDefinition(), d => d.setCourseDefinition(new List<float> { 1, 1200, -10000, -1000, ratio, 0, 0.5f, 125 })),
+			Make(new ChariFloor(), f => f.setFloorPoints(new List<float> { -20, 0, 1000, 0 }, 0, 0, 0)));
+		Manager.setMode(true);
+		Frames(root, 2);
+		return root;
+	}
+
+	[Fact]
+	public void TheScoreIsTheDistanceTimesTheRatioAndTakesItsPlaceInTheTopTen()
+	{
+		ChariComponent root = Course(0.5f);
+		Frames(root, 20);
+		Assert.Equal(0, Manager.GetScore());
+		Manager.SetScoreEnabled(true);
+		float x = Rider.getPos().X;
+		int score = Manager.GetScore();
+		Frames(root, 200);
+		float half = (Rider.getPos().X - x) * 0.5f;
+		Assert.InRange(Manager.GetScore() - score, half - 1, half + 1);
+
+		score = Manager.GetScore();
+		uint[,] table = FenlerenUserData.getData().mScoreData.mGrandPrixScore;
+		long[,] dates = FenlerenUserData.getData().mScoreData.mGrandPrixDateTime;
+		for (int i = 0; i < 10; i++) {
+			table[0, i] = (uint)(score + 1 - i);
+			dates[0, i] = i;
+		}
+		long now = Game.Instance.getNowTime();
+		Manager.Gameover(3);
+		Frames(root, 10);
+		Assert.Equal(score, Manager.GetScore());
+		Assert.Equal(new uint[] { (uint)score + 1, (uint)score, (uint)score, (uint)score - 1 }, new[] { table[0, 0], table[0, 1], table[0, 2], table[0, 3] });
+		Assert.Equal((uint)score - 7, table[0, 9]);
+		Assert.Equal(new long[] { 0, 1, 2, 8 }, new[] { dates[0, 0], dates[0, 1], dates[0, 3], dates[0, 9] });
+		Assert.InRange(dates[0, 2], now, now + 2);
+	}
+
+	[Fact]
+	public void TenThousandOnNormalOpensHardAndFiveThousandAClassicGame()
+	{
+		FenlerenUserData data = FenlerenUserData.getData();
+		ChariComponent root = Course(100);
+		Game.Instance.mGrandprixDifficulty = 0;
+		Manager.SetScoreEnabled(true);
+		Frames(root, 110);
+		Assert.InRange(Manager.GetScore(), 10000, 15000);
+		Manager.Gameover(3);
+		// The menu sets bit 2 once it has shown the unlock.
+		Assert.Equal(1, data.mMiscData.mOver10000m);
+		Assert.Equal(0x10, data.mMiscData.mCreditOnce & 0x50);
+		Assert.True(Achievement.IsAchievementGet((int)Achievement.ACHIEVEMENT_ENUM.ACHIEVEMENT_GRANDPRIX_10000));
+
+		root = Course(100);
+		Game.Instance.mGrandprixDifficulty = 1;
+		Manager.SetScoreEnabled(true);
+		Frames(root, 70);
+		Assert.InRange(Manager.GetScore(), 5000, 9999);
+		Manager.Gameover(3);
+		Assert.Equal(0, data.mMiscData.mOver10000m);
+		Assert.Equal(0x40, data.mMiscData.mCreditOnce & 0x50);
+		Assert.True(Achievement.IsAchievementGet((int)Achievement.ACHIEVEMENT_ENUM.ACHIEVEMENT_GRANDPRIX_HARD_5000));
+		Game.Instance.mGrandprixDifficulty = 0;
+	}
+}
