@@ -305,6 +305,9 @@ namespace Syvatro
 					mspList.Add(Sample.Support.SpriteUVFromFile("/Application/resources/img_PSMsize/05e.png"));
 					mspList.Add(Sample.Support.SpriteUVFromFile("/Application/resources/img_PSMsize/05f.png"));
 					mspList.Add(Sample.Support.SpriteUVFromFile("/Application/resources/img_PSMsize/07e_us.png"));
+					mspList.Add(Sample.Support.SpriteUVFromFile("/Application/resources/img_PSMsize/08b.png"));	//438	クラシック
+					mspList.Add(Sample.Support.SpriteUVFromFile("/Application/resources/img_PSMsize/08d05.png"));	//439
+					mspList.Add(Sample.Support.SpriteUVFromFile("/Application/resources/img_PSMsize/08c05.png"));	//440
 				}
 				else if (initStep == 7)
 				{
@@ -2814,6 +2817,23 @@ namespace Syvatro
 						// 2), so it draws above the backgrounds and under the rest of the menu.
 						if (i == 2)
 							AddChild(m_CreditBase);
+					}
+
+					// The classic command (438-440: base, logo, icon) takes the slot the table leaves
+					// free between the third command and the last, 70 below the third.
+					while (mDirectListX.Count < mspList.Count)
+					{
+						mDirectListX.Add(new DirectUIOffset());
+					}
+					for (int i = 438; i <= 440; i++)
+					{
+						SpriteUV third = mspList[11 + (i - 438) * 4];
+						mspList[i].Position = new Vector2(third.Position.X, third.Position.Y - 70.0f);
+						mspList[i].Pivot = third.Pivot;
+						mspList[i].Color = new Vector4(1.0f, 1.0f, 1.0f, 1.0f);
+						mDirectListX[i].mPosition = mspList[i].Position;
+						mDirectListX[i].mScale = new Vector2(1.0f, 1.0f);
+						AddChild(mspList[i]);
 					}
 
 					//保存したスコアのロード

@@ -31,11 +31,11 @@ namespace Syvatro {
 					mspList[ p ].Scale			= mDirectListX[ p ].mScale;
 				}
 				
-				// Items 9-12, 13-16 and 17-20 are three columns of four mode entries. Each
-				// column's selected entry is enlarged to 1.05 and moved to its own highlight X.
-				i = 9;							// 9 - 12 (4)
-				for( p = i; p <= 12; p ++ ){
-					j = p - 9;
+				// Items 9-12, 13-16 and 17-20 with 438-440 (the classic entry) are three columns of
+				// five mode entries. Each column's selected entry is enlarged to 1.05 and moved to
+				// its own highlight X.
+				for( j = 0; j <= m_MaxModeSelect; j ++ ){
+					p = ModeSprite( 0, j );
 					if( m_ModeSelect == j ) {
 						mDirectListX[ p ].mScale.X	= 1.05f;
 						mDirectListX[ p ].mScale.Y	= 1.05f;
@@ -49,9 +49,8 @@ namespace Syvatro {
 					mspList[ p ].Scale			= mDirectListX[ p ].mScale;
 				}
 				
-				i = 13;						// 13 - 16 (4)
-				for( p = i; p <= 16; p ++ ) {
-					j = p - 13;
+				for( j = 0; j <= m_MaxModeSelect; j ++ ) {
+					p = ModeSprite( 1, j );
 					if( m_ModeSelect == j ) {
 						mDirectListX[ p ].mScale.X		= 1.05f;
 						mDirectListX[ p ].mScale.Y		= 1.05f;
@@ -65,9 +64,8 @@ namespace Syvatro {
 					mspList[ p ].Scale		= mDirectListX[ p ].mScale;
 				}
 				
-				i = 17;						// 17 - 20 (4)
-				for( p = i; p <= 20; p ++ ){
-					j = p - 17;
+				for( j = 0; j <= m_MaxModeSelect; j ++ ){
+					p = ModeSprite( 2, j );
 					if( m_ModeSelect == j ) {
 						mDirectListX[ p ].mScale.X		= 1.05f;
 						mDirectListX[ p ].mScale.Y		= 1.05f;
@@ -108,17 +106,17 @@ namespace Syvatro {
 				// Unselected entries keep whatever visibility they had.
 				if( m_ModeDirectType == 0 ) {
 					mspList[ 21 ].Visible	= true;
-					mspList[ 9 + m_ModeSelect ].Visible		= true;
-					mspList[ 13 + m_ModeSelect ].Visible = true;		
-					mspList[ 17 + m_ModeSelect ].Visible	= true;		
+					mspList[ ModeSprite( 0, m_ModeSelect ) ].Visible		= true;
+					mspList[ ModeSprite( 1, m_ModeSelect ) ].Visible = true;		
+					mspList[ ModeSprite( 2, m_ModeSelect ) ].Visible	= true;		
 					// Sprite 8 is only shown while an award is new and mode 2 is selected.
 					if( IsAwardNew && m_ModeSelect == k ) { mspList[ 8 ].Visible = true; }
 				
 				} else {
 					mspList[ 21 ].Visible	= false;
-					mspList[ 9 +  m_ModeSelect ].Visible		= false;
-					mspList[ 13 +  m_ModeSelect ].Visible = false;
-					mspList[ 17 +  m_ModeSelect ].Visible	= false;
+					mspList[ ModeSprite( 0, m_ModeSelect ) ].Visible		= false;
+					mspList[ ModeSprite( 1, m_ModeSelect ) ].Visible = false;
+					mspList[ ModeSprite( 2, m_ModeSelect ) ].Visible	= false;
 					if( IsAwardNew && m_ModeSelect == k ) { mspList[ 8 ].Visible = false; }
 				}
 				break;

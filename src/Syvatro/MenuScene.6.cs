@@ -235,6 +235,7 @@ namespace Syvatro
                                 // also what Circle checks below.
                                 data.mGameData.mUnLockedExtraStage |= (uint)(0x01 << point);
                                 data.mGameData.mUnLockedArea2[point] |= 0x01;
+                                MainScene.getRoot().mNeedSave = true;
                             }
                             else
                             {
@@ -596,6 +597,7 @@ namespace Syvatro
                             {
                                 SoundSystem.Instance.Play("SoundSE106.wav");
                                 data.mMiscData.mOver10000m |= 0x02;
+                                MainScene.getRoot().mNeedSave = true;
                                 isGrand_OpenWait = false;
 
                                 ChaneMode( Mode.Grand_select );
@@ -792,6 +794,7 @@ namespace Syvatro
                             {
                                 SoundSystem.Instance.Play("SoundSE106.wav");
                                 data.mMiscData.mOver10000m |= 0x04;
+                                MainScene.getRoot().mNeedSave = true;
                                 isClassic_OpenWait = false;
 
                                 ChaneMode( Mode.Classic_select );
@@ -801,6 +804,7 @@ namespace Syvatro
                             {
                                 SoundSystem.Instance.Play("SoundSE106.wav");
                                 data.mMiscData.mOver10000m |= 0x08;
+                                MainScene.getRoot().mNeedSave = true;
                                 isClassic_OpenWait = false;
 
                                 ChaneMode( Mode.Classic_select );
@@ -810,6 +814,7 @@ namespace Syvatro
                             {
                                 SoundSystem.Instance.Play("SoundSE106.wav");
                                 data.mMiscData.mOver10000m |= 0x10;
+                                MainScene.getRoot().mNeedSave = true;
                                 isClassic_OpenWait = false;
 
                                 ChaneMode( Mode.Classic_select );
@@ -819,6 +824,7 @@ namespace Syvatro
                             {
                                 SoundSystem.Instance.Play("SoundSE106.wav");
                                 data.mMiscData.mOver10000m |= 0x20;
+                                MainScene.getRoot().mNeedSave = true;
                                 isClassic_OpenWait = false;
 
                                 ChaneMode( Mode.Classic_select );

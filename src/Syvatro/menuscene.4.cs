@@ -320,8 +320,11 @@ namespace Syvatro
         public void Refresh()
         {
             // Clear and ReLoad run first, so the values below are applied to freshly built state.
+            // The ranking is built again too, so a score from the race just played shows.
             Clear();
             ReLoad();
+            Ranking_Refresh();
+            Ranking_Load();
 
 
             //2周目スコアを取得して反映
