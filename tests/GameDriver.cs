@@ -1,8 +1,10 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Sample;
 using Sce.PlayStation.Core.Environment;
 using Sce.PlayStation.Core.Input;
+using Sce.PlayStation.HighLevel.GameEngine2D;
 
 /// <summary>
 /// Runs the game as AppMain.Main does, on pad input of the test's own (lines as on standard input),
@@ -18,8 +20,16 @@ public static class GameDriver
 		output = new StringWriter();
 		Console.SetOut(output);
 		GamePad.SetInput(new StringReader(""));
+		// The scheduler outlives a game: tasks of an earlier one (a race it began loading) stop here.
+		((System.Collections.IList)typeof(Scheduler).GetField("entries", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Scheduler.Instance)).Clear();
 		AppMain.Initialize();
 		return Run(lines);
+	}
+
+	/// <summary>Starts a new game and goes through the logos and the title into the mode menu.</summary>
+	public static string StartInMenu()
+	{
+		return Start("wait 40", "Circle", "wait 500", "Circle", "wait 10");
 	}
 
 	/// <summary>Goes on with the current game: one frame per input line, until the lines end.</summary>

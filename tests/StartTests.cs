@@ -21,14 +21,17 @@ public class StartTests
 		string menu = GameDriver.Run("Circle", "wait 10", "screen");
 		Assert.StartsWith("sound: SoundSE001.wav\nscene: NoCleanupScene MenuScene\n", menu);
 		Assert.DoesNotContain("music:", menu);
-		foreach (string sprite in new[] { "05a.png 0 436", "08d01.png 271 386", "08d02.png 273 292", "08d04.png 273 106", "08e.png 153 358", "ITEXT_SYSTEM_000 0 24" })
+		foreach (string sprite in new[] { "05a.png 0 436", "08d01.png 271 386", "08d02.png 273 316", "08d05.png 273 176", "08d04.png 273 106", "08e.png 153 328", "ITEXT_SYSTEM_000 0 24" })
 			Assert.Contains("sprite: " + sprite + "\n", menu);
 
-		// Up from the first of the four entries wraps to the last.
+		// Up from the first of the five entries wraps to the last (Credits), below Classic.
 		string last = GameDriver.Run("Up", "screen");
 		Assert.Contains("sound: SoundSE004.wav", last);
-		Assert.Contains("sprite: 08e.png 153 76\n", last);
-		Assert.Contains("sprite: ITEXT_SYSTEM_003 0 24\n", last);
+		Assert.Contains("sprite: 08e.png 153 48\n", last);
+		Assert.Contains("sprite: ITEXT_SYSTEM_004 0 24\n", last);
+		Assert.Contains("sprite: 08e.png 153 118\n", GameDriver.Run("", "Up", "screen"));
+
+		Assert.Matches("sound: SoundSE002.wav\n(.*\n)*scene: NoCleanupScene TitleScene\n", GameDriver.Run("", "Cross", "wait 5"));
 	}
 
 	static void Frame(GamePadButtons held)
