@@ -1,10 +1,8 @@
 using System;
 using System.IO;
-using System.Reflection;
 using Sample;
 using Sce.PlayStation.Core.Environment;
 using Sce.PlayStation.Core.Input;
-using Sce.PlayStation.HighLevel.GameEngine2D;
 
 /// <summary>
 /// Runs the game as AppMain.Main does, on pad input of the test's own (lines as on standard input),
@@ -20,8 +18,6 @@ public static class GameDriver
 		output = new StringWriter();
 		Console.SetOut(output);
 		GamePad.SetInput(new StringReader(""));
-		// The scheduler outlives a game: tasks of an earlier one (a race it began loading) stop here.
-		((System.Collections.IList)typeof(Scheduler).GetField("entries", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Scheduler.Instance)).Clear();
 		AppMain.Initialize();
 		return Run(lines);
 	}
