@@ -1,10 +1,12 @@
-using System;
-using Sce.PlayStation.Core.Input;
-
 namespace Syvatro
 {
-	public class ChariMenkyo
+	/// <summary>
+	/// Plain stand-in for the classic game ChariMenkyo (see ClassicStandIn).
+	/// </summary>
+	public class ChariMenkyo : ClassicStandIn
 	{
-		public void Tick(float dt, GamePadData pad) { throw new NotImplementedException(); }
+		public ChariMenkyo() : base("ChariMenkyo") { }
+
+		protected override void CountUp(FenlerenUserData.ClassicData data) { data.syvatroMenTotal++; }
 	}
 }

@@ -1,10 +1,12 @@
-using System;
-using Sce.PlayStation.Core.Input;
-
 namespace Syvatro
 {
-	public class Syvatro2nd
+	/// <summary>
+	/// Plain stand-in for the classic game Syvatro2nd (see ClassicStandIn).
+	/// </summary>
+	public class Syvatro2nd : ClassicStandIn
 	{
-		public void Tick(float dt, GamePadData pad) { throw new NotImplementedException(); }
+		public Syvatro2nd() : base("Syvatro2nd") { }
+
+		protected override void CountUp(FenlerenUserData.ClassicData data) { data.syvatro2ndTotal++; }
 	}
 }

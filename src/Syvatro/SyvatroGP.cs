@@ -1,10 +1,12 @@
-using System;
-using Sce.PlayStation.Core.Input;
-
 namespace Syvatro
 {
-	public class SyvatroGP
+	/// <summary>
+	/// Plain stand-in for the classic game SyvatroGP (see ClassicStandIn).
+	/// </summary>
+	public class SyvatroGP : ClassicStandIn
 	{
-		public void Tick(float dt, GamePadData pad) { throw new NotImplementedException(); }
+		public SyvatroGP() : base("SyvatroGP") { }
+
+		protected override void CountUp(FenlerenUserData.ClassicData data) { data.syvatroGpTotal++; }
 	}
 }

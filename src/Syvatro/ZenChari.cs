@@ -1,10 +1,12 @@
-using System;
-using Sce.PlayStation.Core.Input;
-
 namespace Syvatro
 {
-	public class ZenChari
+	/// <summary>
+	/// Plain stand-in for the classic game ZenChari (see ClassicStandIn).
+	/// </summary>
+	public class ZenChari : ClassicStandIn
 	{
-		public void Tick(float dt, GamePadData pad) { throw new NotImplementedException(); }
+		public ZenChari() : base("ZenChari") { }
+
+		protected override void CountUp(FenlerenUserData.ClassicData data) { data.zenchariTotal++; }
 	}
 }
