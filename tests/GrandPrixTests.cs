@@ -7,20 +7,11 @@ using static Race;
 
 public class GrandPrixTests
 {
-	/// <summary>The mode menu, then Grand Prix select's start of a run, as the menu does it.</summary>
-	static string StartGrandPrix(int difficulty)
-	{
-		string log = ToMenu();
-		Game.Instance.mGrandprixDifficulty = difficulty;
-		Game.Instance.isGrandprix = true;
-		Game.Instance.LoadGame();
-		return log + GameDriver.Run("wait 20", "screen") + ToRace();
-	}
-
 	[Fact]
 	public void ANormalGrandPrixRunsUntilAMissShowsTheResultAndRanksTheScore()
 	{
-		string log = StartGrandPrix(0);
+		// Grand Prix, Normal
+		string log = ToMenu() + GameDriver.Run("Down", "", "Circle", "wait 60", "Circle", "wait 60", "screen") + ToRace();
 		Assert.Contains("sprite: countdown_1.png", log);
 		Assert.Contains("sprite: 12ss.png 912 16", log);
 		log = RideTo(100, "screen");
@@ -46,9 +37,15 @@ public class GrandPrixTests
 		data.initialize(0);
 		data.GameDataLoad();
 		Assert.Equal((uint)score, data.mScoreData.mGrandPrixScore[0, 0]);
-		Assert.InRange(data.mScoreData.mGrandPrixDateTime[0, 0], before, Game.Instance.getNowTime());
+		long date = data.mScoreData.mGrandPrixDateTime[0, 0];
+		Assert.InRange(date, before, Game.Instance.getNowTime());
 		Assert.Equal(0u, data.mScoreData.mGrandPrixScore[0, 1]);
 		Assert.Equal(1u, data.mGameData.mNumberOfPlayedGrandPrix);
+
+		// Back in Grand Prix select, the ranking lists the score with its date.
+		log = GameDriver.Run("Up", "", "Circle", "wait 45", "screen");
+		Assert.Matches("sprite: +" + score + "m 268 405\n", log);
+		Assert.Contains("sprite: " + Game.Instance.Jan1980.AddSeconds(date).ToString("MM/dd/yyyy  HH:mm:ss") + " 508 405\n", log);
 	}
 
 	/// <summary>A flat Grand Prix course whose score is the distance times ratio.</summary>

@@ -25,7 +25,7 @@ public static class Race
 		WaitForSave();
 		File.Delete(FenlerenUserData.GAMEFILE);
 		FenlerenUserData.getData().initialize(0);
-		return GameDriver.Start("wait 40", "Circle", "wait 500", "Circle", "wait 10");
+		return GameDriver.StartInMenu();
 	}
 
 	/// <summary>Through the loading screen until the countdown shows.</summary>

@@ -21,11 +21,8 @@ public class RaceTests
 	[Fact]
 	public void AStageRiddenToTheGoalSavesItsMedalsAndOpensTheNextArea()
 	{
-		WaitForSave();
-		File.Delete(FenlerenUserData.GAMEFILE);
-		FenlerenUserData.getData().initialize(0);
 		// World Tour, country 1, area 1
-		string log = GameDriver.StartInMenu() + GameDriver.Run("Circle", "wait 60", "Circle", "wait 60", "Circle") + ToRace();
+		string log = ToMenu() + GameDriver.Run("Circle", "wait 60", "Circle", "wait 60", "Circle") + ToRace();
 		Assert.Contains("scene: NoCleanupScene LoadScene BlackFader", log);
 		Assert.Contains("sprite: countdown_1.png", log);
 		log = RideTo(140, "Circle") + RideTo(296.9f, "Circle") + RideTo(650) + GameDriver.Run("wait 60", "screen");
