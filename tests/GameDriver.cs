@@ -25,6 +25,12 @@ public static class GameDriver
 		return Run(lines);
 	}
 
+	/// <summary>Starts a new game and goes through the logos and the title into the mode menu.</summary>
+	public static string StartInMenu()
+	{
+		return Start("wait 40", "Circle", "wait 500", "Circle", "wait 10");
+	}
+
 	/// <summary>Goes on with the current game: one frame per input line, until the lines end.</summary>
 	public static string Run(params string[] lines)
 	{

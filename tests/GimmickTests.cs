@@ -1,6 +1,8 @@
+using System.Collections.Generic;
+using System.IO;
 using Syvatro;
 using Xunit;
-using static RaceDriver;
+using static Race;
 
 /// <summary>
 /// The course gimmicks acting on the rider, in the stages that carry them (Alps 2-1 blocks,
@@ -8,10 +10,24 @@ using static RaceDriver;
 /// </summary>
 public class GimmickTests
 {
+	/// <summary>A fresh save with the country open, then from the mode menu World Tour, the country and its area 1.</summary>
+	static string StartArea1(int country)
+	{
+		WaitForSave();
+		File.Delete(FenlerenUserData.GAMEFILE);
+		FenlerenUserData.getData().initialize(0);
+		FenlerenUserData.getData().mGameData.mUnLockedArea[country - 1] = 1;
+		List<string> lines = new List<string> { "Circle", "wait 60" };
+		for (int i = 1; i < country; i++)
+			lines.AddRange(new[] { "Right", "wait 10" });
+		lines.AddRange(new[] { "Circle", "wait 60", "Circle" });
+		return GameDriver.StartInMenu() + GameDriver.Run(lines.ToArray()) + ToRace();
+	}
+
 	[Fact]
 	public void FrailBlocksBreakOnceRiddenAFallingBlockStaysAFloorAndMovingBlocksCarryTheRider()
 	{
-		StartStage(21);
+		StartArea1(2);
 		string log = RideTo(150, "screen") + RideTo(180);
 		Assert.Contains("quad: TextureGimmickFrailBlock.png", log);
 		Assert.Contains("sound: SoundSE306.wav", log);
@@ -44,7 +60,7 @@ public class GimmickTests
 	[Fact]
 	public void ATrampolineAndAFanLiftTheRider()
 	{
-		StartStage(31);
+		StartArea1(3);
 		string log = RideTo(140, "Circle") + RideTo(270, "screen") + RideTo(290);
 		Assert.Contains("quad: TextureGimmickTrampoline00.png", log);
 		Assert.Contains("sound: SoundSE301.wav", log);
@@ -59,7 +75,7 @@ public class GimmickTests
 	[Fact]
 	public void ACannonLaunchesAndAnItemChangesTheBikeForItsTime()
 	{
-		StartStage(41);
+		StartArea1(4);
 		string log = RideTo(140, "Circle") + RideTo(260, "screen") + RideTo(266) + GameDriver.Run("wait 10");
 		Assert.Contains("quad: TextureGimmickCannon.png", log);
 		Assert.Contains("sound: SoundSE308.wav", log);
@@ -91,13 +107,13 @@ public class GimmickTests
 	[Fact]
 	public void ANeedleOrABirdMakesTheRiderMiss()
 	{
-		StartStage(51);
+		StartArea1(5);
 		string log = RideTo(150, "screen") + GameDriver.Run("wait 30");
 		Assert.Contains("quad: TextureGimmickNeedle.png", log);
 		Assert.True(Rider.isMiss());
 		Assert.True(Rider.getPos().Y > -40);
 
-		StartStage(51);
+		StartArea1(5);
 		log = RideTo(140, "Circle") + RideTo(296.9f, "Circle") + RideTo(360, "screen");
 		Assert.Contains("quad: Bird_256x256.png", log);
 		Assert.False(Rider.isMiss());

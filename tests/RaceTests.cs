@@ -5,14 +5,24 @@ using Sce.PlayStation.Core;
 using Sce.PlayStation.HighLevel.GameEngine2D;
 using Syvatro;
 using Xunit;
-using static RaceDriver;
+using static Race;
 
 public class RaceTests
 {
+	/// <summary>Area select's start of the stage, as the menu does it.</summary>
+	static string StartStage(int stage)
+	{
+		string log = ToMenu();
+		MainScene.getRoot().m_NowStage = stage;
+		Game.Instance.isGameStart = true;
+		return log + ToRace();
+	}
+
 	[Fact]
 	public void AStageRiddenToTheGoalSavesItsMedalsAndOpensTheNextArea()
 	{
-		string log = StartStage(11);
+		// World Tour, country 1, area 1
+		string log = ToMenu() + GameDriver.Run("Circle", "wait 60", "Circle", "wait 60", "Circle") + ToRace();
 		Assert.Contains("scene: NoCleanupScene LoadScene BlackFader", log);
 		Assert.Contains("sprite: countdown_1.png", log);
 		log = RideTo(140, "Circle") + RideTo(296.9f, "Circle") + RideTo(650) + GameDriver.Run("wait 60", "screen");
@@ -52,28 +62,6 @@ public class RaceTests
 		Assert.Equal(x, Rider.getPos().X);
 		Assert.Contains("scene: NoCleanupScene MenuScene", GameDriver.Run("Down", "wait 1", "Down", "wait 1", "Circle", "wait 5"));
 		WaitForSave();
-	}
-
-	/// <summary>A course of the given objects with its rider, started without a countdown.</summary>
-	static ChariComponent Course(params ChariObject[] objects)
-	{
-		GameDriver.Start("wait 1");
-		FenlerenUserData.getData().initialize(0);
-		ChariComponent root = new ChariComponent();
-		root.initialize();
-		foreach (ChariObject obj in new ChariObject[] { new ChariGameManager(), new ChariRaycast(), new ChariVehicle(), new ChariCamera() })
-			root.addChild(obj, true);
-		foreach (ChariObject obj in objects)
-			root.addChild(obj, true);
-		MainScene.getRoot().isScrollstop = false;
-		return root;
-	}
-
-	static T Make<T>(T obj, System.Action<T> set) { set(obj); return obj; }
-
-	static void Frames(ChariComponent root, int n)
-	{
-		while (n-- > 0) root.updateFrame();
 	}
 
 	[Fact]
