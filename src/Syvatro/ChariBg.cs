@@ -23,7 +23,6 @@ namespace Syvatro
 		Vector2 mVelocity;
 		Vector2 mScroll;
 		ChariCamera mpCamera;
-		SpriteUV mSprite;
 		ChariDrawObject mDrawObject;
 
 		public ChariBg()
@@ -48,21 +47,12 @@ namespace Syvatro
 		public override void onInitialize()
 		{
 			mpCamera = (ChariCamera)getRoot().getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_CAMERA);
-			mSprite = new SpriteUV();
-			mDrawObject = new ChariDrawObject("bg", mSprite, mSprite.Position, getDrawOrder());
-			MainScene.getRoot().m_stageList.Add(mDrawObject);
-			MainScene.getRoot().m_stageList.Sort((x, y) => x.mOrder - y.mOrder);
-			mDrawObject.mDrawUpdate += draw;
+			mDrawObject = addToDrawList("bg");
 		}
 
 		public override void onFinalize()
 		{
-			if (mDrawObject != null) {
-				MainScene.getRoot().m_stageList.Remove(mDrawObject);
-				mDrawObject.mDrawUpdate -= draw;
-				mDrawObject.Dispose();
-				mDrawObject = null;
-			}
+			removeFromDrawList(ref mDrawObject);
 		}
 
 		public override void onUpdateFrame()

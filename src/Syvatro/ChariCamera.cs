@@ -107,6 +107,15 @@ namespace Syvatro
 		  return mWindowMax.Y;
 		}
 
+		/// <summary>
+		/// Whether x - halfWidth .. x + halfWidth lies wholly left or wholly right of the window.
+		/// </summary>
+		public
+			bool isOutsideWindowX(float x, float halfWidth)
+		{
+		  return x + halfWidth < getWindowMinX() || x - halfWidth > getWindowMaxX();
+		}
+
 		/*Init*/
 		public ChariCamera()
 		{

@@ -28,7 +28,6 @@ namespace Syvatro
 		List<OneBlock> mBlockList = new List<OneBlock>();
 		ChariVehicle mpPlayer;
 		ChariCamera mpCamera;
-		SpriteUV mSprite;
 		ChariDrawObject mDrawObject;
 
 		public ChariGimmickCannon()
@@ -52,21 +51,12 @@ namespace Syvatro
 		{
 			mpPlayer = (ChariVehicle)getRoot().getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_VEHICLE);
 			mpCamera = (ChariCamera)getRoot().getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_CAMERA);
-			mSprite = new SpriteUV();
-			mDrawObject = new ChariDrawObject("cannon", mSprite, mSprite.Position, getDrawOrder());
-			MainScene.getRoot().m_stageList.Add(mDrawObject);
-			MainScene.getRoot().m_stageList.Sort((x, y) => x.mOrder - y.mOrder);
-			mDrawObject.mDrawUpdate += draw;
+			mDrawObject = addToDrawList("cannon");
 		}
 
 		public override void onFinalize()
 		{
-			if (mDrawObject != null) {
-				MainScene.getRoot().m_stageList.Remove(mDrawObject);
-				mDrawObject.mDrawUpdate -= draw;
-				mDrawObject.Dispose();
-				mDrawObject = null;
-			}
+			removeFromDrawList(ref mDrawObject);
 		}
 
 		/// <summary>
@@ -100,15 +90,10 @@ namespace Syvatro
 		/// </summary>
 		public override void onDraw()
 		{
-			Vector2[] uv = { new Vector2(1, 1), new Vector2(0, 1), new Vector2(0, 0), new Vector2(1, 0) };
 			foreach (OneBlock ob in mBlockList) {
-				if (ob.mPos.X + sHalfSize < mpCamera.getWindowMinX() || ob.mPos.X - sHalfSize > mpCamera.getWindowMaxX()) continue;
+				if (mpCamera.isOutsideWindowX(ob.mPos.X, sHalfSize)) continue;
 				Matrix3 mtx = mpCamera.getWorldToWindowMtx() * ChariMath.Mtx23MultTranslate(ob.mPos + new Vector2(0, sHalfSize), ChariMath.Mtx23RotFIdx(ob.mAngle * -0.7111111f));
-				Vector2[] quad = new Vector2[4];
-				for (int i = 0; i < 4; i++) {
-					quad[i] = ChariMath.Vec2Transform(mtx, new Vector2(i == 0 || i == 3 ? sHalfSize : -sHalfSize, i < 2 ? sHalfSize : -sHalfSize));
-				}
-				Sample.Game.Renderer.DrawRequestRT_LT_LB_RB(141, quad, uv, -1.0f, sNormalDrawOffsetCannon * sDrawOffsetScale, false);
+				drawRect(141, mtx, Vector2.Zero, new Vector2(sHalfSize, sHalfSize), sNormalDrawOffsetCannon * sDrawOffsetScale);
 			}
 		}
 

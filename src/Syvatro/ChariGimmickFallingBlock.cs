@@ -33,7 +33,6 @@ namespace Syvatro
 		ChariRaycast mpRaycast;
 		ChariVehicle mpPlayer;
 		ChariCamera mpCamera;
-		SpriteUV mSprite;
 		ChariDrawObject mDrawObject;
 
 		public ChariGimmickFallingBlock()
@@ -66,21 +65,12 @@ namespace Syvatro
 			mpRaycast = (ChariRaycast)root.getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_RAYCAST);
 			mpPlayer = (ChariVehicle)root.getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_VEHICLE);
 			mpCamera = (ChariCamera)root.getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_CAMERA);
-			mSprite = new SpriteUV();
-			mDrawObject = new ChariDrawObject("fallingblock", mSprite, mSprite.Position, getDrawOrder());
-			MainScene.getRoot().m_stageList.Add(mDrawObject);
-			MainScene.getRoot().m_stageList.Sort((x, y) => x.mOrder - y.mOrder);
-			mDrawObject.mDrawUpdate += draw;
+			mDrawObject = addToDrawList("fallingblock");
 		}
 
 		public override void onFinalize()
 		{
-			if (mDrawObject != null) {
-				MainScene.getRoot().m_stageList.Remove(mDrawObject);
-				mDrawObject.mDrawUpdate -= draw;
-				mDrawObject.Dispose();
-				mDrawObject = null;
-			}
+			removeFromDrawList(ref mDrawObject);
 		}
 
 		/// <summary>
@@ -121,15 +111,10 @@ namespace Syvatro
 		public override void onDraw()
 		{
 			Matrix3 mtx = mpCamera.getWorldToWindowMtx();
-			Vector2[] uv = { new Vector2(1, 1), new Vector2(0, 1), new Vector2(0, 0), new Vector2(1, 0) };
 			foreach (OneBlock ob in mBlockList) {
 				if ((ob.mFlags & GimmickFlagsActive) == 0) continue;
-				if (ob.mWork.X + ob.mHalfScale.X < mpCamera.getWindowMinX() || ob.mWork.X - ob.mHalfScale.X > mpCamera.getWindowMaxX()) continue;
-				Vector2[] quad = new Vector2[4];
-				for (int i = 0; i < 4; i++) {
-					quad[i] = ChariMath.Vec2Transform(mtx, ob.mWork + new Vector2(i == 0 || i == 3 ? ob.mHalfScale.X : -ob.mHalfScale.X, i < 2 ? ob.mHalfScale.Y : -ob.mHalfScale.Y));
-				}
-				Sample.Game.Renderer.DrawRequestRT_LT_LB_RB(ob.mFlags == GimmickFlagsActive ? 131 : 132, quad, uv, -1.0f, 0.0f, false);
+				if (mpCamera.isOutsideWindowX(ob.mWork.X, ob.mHalfScale.X)) continue;
+				drawRect(ob.mFlags == GimmickFlagsActive ? 131 : 132, mtx, ob.mWork, ob.mHalfScale, 0.0f);
 			}
 		}
 

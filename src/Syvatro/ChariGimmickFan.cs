@@ -25,7 +25,6 @@ namespace Syvatro
 		List<OneBlock> mBlockList = new List<OneBlock>();
 		ChariVehicle mpPlayer;
 		ChariCamera mpCamera;
-		SpriteUV mSprite;
 		ChariDrawObject mDrawObject;
 
 		public ChariGimmickFan()
@@ -49,21 +48,12 @@ namespace Syvatro
 		{
 			mpPlayer = (ChariVehicle)getRoot().getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_VEHICLE);
 			mpCamera = (ChariCamera)getRoot().getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_CAMERA);
-			mSprite = new SpriteUV();
-			mDrawObject = new ChariDrawObject("fan", mSprite, mSprite.Position, getDrawOrder());
-			MainScene.getRoot().m_stageList.Add(mDrawObject);
-			MainScene.getRoot().m_stageList.Sort((x, y) => x.mOrder - y.mOrder);
-			mDrawObject.mDrawUpdate += draw;
+			mDrawObject = addToDrawList("fan");
 		}
 
 		public override void onFinalize()
 		{
-			if (mDrawObject != null) {
-				MainScene.getRoot().m_stageList.Remove(mDrawObject);
-				mDrawObject.mDrawUpdate -= draw;
-				mDrawObject.Dispose();
-				mDrawObject = null;
-			}
+			removeFromDrawList(ref mDrawObject);
 		}
 
 		public override void onCheckCollision()
@@ -80,14 +70,9 @@ namespace Syvatro
 		public override void onDraw()
 		{
 			Matrix3 mtx = mpCamera.getWorldToWindowMtx();
-			Vector2[] uv = { new Vector2(1, 1), new Vector2(0, 1), new Vector2(0, 0), new Vector2(1, 0) };
 			foreach (OneBlock ob in mBlockList) {
-				if (ob.mPos.X + ob.mHalfWidth < mpCamera.getWindowMinX() || ob.mPos.X - ob.mHalfWidth > mpCamera.getWindowMaxX()) continue;
-				Vector2[] quad = new Vector2[4];
-				for (int i = 0; i < 4; i++) {
-					quad[i] = ChariMath.Vec2Transform(mtx, ob.mPos + new Vector2(i == 0 || i == 3 ? ob.mHalfWidth : -ob.mHalfWidth, i < 2 ? 0 : -sFanHeight));
-				}
-				Sample.Game.Renderer.DrawRequestRT_LT_LB_RB(133, quad, uv, -1.0f, 0.0f, false);
+				if (mpCamera.isOutsideWindowX(ob.mPos.X, ob.mHalfWidth)) continue;
+				drawRect(133, mtx, ob.mPos, new Vector2(ob.mHalfWidth, 0), new Vector2(-ob.mHalfWidth, -sFanHeight), 0.0f);
 			}
 		}
 

@@ -26,7 +26,6 @@ namespace Syvatro
 		List<OneBlock> mBlockList = new List<OneBlock>();
 		ChariVehicle mpPlayer;
 		ChariCamera mpCamera;
-		SpriteUV mSprite;
 		ChariDrawObject mDrawObject;
 
 		public ChariGimmickFrailBlock()
@@ -55,21 +54,12 @@ namespace Syvatro
 		{
 			mpPlayer = (ChariVehicle)getRoot().getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_VEHICLE);
 			mpCamera = (ChariCamera)getRoot().getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_CAMERA);
-			mSprite = new SpriteUV();
-			mDrawObject = new ChariDrawObject("frailblock", mSprite, mSprite.Position, getDrawOrder());
-			MainScene.getRoot().m_stageList.Add(mDrawObject);
-			MainScene.getRoot().m_stageList.Sort((x, y) => x.mOrder - y.mOrder);
-			mDrawObject.mDrawUpdate += draw;
+			mDrawObject = addToDrawList("frailblock");
 		}
 
 		public override void onFinalize()
 		{
-			if (mDrawObject != null) {
-				MainScene.getRoot().m_stageList.Remove(mDrawObject);
-				mDrawObject.mDrawUpdate -= draw;
-				mDrawObject.Dispose();
-				mDrawObject = null;
-			}
+			removeFromDrawList(ref mDrawObject);
 		}
 
 		public override void onUpdateFrame()
@@ -101,15 +91,10 @@ namespace Syvatro
 		public override void onDraw()
 		{
 			Matrix3 mtx = mpCamera.getWorldToWindowMtx();
-			Vector2[] uv = { new Vector2(1, 1), new Vector2(0, 1), new Vector2(0, 0), new Vector2(1, 0) };
 			foreach (OneBlock ob in mBlockList) {
 				if ((ob.mFlags & GimmickFlagsDisabled) != 0) continue;
-				if (ob.mWork.X + ob.mHalfWidth < mpCamera.getWindowMinX() || ob.mWork.X - ob.mHalfWidth > mpCamera.getWindowMaxX()) continue;
-				Vector2[] quad = new Vector2[4];
-				for (int i = 0; i < 4; i++) {
-					quad[i] = ChariMath.Vec2Transform(mtx, ob.mWork + new Vector2(i == 0 || i == 3 ? ob.mHalfWidth : -ob.mHalfWidth, i < 2 ? sHalfHeight : -sHalfHeight));
-				}
-				Sample.Game.Renderer.DrawRequestRT_LT_LB_RB(142, quad, uv, -1.0f, 0.0f, false);
+				if (mpCamera.isOutsideWindowX(ob.mWork.X, ob.mHalfWidth)) continue;
+				drawRect(142, mtx, ob.mWork, new Vector2(ob.mHalfWidth, sHalfHeight), 0.0f);
 			}
 		}
 

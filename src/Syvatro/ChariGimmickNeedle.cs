@@ -20,7 +20,6 @@ namespace Syvatro
 		List<OneBlock> mBlockList = new List<OneBlock>();
 		ChariVehicle mpPlayer;
 		ChariCamera mpCamera;
-		SpriteUV mSprite;
 		ChariDrawObject mDrawObject;
 
 		public ChariGimmickNeedle()
@@ -44,21 +43,12 @@ namespace Syvatro
 		{
 			mpPlayer = (ChariVehicle)getRoot().getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_VEHICLE);
 			mpCamera = (ChariCamera)getRoot().getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_CAMERA);
-			mSprite = new SpriteUV();
-			mDrawObject = new ChariDrawObject("needle", mSprite, mSprite.Position, getDrawOrder());
-			MainScene.getRoot().m_stageList.Add(mDrawObject);
-			MainScene.getRoot().m_stageList.Sort((x, y) => x.mOrder - y.mOrder);
-			mDrawObject.mDrawUpdate += draw;
+			mDrawObject = addToDrawList("needle");
 		}
 
 		public override void onFinalize()
 		{
-			if (mDrawObject != null) {
-				MainScene.getRoot().m_stageList.Remove(mDrawObject);
-				mDrawObject.mDrawUpdate -= draw;
-				mDrawObject.Dispose();
-				mDrawObject = null;
-			}
+			removeFromDrawList(ref mDrawObject);
 		}
 
 		/// <summary>
@@ -79,14 +69,9 @@ namespace Syvatro
 		public override void onDraw()
 		{
 			Matrix3 mtx = mpCamera.getWorldToWindowMtx();
-			Vector2[] uv = { new Vector2(1, 1), new Vector2(0, 1), new Vector2(0, 0), new Vector2(1, 0) };
 			foreach (OneBlock ob in mBlockList) {
-				if (ob.mPos.X + ob.mHalfScale.X < mpCamera.getWindowMinX() || ob.mPos.X - ob.mHalfScale.X > mpCamera.getWindowMaxX()) continue;
-				Vector2[] quad = new Vector2[4];
-				for (int i = 0; i < 4; i++) {
-					quad[i] = ChariMath.Vec2Transform(mtx, ob.mPos + new Vector2(i == 0 || i == 3 ? ob.mHalfScale.X : -ob.mHalfScale.X, i < 2 ? ob.mHalfScale.Y : -ob.mHalfScale.Y));
-				}
-				Sample.Game.Renderer.DrawRequestRT_LT_LB_RB(144, quad, uv, -1.0f, 0.0f, false);
+				if (mpCamera.isOutsideWindowX(ob.mPos.X, ob.mHalfScale.X)) continue;
+				drawRect(144, mtx, ob.mPos, ob.mHalfScale, 0.0f);
 			}
 		}
 

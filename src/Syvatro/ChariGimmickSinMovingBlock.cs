@@ -26,7 +26,6 @@ namespace Syvatro
 		}
 		List<OneBlock> mBlockList = new List<OneBlock>();
 		ChariCamera mpCamera;
-		SpriteUV mSprite;
 		ChariDrawObject mDrawObject;
 
 		public ChariGimmickSinMovingBlock()
@@ -56,21 +55,12 @@ namespace Syvatro
 		public override void onInitialize()
 		{
 			mpCamera = (ChariCamera)getRoot().getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_CAMERA);
-			mSprite = new SpriteUV();
-			mDrawObject = new ChariDrawObject("sinmovingblock", mSprite, mSprite.Position, getDrawOrder());
-			MainScene.getRoot().m_stageList.Add(mDrawObject);
-			MainScene.getRoot().m_stageList.Sort((x, y) => x.mOrder - y.mOrder);
-			mDrawObject.mDrawUpdate += draw;
+			mDrawObject = addToDrawList("sinmovingblock");
 		}
 
 		public override void onFinalize()
 		{
-			if (mDrawObject != null) {
-				MainScene.getRoot().m_stageList.Remove(mDrawObject);
-				mDrawObject.mDrawUpdate -= draw;
-				mDrawObject.Dispose();
-				mDrawObject = null;
-			}
+			removeFromDrawList(ref mDrawObject);
 		}
 
 		public override void onUpdateFrame()
@@ -87,14 +77,9 @@ namespace Syvatro
 		public override void onDraw()
 		{
 			Matrix3 mtx = mpCamera.getWorldToWindowMtx();
-			Vector2[] uv = { new Vector2(1, 1), new Vector2(0, 1), new Vector2(0, 0), new Vector2(1, 0) };
 			foreach (OneBlock ob in mBlockList) {
-				if (ob.mWork.X + ob.mHalfScale.X < mpCamera.getWindowMinX() || ob.mWork.X - ob.mHalfScale.X > mpCamera.getWindowMaxX()) continue;
-				Vector2[] quad = new Vector2[4];
-				for (int i = 0; i < 4; i++) {
-					quad[i] = ChariMath.Vec2Transform(mtx, ob.mWork + new Vector2(i == 0 || i == 3 ? ob.mHalfScale.X : -ob.mHalfScale.X, i < 2 ? ob.mHalfScale.Y : -ob.mHalfScale.Y));
-				}
-				Sample.Game.Renderer.DrawRequestRT_LT_LB_RB(143, quad, uv, -1.0f, ob.mPosZ * sDrawOffsetScale, false);
+				if (mpCamera.isOutsideWindowX(ob.mWork.X, ob.mHalfScale.X)) continue;
+				drawRect(143, mtx, ob.mWork, ob.mHalfScale, ob.mPosZ * sDrawOffsetScale);
 			}
 		}
 

@@ -24,7 +24,6 @@ namespace Syvatro
 		List<OneBlock> mBlockList = new List<OneBlock>();
 		ChariVehicle mpPlayer;
 		ChariCamera mpCamera;
-		SpriteUV mSprite;
 		ChariDrawObject mDrawObject;
 
 		public ChariGimmickTrampoline()
@@ -48,21 +47,12 @@ namespace Syvatro
 		{
 			mpPlayer = (ChariVehicle)getRoot().getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_VEHICLE);
 			mpCamera = (ChariCamera)getRoot().getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_CAMERA);
-			mSprite = new SpriteUV();
-			mDrawObject = new ChariDrawObject("trampoline", mSprite, mSprite.Position, getDrawOrder());
-			MainScene.getRoot().m_stageList.Add(mDrawObject);
-			MainScene.getRoot().m_stageList.Sort((x, y) => x.mOrder - y.mOrder);
-			mDrawObject.mDrawUpdate += draw;
+			mDrawObject = addToDrawList("trampoline");
 		}
 
 		public override void onFinalize()
 		{
-			if (mDrawObject != null) {
-				MainScene.getRoot().m_stageList.Remove(mDrawObject);
-				mDrawObject.mDrawUpdate -= draw;
-				mDrawObject.Dispose();
-				mDrawObject = null;
-			}
+			removeFromDrawList(ref mDrawObject);
 		}
 
 		/// <summary>
@@ -86,14 +76,9 @@ namespace Syvatro
 		public override void onDraw()
 		{
 			Matrix3 mtx = mpCamera.getWorldToWindowMtx();
-			Vector2[] uv = { new Vector2(1, 1), new Vector2(0, 1), new Vector2(0, 0), new Vector2(1, 0) };
 			foreach (OneBlock ob in mBlockList) {
-				if (ob.mPos.X + sHalfWidth < mpCamera.getWindowMinX() || ob.mPos.X - sHalfWidth > mpCamera.getWindowMaxX()) continue;
-				Vector2[] quad = new Vector2[4];
-				for (int i = 0; i < 4; i++) {
-					quad[i] = ChariMath.Vec2Transform(mtx, ob.mPos + new Vector2(i == 0 || i == 3 ? sHalfWidth : -sHalfWidth, i < 2 ? sHeight : 0));
-				}
-				Sample.Game.Renderer.DrawRequestRT_LT_LB_RB(135, quad, uv, -1.0f, 0.0f, false);
+				if (mpCamera.isOutsideWindowX(ob.mPos.X, sHalfWidth)) continue;
+				drawRect(135, mtx, ob.mPos, new Vector2(sHalfWidth, sHeight), new Vector2(-sHalfWidth, 0), 0.0f);
 			}
 		}
 

@@ -29,7 +29,6 @@ namespace Syvatro
 		ChariGameManager mpGameManager;
 		ChariVehicle mpPlayer;
 		ChariCamera mpCamera;
-		SpriteUV mSprite;
 		ChariDrawObject mDrawObject;
 
 		public ChariGimmickVehicle()
@@ -54,21 +53,12 @@ namespace Syvatro
 			mpGameManager = (ChariGameManager)getRoot().getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GAME_MANAGER);
 			mpPlayer = (ChariVehicle)getRoot().getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_VEHICLE);
 			mpCamera = (ChariCamera)getRoot().getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_CAMERA);
-			mSprite = new SpriteUV();
-			mDrawObject = new ChariDrawObject("vehicleitem", mSprite, mSprite.Position, getDrawOrder());
-			MainScene.getRoot().m_stageList.Add(mDrawObject);
-			MainScene.getRoot().m_stageList.Sort((x, y) => x.mOrder - y.mOrder);
-			mDrawObject.mDrawUpdate += draw;
+			mDrawObject = addToDrawList("vehicleitem");
 		}
 
 		public override void onFinalize()
 		{
-			if (mDrawObject != null) {
-				MainScene.getRoot().m_stageList.Remove(mDrawObject);
-				mDrawObject.mDrawUpdate -= draw;
-				mDrawObject.Dispose();
-				mDrawObject = null;
-			}
+			removeFromDrawList(ref mDrawObject);
 		}
 
 		public override void onUpdateFrame()
@@ -110,16 +100,11 @@ namespace Syvatro
 		public override void onDraw()
 		{
 			Matrix3 mtx = mpCamera.getWorldToWindowMtx();
-			Vector2[] uv = { new Vector2(1, 1), new Vector2(0, 1), new Vector2(0, 0), new Vector2(1, 0) };
 			foreach (OneBlock ob in mBlockList) {
 				if ((ob.mFlags & GimmickFlagsActive) == 0) continue;
-				if (ob.mPos.X + sRadius < mpCamera.getWindowMinX() || ob.mPos.X - sRadius > mpCamera.getWindowMaxX()) continue;
-				Vector2[] quad = new Vector2[4];
-				for (int i = 0; i < 4; i++) {
-					quad[i] = ChariMath.Vec2Transform(mtx, ob.mPos + new Vector2(i == 0 || i == 3 ? sRadius : -sRadius, i < 2 ? sRadius : -sRadius));
-				}
-				Sample.Game.Renderer.DrawRequestRT_LT_LB_RB(70 + (int)ob.mVehicleType, quad, uv, -1.0f, sNormalDrawOffsetChariBack * sDrawOffsetScale, false);
-				Sample.Game.Renderer.DrawRequestRT_LT_LB_RB(73 + (int)ob.mVehicleType, quad, uv, -1.0f, sNormalDrawOffsetChariFront * sDrawOffsetScale, false);
+				if (mpCamera.isOutsideWindowX(ob.mPos.X, sRadius)) continue;
+				drawRect(70 + (int)ob.mVehicleType, mtx, ob.mPos, new Vector2(sRadius, sRadius), sNormalDrawOffsetChariBack * sDrawOffsetScale);
+				drawRect(73 + (int)ob.mVehicleType, mtx, ob.mPos, new Vector2(sRadius, sRadius), sNormalDrawOffsetChariFront * sDrawOffsetScale);
 			}
 		}
 

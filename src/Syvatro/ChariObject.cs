@@ -1,5 +1,6 @@
 using System;
 using Sce.PlayStation.Core;
+using Sce.PlayStation.HighLevel.GameEngine2D;
 
 namespace Syvatro
 {
@@ -657,6 +658,67 @@ namespace Syvatro
         // 字
         public virtual void onDrawText()
         {
+        }
+
+        /// <summary>
+        /// Puts draw on MainScene's draw list at this object's draw order (the list stays sorted by
+        /// order) and returns the entry, for removeFromDrawList in onFinalize.
+        /// </summary>
+        protected ChariDrawObject addToDrawList(string name)
+        {
+            SpriteUV sprite = new SpriteUV();
+            ChariDrawObject drawObject = new ChariDrawObject(name, sprite, sprite.Position, getDrawOrder());
+            MainScene.getRoot().m_stageList.Add(drawObject);
+            MainScene.getRoot().m_stageList.Sort((x, y) => x.mOrder - y.mOrder);
+            drawObject.mDrawUpdate += draw;
+            return drawObject;
+        }
+
+        /// <summary>
+        /// Takes an entry of addToDrawList off the draw list, disposes it and clears the caller's
+        /// field; a field already null is left alone.
+        /// </summary>
+        protected void removeFromDrawList(ref ChariDrawObject drawObject)
+        {
+            if (drawObject == null) return;
+            MainScene.getRoot().m_stageList.Remove(drawObject);
+            drawObject.mDrawUpdate -= draw;
+            drawObject.Dispose();
+            drawObject = null;
+        }
+
+        // The whole texture, corner by corner as getRectQuad gives them.
+        static readonly Vector2[] sRectUv = { new Vector2(1, 1), new Vector2(0, 1), new Vector2(0, 0), new Vector2(1, 0) };
+
+        /// <summary>
+        /// The rectangle from pos + leftBottom to pos + rightTop through mtx, in the corner order
+        /// DrawRequestRT_LT_LB_RB takes: right-top, left-top, left-bottom, right-bottom.
+        /// </summary>
+        protected static Vector2[] getRectQuad(Matrix3 mtx, Vector2 pos, Vector2 rightTop, Vector2 leftBottom)
+        {
+            return new Vector2[] {
+                ChariMath.Vec2Transform(mtx, pos + new Vector2(rightTop.X, rightTop.Y)),
+                ChariMath.Vec2Transform(mtx, pos + new Vector2(leftBottom.X, rightTop.Y)),
+                ChariMath.Vec2Transform(mtx, pos + new Vector2(leftBottom.X, leftBottom.Y)),
+                ChariMath.Vec2Transform(mtx, pos + new Vector2(rightTop.X, leftBottom.Y)),
+            };
+        }
+
+        /// <summary>
+        /// Draws the whole texture textureId over that rectangle (mtx is usually the camera's
+        /// world-to-window matrix), at depth -1 and the given z offset.
+        /// </summary>
+        protected static void drawRect(int textureId, Matrix3 mtx, Vector2 pos, Vector2 rightTop, Vector2 leftBottom, float z)
+        {
+            Sample.Game.Renderer.DrawRequestRT_LT_LB_RB(textureId, getRectQuad(mtx, pos, rightTop, leftBottom), sRectUv, -1.0f, z, false);
+        }
+
+        /// <summary>
+        /// drawRect over the rectangle centred on pos, halfSize out to each side.
+        /// </summary>
+        protected static void drawRect(int textureId, Matrix3 mtx, Vector2 pos, Vector2 halfSize, float z)
+        {
+            drawRect(textureId, mtx, pos, halfSize, new Vector2(-halfSize.X, -halfSize.Y), z);
         }
 
         //****************************************************************

@@ -57,7 +57,6 @@ namespace Syvatro
 		ChariRaycast mpRaycast;
 		ChariCamera mpCamera;
 		ChariVehicle mpPlayer;
-		SpriteUV mSprite;
 		ChariDrawObject mDrawObject;
 
 		public ChariVehicle()
@@ -147,21 +146,12 @@ namespace Syvatro
 			mpCamera = (ChariCamera)root.getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_CAMERA);
 			mpPlayer = (ChariVehicle)root.getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_VEHICLE);
 			mpRaycast.initialize();
-			mSprite = new SpriteUV();
-			mDrawObject = new ChariDrawObject("vehicle", mSprite, mSprite.Position, getDrawOrder());
-			MainScene.getRoot().m_stageList.Add(mDrawObject);
-			MainScene.getRoot().m_stageList.Sort((x, y) => x.mOrder - y.mOrder);
-			mDrawObject.mDrawUpdate += draw;
+			mDrawObject = addToDrawList("vehicle");
 		}
 
 		public override void onFinalize()
 		{
-			if (mDrawObject != null) {
-				MainScene.getRoot().m_stageList.Remove(mDrawObject);
-				mDrawObject.mDrawUpdate -= draw;
-				mDrawObject.Dispose();
-				mDrawObject = null;
-			}
+			removeFromDrawList(ref mDrawObject);
 		}
 
 		public override void onUpdateFrame()
@@ -276,12 +266,7 @@ namespace Syvatro
 		public override void onDraw()
 		{
 			Matrix3 mtx = mpCamera.getWorldToWindowMtx() * getLocal2WorldMatrix();
-			Vector2[] quad = {
-				ChariMath.Vec2Transform(mtx, new Vector2(sHalfSize, 2.0f * sHalfSize)),
-				ChariMath.Vec2Transform(mtx, new Vector2(-sHalfSize, 2.0f * sHalfSize)),
-				ChariMath.Vec2Transform(mtx, new Vector2(-sHalfSize, 0)),
-				ChariMath.Vec2Transform(mtx, new Vector2(sHalfSize, 0)),
-			};
+			Vector2[] quad = getRectQuad(mtx, Vector2.Zero, new Vector2(sHalfSize, 2.0f * sHalfSize), new Vector2(-sHalfSize, 0));
 			// Sheets of 4 x 2 frames: four running frames, then the frames in the air.
 			int frame = mOnGround ? (mAnimCounter / 4) % 4 : 4 + (mVelocity.Y > 0 ? 0 : 1);
 			float u = (frame % 4) * 0.25f, v = (frame / 4) * 0.5f;
