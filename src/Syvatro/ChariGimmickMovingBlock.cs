@@ -10,7 +10,8 @@ namespace Syvatro
 	/// Blocks going to and fro on a straight line, each (X, Y, Z, width, height, move X, move Y,
 	/// time in seconds) with X, Y the centre at the start: a block goes from (X, Y) to (X, Y) + move
 	/// at an even speed in that time, comes back in the same time, and so on. ChariRaycast takes its
-	/// top as a floor while its Z is below 10.
+	/// top as a floor while its Z is below 10. ChariGimmickSinMovingBlock is the same block on another
+	/// path.
 	/// </summary>
 	public class ChariGimmickMovingBlock : ChariObject
 	{
@@ -21,12 +22,14 @@ namespace Syvatro
 			public Vector2 mHalfScale;
 			public float mPosZ;
 			public Vector2 mBasePosition;
+			// the move and its time; a sine-moving block's amplitude and period
 			public Vector2 mMove;
 			public float mTime;
 		}
 		List<OneBlock> mBlockList = new List<OneBlock>();
 		ChariCamera mpCamera;
 		ChariDrawObject mDrawObject;
+		protected string mDrawName = "movingblock";
 
 		public ChariGimmickMovingBlock()
 		{
@@ -55,7 +58,7 @@ namespace Syvatro
 		public override void onInitialize()
 		{
 			mpCamera = (ChariCamera)getRoot().getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_CAMERA);
-			mDrawObject = addToDrawList("movingblock");
+			mDrawObject = addToDrawList(mDrawName);
 		}
 
 		public override void onFinalize()
@@ -67,10 +70,26 @@ namespace Syvatro
 		{
 			float t = getRoot().getTimeTime();
 			foreach (OneBlock ob in mBlockList) {
-				// 0 at the start, 1 at the end of the line: the rising and falling edges of a triangle wave
-				float phase = t / ob.mTime % 2.0f;
-				ob.mWork = ob.mBasePosition + ob.mMove * (phase < 1.0f ? phase : 2.0f - phase);
+				ob.mWork = ob.mBasePosition + ob.mMove * getMoveRate(t, ob.mTime);
 			}
+		}
+
+		/// <summary>
+		/// How much of mMove a block has gone at course time t: 0 at the start, 1 at the end of the
+		/// line, the rising and falling edges of a triangle wave.
+		/// </summary>
+		protected virtual float getMoveRate(float t, float time)
+		{
+			float phase = t / time % 2.0f;
+			return phase < 1.0f ? phase : 2.0f - phase;
+		}
+
+		/// <summary>
+		/// An empty object of this kind, for onDupeWithOffset.
+		/// </summary>
+		protected virtual ChariGimmickMovingBlock newBlock()
+		{
+			return new ChariGimmickMovingBlock();
 		}
 
 		public override void onDraw()
@@ -84,7 +103,7 @@ namespace Syvatro
 
 		public override ChariObject onDupeWithOffset(ref Vector2 offset)
 		{
-			ChariGimmickMovingBlock self = new ChariGimmickMovingBlock();
+			ChariGimmickMovingBlock self = newBlock();
 			foreach (OneBlock ob in mBlockList) {
 				self.mBlockList.Add(new OneBlock { mWork = ob.mBasePosition + offset, mBasePosition = ob.mBasePosition + offset, mPosZ = ob.mPosZ, mHalfScale = ob.mHalfScale,
 					mMove = ob.mMove, mTime = ob.mTime, mFlags = GimmickFlagsActive });

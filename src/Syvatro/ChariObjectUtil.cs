@@ -181,8 +181,6 @@ namespace Syvatro
 				((ChariGimmickFrailBlock)obj).setGimmickFrailBlockPoints(f);
 				break;
 			case OT.CHARI_OBJECT_TYPE_GIMMICK_SIN_MOVING_BLOCK:
-				((ChariGimmickSinMovingBlock)obj).setGimmickSinMovingBlockPoints(f);
-				break;
 			case OT.CHARI_OBJECT_TYPE_GIMMICK_MOVING_BLOCK:
 				((ChariGimmickMovingBlock)obj).setGimmickMovingBlockPoints(f);
 				break;
