@@ -298,11 +298,7 @@ namespace Syvatro
 		/// </summary>
 		public void StageSelectMoveUpdate(int previousSelect)
 		{
-			for (int l = 22; l <= 149; l++)
-			{
-				mDirectListX[l].posX = mspList[l].Position.X;
-				mDirectListX[l].posY = mspList[l].Position.Y;
-			}
+			SlideFromHere(22, 149);
 			for (int l = 0; l <= 41; l++)
 			{
 				mDirectListfontX[l].posX = mspTileList[l].Position.X;
@@ -310,6 +306,18 @@ namespace Syvatro
 			}
 			m_DirectStageSelect = 0.0f;
 			m_DirectStageSelectCount = 0.0f;
+		}
+
+		/// <summary>
+		/// The sprites first..last start their slide from where they stand.
+		/// </summary>
+		void SlideFromHere(int first, int last)
+		{
+			for (int l = first; l <= last; l++)
+			{
+				mDirectListX[l].posX = mspList[l].Position.X;
+				mDirectListX[l].posY = mspList[l].Position.Y;
+			}
 		}
 
 		/// <summary>
@@ -327,11 +335,7 @@ namespace Syvatro
 		/// </summary>
 		public void PartSelectMoveUpdate(int previousSelect)
 		{
-			for (int l = 173; l <= 242; l++)
-			{
-				mDirectListX[l].posX = mspList[l].Position.X;
-				mDirectListX[l].posY = mspList[l].Position.Y;
-			}
+			SlideFromHere(173, 242);
 			m_DirectPartSelect = 0.0f;
 			m_DirectPartSelectCount = 0.0f;
 		}
@@ -432,11 +436,7 @@ namespace Syvatro
 		/// </summary>
 		public void ClassicSelectMoveUpdate(int previousSelect)
 		{
-			for (int l = 273; l <= 300; l++)
-			{
-				mDirectListX[l].posX = mspList[l].Position.X;
-				mDirectListX[l].posY = mspList[l].Position.Y;
-			}
+			SlideFromHere(273, 300);
 			for (int t = 36; t <= 43; t++)
 			{
 				Vector2 from = (t < 40) ? mspClassicTileList[t].Position : mDirectListTile[t].mPosition;
