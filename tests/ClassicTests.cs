@@ -1,5 +1,4 @@
 using System.IO;
-using System.Threading;
 using Syvatro;
 using Xunit;
 
@@ -8,8 +7,7 @@ public class ClassicTests
 	[Fact]
 	public void AnOpenClassicGameRunsAndCrossSavesOneMorePlay()
 	{
-		while (FenlerenUserData.IsSaveCheck)
-			Thread.Sleep(5);
+		Race.WaitForSave();
 		File.Delete("/Documents/classicGame.dat");
 		FenlerenUserData data = FenlerenUserData.getData();
 		data.initialize(0);

@@ -32,10 +32,7 @@ public class GrandPrixTests
 
 		Assert.Contains("scene: NoCleanupScene MenuScene", GameDriver.Run("Down", "wait 1", "Circle", "wait 5"));
 		Assert.False(Game.Instance.isGrandprix);
-		WaitForSave();
-		FenlerenUserData data = FenlerenUserData.getData();
-		data.initialize(0);
-		data.GameDataLoad();
+		FenlerenUserData data = SavedData();
 		Assert.Equal((uint)score, data.mScoreData.mGrandPrixScore[0, 0]);
 		long date = data.mScoreData.mGrandPrixDateTime[0, 0];
 		Assert.InRange(date, before, Game.Instance.getNowTime());
@@ -93,23 +90,24 @@ public class GrandPrixTests
 	public void TenThousandOnNormalOpensHardAndFiveThousandAClassicGame()
 	{
 		FenlerenUserData data = FenlerenUserData.getData();
-		ChariComponent root = Course(100);
-		Game.Instance.mGrandprixDifficulty = 0;
-		Manager.SetScoreEnabled(true);
-		Frames(root, 110);
-		Assert.InRange(Manager.GetScore(), 10000, 15000);
-		Manager.Gameover(3);
+		// a run of the difficulty scoring min..max, then over
+		void Run(int difficulty, int frames, int min, int max)
+		{
+			ChariComponent root = Course(100);
+			Game.Instance.mGrandprixDifficulty = difficulty;
+			Manager.SetScoreEnabled(true);
+			Frames(root, frames);
+			Assert.InRange(Manager.GetScore(), min, max);
+			Manager.Gameover(3);
+		}
+
+		Run(0, 110, 10000, 15000);
 		// The menu sets bit 2 once it has shown the unlock.
 		Assert.Equal(1, data.mMiscData.mOver10000m);
 		Assert.Equal(0x10, data.mMiscData.mCreditOnce & 0x50);
 		Assert.True(Achievement.IsAchievementGet((int)Achievement.ACHIEVEMENT_ENUM.ACHIEVEMENT_GRANDPRIX_10000));
 
-		root = Course(100);
-		Game.Instance.mGrandprixDifficulty = 1;
-		Manager.SetScoreEnabled(true);
-		Frames(root, 70);
-		Assert.InRange(Manager.GetScore(), 5000, 9999);
-		Manager.Gameover(3);
+		Run(1, 70, 5000, 9999);
 		Assert.Equal(0, data.mMiscData.mOver10000m);
 		Assert.Equal(0x40, data.mMiscData.mCreditOnce & 0x50);
 		Assert.True(Achievement.IsAchievementGet((int)Achievement.ACHIEVEMENT_ENUM.ACHIEVEMENT_GRANDPRIX_HARD_5000));

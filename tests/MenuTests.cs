@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
-using System.Threading;
 using Sample;
 using Syvatro;
 using Xunit;
+using static Race;
 
 /// <summary>
 /// The menu's screens, each opened from the mode menu on save data the test prepares.
@@ -18,12 +18,6 @@ public class MenuTests
 		FenlerenUserData data = FenlerenUserData.getData();
 		data.initialize(0);
 		return data;
-	}
-
-	static void WaitForSave()
-	{
-		while (FenlerenUserData.IsSaveCheck)
-			Thread.Sleep(5);
 	}
 
 	// Starts the game, opens the mode menu's entry after its blink, then runs the lines.

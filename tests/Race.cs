@@ -5,8 +5,8 @@ using Sce.PlayStation.HighLevel.GameEngine2D;
 using Syvatro;
 
 /// <summary>
-/// What the race and Grand Prix tests share: the way into a run through the program, riding it
-/// frame by frame, and a bare course of given objects.
+/// What the tests share: waiting for the save and reading it back, the way into a run through the
+/// program, riding it frame by frame, and a bare course of given objects.
 /// </summary>
 public static class Race
 {
@@ -17,6 +17,16 @@ public static class Race
 	{
 		while (FenlerenUserData.IsSaveCheck)
 			Thread.Sleep(5);
+	}
+
+	/// <summary>What the game saved, read back from the file.</summary>
+	public static FenlerenUserData SavedData()
+	{
+		WaitForSave();
+		FenlerenUserData data = FenlerenUserData.getData();
+		data.initialize(0);
+		data.GameDataLoad();
+		return data;
 	}
 
 	/// <summary>A fresh save, then from the start through the logos and the title into the mode menu.</summary>

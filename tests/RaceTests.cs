@@ -32,10 +32,7 @@ public class RaceTests
 		Assert.Contains("sprite: 16d.png", log);
 
 		Assert.Contains("scene: NoCleanupScene MenuScene", GameDriver.Run("Down", "wait 1", "Down", "wait 1", "Circle", "wait 5"));
-		WaitForSave();
-		FenlerenUserData data = FenlerenUserData.getData();
-		data.initialize(0);
-		data.GameDataLoad();
+		FenlerenUserData data = SavedData();
 		Assert.Equal(15, data.mScoreData.mWorldTourCoinFlag[0, 0]);
 		Assert.Equal(3u, data.mScoreData.mWorldTourTotalCoin);
 		Assert.Equal(3u, data.mGameData.mUnLockedArea[0]);

@@ -1,18 +1,12 @@
 using System.IO;
-using System.Threading;
 using Syvatro;
 using Xunit;
+using static Race;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public class SaveDataTests
 {
-	static void WaitForSave()
-	{
-		while (FenlerenUserData.IsSaveCheck)
-			Thread.Sleep(5);
-	}
-
 	[Fact]
 	public void SaveWritesTheFileAndLoadReadsBackWhatItWrote()
 	{
