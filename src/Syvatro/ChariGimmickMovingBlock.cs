@@ -10,7 +10,8 @@ namespace Syvatro
 	/// Blocks going to and fro on a straight line, each (X, Y, Z, width, height, move X, move Y,
 	/// time in seconds) with X, Y the centre at the start: a block goes from (X, Y) to (X, Y) + move
 	/// at an even speed in that time, comes back in the same time, and so on. ChariRaycast takes its
-	/// top as a floor while its Z is below 10.
+	/// top as a floor while its Z is below 10. ChariGimmickSinMovingBlock is the same block on another
+	/// path.
 	/// </summary>
 	public class ChariGimmickMovingBlock : ChariObject
 	{
@@ -21,13 +22,14 @@ namespace Syvatro
 			public Vector2 mHalfScale;
 			public float mPosZ;
 			public Vector2 mBasePosition;
+			// the move and its time; a sine-moving block's amplitude and period
 			public Vector2 mMove;
 			public float mTime;
 		}
 		List<OneBlock> mBlockList = new List<OneBlock>();
 		ChariCamera mpCamera;
-		SpriteUV mSprite;
 		ChariDrawObject mDrawObject;
+		protected string mDrawName = "movingblock";
 
 		public ChariGimmickMovingBlock()
 		{
@@ -56,50 +58,52 @@ namespace Syvatro
 		public override void onInitialize()
 		{
 			mpCamera = (ChariCamera)getRoot().getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_CAMERA);
-			mSprite = new SpriteUV();
-			mDrawObject = new ChariDrawObject("movingblock", mSprite, mSprite.Position, getDrawOrder());
-			MainScene.getRoot().m_stageList.Add(mDrawObject);
-			MainScene.getRoot().m_stageList.Sort((x, y) => x.mOrder - y.mOrder);
-			mDrawObject.mDrawUpdate += draw;
+			mDrawObject = addToDrawList(mDrawName);
 		}
 
 		public override void onFinalize()
 		{
-			if (mDrawObject != null) {
-				MainScene.getRoot().m_stageList.Remove(mDrawObject);
-				mDrawObject.mDrawUpdate -= draw;
-				mDrawObject.Dispose();
-				mDrawObject = null;
-			}
+			removeFromDrawList(ref mDrawObject);
 		}
 
 		public override void onUpdateFrame()
 		{
 			float t = getRoot().getTimeTime();
 			foreach (OneBlock ob in mBlockList) {
-				// 0 at the start, 1 at the end of the line: the rising and falling edges of a triangle wave
-				float phase = t / ob.mTime % 2.0f;
-				ob.mWork = ob.mBasePosition + ob.mMove * (phase < 1.0f ? phase : 2.0f - phase);
+				ob.mWork = ob.mBasePosition + ob.mMove * getMoveRate(t, ob.mTime);
 			}
+		}
+
+		/// <summary>
+		/// How much of mMove a block has gone at course time t: 0 at the start, 1 at the end of the
+		/// line, the rising and falling edges of a triangle wave.
+		/// </summary>
+		protected virtual float getMoveRate(float t, float time)
+		{
+			float phase = t / time % 2.0f;
+			return phase < 1.0f ? phase : 2.0f - phase;
+		}
+
+		/// <summary>
+		/// An empty object of this kind, for onDupeWithOffset.
+		/// </summary>
+		protected virtual ChariGimmickMovingBlock newBlock()
+		{
+			return new ChariGimmickMovingBlock();
 		}
 
 		public override void onDraw()
 		{
 			Matrix3 mtx = mpCamera.getWorldToWindowMtx();
-			Vector2[] uv = { new Vector2(1, 1), new Vector2(0, 1), new Vector2(0, 0), new Vector2(1, 0) };
 			foreach (OneBlock ob in mBlockList) {
-				if (ob.mWork.X + ob.mHalfScale.X < mpCamera.getWindowMinX() || ob.mWork.X - ob.mHalfScale.X > mpCamera.getWindowMaxX()) continue;
-				Vector2[] quad = new Vector2[4];
-				for (int i = 0; i < 4; i++) {
-					quad[i] = ChariMath.Vec2Transform(mtx, ob.mWork + new Vector2(i == 0 || i == 3 ? ob.mHalfScale.X : -ob.mHalfScale.X, i < 2 ? ob.mHalfScale.Y : -ob.mHalfScale.Y));
-				}
-				Sample.Game.Renderer.DrawRequestRT_LT_LB_RB(143, quad, uv, -1.0f, ob.mPosZ * sDrawOffsetScale, false);
+				if (mpCamera.isOutsideWindowX(ob.mWork.X, ob.mHalfScale.X)) continue;
+				drawRect(143, mtx, ob.mWork, ob.mHalfScale, ob.mPosZ * sDrawOffsetScale);
 			}
 		}
 
 		public override ChariObject onDupeWithOffset(ref Vector2 offset)
 		{
-			ChariGimmickMovingBlock self = new ChariGimmickMovingBlock();
+			ChariGimmickMovingBlock self = newBlock();
 			foreach (OneBlock ob in mBlockList) {
 				self.mBlockList.Add(new OneBlock { mWork = ob.mBasePosition + offset, mBasePosition = ob.mBasePosition + offset, mPosZ = ob.mPosZ, mHalfScale = ob.mHalfScale,
 					mMove = ob.mMove, mTime = ob.mTime, mFlags = GimmickFlagsActive });
