@@ -82,7 +82,7 @@ namespace Syvatro
 			,"ExtraStage 5"
 		};
 
-		private enum _UC_ : int {
+		internal enum _UC_ : int {
 			RAMRIDERSTAGE_UNLOCK_COIN_NUM		= 50,
 			EXTRASTAGE_UNLOCK_COIN_NUM			= 100,
 			EXTRASTAGE2_UNLOCK_COIN_NUM			= 125,
@@ -97,7 +97,7 @@ namespace Syvatro
 		/// Zero-based, one entry per extra stage in STAGE_EXTRA order, so STAGE_EXTRA value n uses
 		/// entry n-1; thresholds rise from 50 to 225 coins.
 		/// </summary>
-		private _UC_[] sExtraStageUnlockCoinNum = {
+		internal static _UC_[] sExtraStageUnlockCoinNum = {
 			_UC_.RAMRIDERSTAGE_UNLOCK_COIN_NUM ,_UC_.EXTRASTAGE_UNLOCK_COIN_NUM ,_UC_.EXTRASTAGE2_UNLOCK_COIN_NUM ,_UC_.EXTRASTAGE3_UNLOCK_COIN_NUM ,
 			_UC_.RAMRIDERSTAGE2_UNLOCK_COIN_NUM ,_UC_.EXTRASTAGE4_UNLOCK_COIN_NUM ,_UC_.EXTRASTAGE5_UNLOCK_COIN_NUM
 		};

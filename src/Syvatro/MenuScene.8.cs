@@ -7,11 +7,6 @@ namespace Syvatro
 	public partial class MenuScene : Node
 	{
 		/// <summary>
-		/// World Tour medals that open extra stage point 0-5 (Extra1, Extra2, Extra3, Ramrider2,
-		/// Extra4, Extra5), as the lock panel's tiles 48 - point print them.
-		/// </summary>
-		private static readonly uint[] sExtraOpenMedal = { 100, 125, 150, 175, 200, 225 };
-		/// <summary>
 		/// Colour of extra stage point 0-5, the card base it has on stage select (09d01-04): the
 		/// area select shows its areas in the part set of the same colour (b09k01-04, b09g01-04).
 		/// </summary>
@@ -78,7 +73,8 @@ namespace Syvatro
 				isSelect_OpenWait = false;
 				for (int point = 0; point < 6; point++)
 				{
-					if (data.mScoreData.mWorldTourTotalCoin >= sExtraOpenMedal[point] && (data.mGameData.mUnLockedExtraStage & (1u << point)) == 0)
+					// extra stage point 0-5 opens at entry point + 1 (entry 0 is Ramrider1)
+					if (data.mScoreData.mWorldTourTotalCoin >= (uint)ChariConst.sExtraStageUnlockCoinNum[point + 1] && (data.mGameData.mUnLockedExtraStage & (1u << point)) == 0)
 					{
 						isSelect_OpenWait = true;
 						m_LoadStageBack = m_StageSelect;
