@@ -68,6 +68,11 @@ namespace Sce.PlayStation.Core.Input
 				{
 					if (inputIsStdin)
 					{
+						// The game writes its save on a thread of its own, which clears IsSaveCheck once the
+						// file is closed: a save that it has accepted reaches the file whole before the end.
+						System.Reflection.FieldInfo saving = Type.GetType("Syvatro.FenlerenUserData, Game")?.GetField("IsSaveCheck");
+						while (saving != null && (bool)saving.GetValue(null))
+							System.Threading.Thread.Sleep(1);
 						Console.Out.Flush();
 						System.Environment.Exit(0);
 					}
