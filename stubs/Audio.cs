@@ -10,7 +10,7 @@ namespace Sce.PlayStation.Core.Audio
 
 	public enum BgmStatus { Stopped, Playing }
 
-	public class Sound : IDisposable
+	public class Sound
 	{
 		readonly string name;
 
@@ -22,10 +22,9 @@ namespace Sce.PlayStation.Core.Audio
 		}
 
 		public SoundPlayer CreatePlayer() { return new SoundPlayer(name); }
-		public void Dispose() { }
 	}
 
-	public class SoundPlayer : IDisposable
+	public class SoundPlayer
 	{
 		readonly string name;
 		bool playing;
@@ -49,10 +48,9 @@ namespace Sce.PlayStation.Core.Audio
 		}
 
 		public void Stop() { playing = false; }
-		public void Dispose() { playing = false; }
 	}
 
-	public class Bgm : IDisposable
+	public class Bgm
 	{
 		readonly string name;
 
@@ -64,7 +62,6 @@ namespace Sce.PlayStation.Core.Audio
 		}
 
 		public BgmPlayer CreatePlayer() { return new BgmPlayer(name); }
-		public void Dispose() { }
 	}
 
 	public class BgmPlayer : IDisposable

@@ -25,15 +25,9 @@ namespace Sce.PlayStation.HighLevel.GameEngine2D.Base
 	{
 		public Vector2 T;
 		public Vector2 S;
-		public Vector2 R;
 	}
 
-	// The type of Node.Camera.
-	public interface ICamera
-	{
-	}
-
-	public class Camera2D : ICamera
+	public class Camera2D
 	{
 		float viewHeight;
 		Vector2 viewCenter;

@@ -115,6 +115,8 @@ namespace Sce.PlayStation.Core
 		public const float PI = MathF.PI;
 
 		public static float Abs(float x) { return MathF.Abs(x); }
+		public static float Atan2(float y, float x) { return MathF.Atan2(y, x); }
+		public static float Cos(float x) { return MathF.Cos(x); }
 		public static float Floor(float x) { return MathF.Floor(x); }
 		public static float Sin(float x) { return MathF.Sin(x); }
 		public static float Sqrt(float x) { return MathF.Sqrt(x); }

@@ -16,13 +16,13 @@ namespace Sce.PlayStation.HighLevel.GameEngine2D
 
 		public Action AdHocDraw;
 
-		public List<Node> Children { get { return children; } }
-		public Node Parent { get; private set; }
+		internal List<Node> Children { get { return children; } }
+		internal Node Parent { get; private set; }
 		public bool Visible { get; set; } = true;
 		public Vector2 Position { get; set; }
 		public Vector2 Scale { get; set; } = new Vector2(1f, 1f);
 		public Vector2 Pivot { get; set; }
-		public ICamera Camera { get; set; }
+		public Camera2D Camera { get; set; }
 
 		public void AddChild(Node child) { AddChild(child, 0); }
 

@@ -19,7 +19,7 @@ namespace Sce.PlayStation.Core.Graphics
 
 	public enum PixelFormat { Rgba }
 
-	public enum TextureFilterMode { Linear, Nearest }
+	public enum TextureFilterMode { Linear }
 
 	public enum TextureWrapMode { ClampToEdge, Repeat }
 

@@ -39,7 +39,7 @@ namespace Sce.PlayStation.Core.Imaging
 
 	public enum FontAlias { System }
 
-	public enum FontStyle { Regular, Bold, Italic }
+	public enum FontStyle { Regular, Bold }
 
 	public class Font : IDisposable
 	{

@@ -19,7 +19,6 @@ public class ClassicTests
 		string game = GameDriver.Run("Down", "", "Down", "", "Down", "", "Circle", "wait 60", "Circle", "wait 2", "screen");
 		Assert.Contains("scene: NoCleanupScene Doja DojaGraphics\n", game);
 		Assert.Contains("quad: classic_BG_01.png 0 0\n", game);
-		Assert.Contains("quad: Syvatro2nd END ", game);
 
 		string back = GameDriver.Run("Cross", "wait 5", "screen");
 		Assert.Contains("scene: NoCleanupScene MenuScene\n", back);

@@ -13,6 +13,7 @@ public class GrandPrixTests
 		// Grand Prix, Normal
 		string log = ToMenu() + GameDriver.Run("Down", "", "Circle", "wait 60", "Circle", "wait 60", "screen") + ToRace();
 		Assert.Contains("sprite: countdown_1.png", log);
+		Assert.DoesNotContain("sprite: 12b", log);
 		Assert.Contains("sprite: 12ss.png 912 16", log);
 		log = RideTo(100, "screen");
 		int score = Manager.GetScore();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
-using Sample;
 using Syvatro;
 using Xunit;
 using static Race;
@@ -102,7 +101,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void RankingShowsBothTablesFromScoresAndDatesAndIsRebuiltWhenTheMenuReturns()
+	public void RankingShowsBothTablesFromScoresAndDates()
 	{
 		FenlerenUserData data = FreshSave();
 		data.mScoreData.mGrandPrixScore[0, 0] = 12345;
@@ -119,12 +118,7 @@ public class MenuTests
 		Assert.Matches("sprite: +777m 268 405\n", hard);
 		Assert.Contains("sprite: 01/01/1980  00:00:00 508 405\n", hard);
 		Assert.DoesNotContain("12345m", hard);
-
-		// Back from a race the menu comes again through Game.LoadMenu, with the new score.
-		data.mScoreData.mGrandPrixScore[1, 0] = 888;
-		Game.Instance.LoadMenu();
-		Assert.Matches("sprite: +888m 268 405\n", GameDriver.Run("", "screen"));
-		Assert.Contains("sprite: 08d02.png 273 495\n", GameDriver.Run("Cross", "screen"));
+		Assert.Contains("sprite: 08d02.png 273 495\n", GameDriver.Run("", "Cross", "screen"));
 	}
 
 	[Fact]

@@ -56,7 +56,7 @@ public static class Race
 		return log + GameDriver.Run(press);
 	}
 
-	/// <summary>A course of the given objects with its rider, started without a countdown.</summary>
+	/// <summary>A course of the given objects with its rider, started without a countdown; behind any definition of theirs, one of the defaults.</summary>
 	public static ChariComponent Course(params ChariObject[] objects)
 	{
 		GameDriver.Start("wait 1");
@@ -67,6 +67,7 @@ public static class Race
 			root.addChild(obj, true);
 		foreach (ChariObject obj in objects)
 			root.addChild(obj, true);
+		root.addChild(Make(new ChariCourseDefinition(), d => d.setCourseDefaults(0)), true);
 		MainScene.getRoot().isScrollstop = false;
 		return root;
 	}

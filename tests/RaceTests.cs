@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Sample;
 using Sce.PlayStation.Core;
 using Sce.PlayStation.HighLevel.GameEngine2D;
 using Syvatro;
@@ -9,20 +8,17 @@ using static Race;
 
 public class RaceTests
 {
-	/// <summary>Area select's start of the stage, as the menu does it.</summary>
-	static string StartStage(int stage)
+	/// <summary>From the mode menu World Tour, country 1 and its area 1 through area select.</summary>
+	static string StartArea11()
 	{
-		string log = ToMenu();
-		MainScene.getRoot().m_NowStage = stage;
-		Game.Instance.isGameStart = true;
-		return log + ToRace();
+		return ToMenu() + GameDriver.Run("Circle", "wait 60", "Circle", "wait 60", "Circle") + ToRace();
 	}
 
 	[Fact]
 	public void AStageRiddenToTheGoalSavesItsMedalsAndOpensTheNextArea()
 	{
 		// World Tour, country 1, area 1
-		string log = ToMenu() + GameDriver.Run("Circle", "wait 60", "Circle", "wait 60", "Circle") + ToRace();
+		string log = StartArea11();
 		Assert.Contains("scene: NoCleanupScene LoadScene BlackFader", log);
 		Assert.Contains("sprite: countdown_1.png", log);
 		log = RideTo(140, "Circle") + RideTo(296.9f, "Circle") + RideTo(650) + GameDriver.Run("wait 60", "screen");
@@ -42,7 +38,7 @@ public class RaceTests
 	[Fact]
 	public void AMissShowsTheFailScreenRetryReloadsAndExitFromPauseGoesToTheMenu()
 	{
-		StartStage(11);
+		StartArea11();
 		string log = RideTo(200) + GameDriver.Run("wait 200", "screen");
 		Assert.True(Rider.isMiss());
 		Assert.Contains("sprite: 14a.png", log);

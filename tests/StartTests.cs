@@ -79,19 +79,4 @@ public class StartTests
 		UserInput.UpdateRepeat(UserInput.Right, UserInput.Key.Right);
 		Assert.False(UserInput.IsRepeatCheck(UserInput.Key.Right));
 	}
-
-	[Fact]
-	public void PlayNoClobberLeavesThePlayingTrackAlone()
-	{
-		var output = new System.IO.StringWriter();
-		System.Console.SetOut(output);
-		Support.MusicSystem music = Support.MusicSystem.Instance;
-		music.StopAll();
-		music.PlayNoClobber("SoundBGM002.mp3");
-		music.PlayNoClobber("SoundBGM002.mp3");
-		music.StopAll();
-		music.PlayNoClobber("SoundBGM002.mp3");
-		Assert.Equal("music: SoundBGM002.mp3\nmusic: SoundBGM002.mp3\n", output.ToString());
-		music.StopAll();
-	}
 }

@@ -195,9 +195,10 @@ namespace Sample
 			long now = _stopwatch.ElapsedTicks;
 			_counter		++;
 
-			// The window closes after at least 0.1 ms, so in practice every frame, whatever the
-			// Stopwatch frequency. For example, 1 frame over 20 ms gives 50 frames per second.
-			if (System.Diagnostics.Stopwatch.Frequency / 10000 <= now - _before_time) {
+			// The window closes after at least 1000 Stopwatch ticks (a microsecond where the Stopwatch
+			// counts nanoseconds, so in practice every frame). For example, 1 frame over 20 ms gives 50
+			// frames per second.
+			if (1000 <= now - _before_time) {
 				float measureTime = (now - _before_time) / (float)System.Diagnostics.Stopwatch.Frequency;
 				_fpsPrint = (float)_counter / measureTime;
 

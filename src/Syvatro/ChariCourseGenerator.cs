@@ -326,8 +326,9 @@ namespace Syvatro
         {
           // if your code reaches here, each freq is 0 so that code executor will find as default.
           int index = mTinyMt.GenerateRandomF32() % mPartsNumUp; 
-          // 絶縛上り. This retries until index 0 is avoided, unless the pool holds only one part.
-          while ( index == 0 && mPartsNumUp > 1 ) /* 絶縛上り */
+          // 絶縛上り. This retries until index 0 is avoided, so it never ends when the pool holds only
+          // one part.
+          while ( index == 0 ) /* 絶縛上り */
           {
             index = mTinyMt.GenerateRandomF32() % mPartsNumUp;
           }
@@ -367,7 +368,7 @@ namespace Syvatro
         if ( selectChariCourseParts == null )
         {
           int index = mTinyMt.GenerateRandomF32() % mPartsNumDown;
-          while ( index == 0 && mPartsNumDown > 1 )
+          while ( index == 0 )
           {
             index = mTinyMt.GenerateRandomF32() % mPartsNumDown;
           }

@@ -79,12 +79,7 @@ namespace Syvatro
 
 		ChariCourseDefinition getDefinition()
 		{
-			ChariCourseDefinition def = (ChariCourseDefinition)getRoot().getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_COURSE_DEFINITION);
-			if (def == null) {
-				def = new ChariCourseDefinition();
-				def.setCourseDefaults(0);
-			}
-			return def;
+			return (ChariCourseDefinition)getRoot().getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_COURSE_DEFINITION);
 		}
 
 		public bool IsGoal() { return mGoal; }

@@ -78,7 +78,7 @@ namespace Syvatro
 					mpPlayer.setVelocity(Vector2.Zero);
 				} else {
 					float angle = ob.mAngle * ChariMath.DEGREE_RADIAN_RATE;
-					mpPlayer.setVelocity(new Vector2(MathF.Cos(angle), MathF.Sin(angle)) * ob.mPower);
+					mpPlayer.setVelocity(new Vector2(FMath.Cos(angle), FMath.Sin(angle)) * ob.mPower);
 					ob.mFlags = GimmickFlagsLaunched;
 					Sample.Support.SoundSystem.Instance.Play("SoundSE309.wav");
 				}

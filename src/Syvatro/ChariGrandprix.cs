@@ -178,8 +178,7 @@ namespace Syvatro
                 }
               }
               if (areaindex >= 14) areaindex = 14;
-              // Skins 1 to areaindex (at most 14), the newest country included. An areaindex below
-              // 1 makes Next throw.
+              // Skins 1 to areaindex (at most 14), the newest country included.
               index = Sample.Game.Instance.Random.Next(1, areaindex + 1);
             }
             else

@@ -688,7 +688,7 @@ namespace Syvatro
         }
 
         // The whole texture, corner by corner as getRectQuad gives them.
-        static readonly Vector2[] sRectUv = { new Vector2(1, 1), new Vector2(0, 1), new Vector2(0, 0), new Vector2(1, 0) };
+        protected static readonly Vector2[] sRectUv = { new Vector2(1, 1), new Vector2(0, 1), new Vector2(0, 0), new Vector2(1, 0) };
 
         /// <summary>
         /// The rectangle from pos + leftBottom to pos + rightTop through mtx, in the corner order

@@ -104,7 +104,6 @@ namespace Syvatro
                
 			MainScene.getRoot().mSelectedCountry = MainScene.getRoot().m_NowStage / 10;
 			MainScene.getRoot().mSelectedArea = MainScene.getRoot().m_NowStage % 10;
-			MainScene.getRoot().mSelectedIsExtraStage = MainScene.getRoot().m_NowStage / 10 > 10;
 
 			//グランプリではないなら
 			if(!Sample.Game.Instance.isGrandprix)

@@ -218,7 +218,7 @@ namespace Syvatro
 				mPos.Y = hit.Y;
 				mVelocity.Y = 0;
 				mOnGround = true;
-				mAngle = MathF.Atan2(normal.X, normal.Y);
+				mAngle = FMath.Atan2(normal.X, normal.Y);
 			} else {
 				mOnGround = false;
 			}
@@ -277,18 +277,16 @@ namespace Syvatro
 			} else {
 				if (mVehicleType != CHARI_VEHICLE_TYPE_ENUM.CHARI_VEHICLE_TYPE_NORMAL) {
 					// item bike (ids 71..73) and its balloon (74..76)
-					Vector2[] whole = { new Vector2(1, 0), new Vector2(0, 0), new Vector2(0, 1), new Vector2(1, 1) };
-					Sample.Game.Renderer.DrawRequestRT_LT_LB_RB(70 + (int)mVehicleType, quad, whole, -1.0f, sNormalDrawOffsetChariBack * sDrawOffsetScale, false);
-					Sample.Game.Renderer.DrawRequestRT_LT_LB_RB(73 + (int)mVehicleType, quad, whole, -1.0f, sNormalDrawOffsetChariFront * sDrawOffsetScale, false);
+					drawRect(70 + (int)mVehicleType, mtx, Vector2.Zero, new Vector2(sHalfSize, 2.0f * sHalfSize), new Vector2(-sHalfSize, 0), sNormalDrawOffsetChariBack * sDrawOffsetScale);
+					drawRect(73 + (int)mVehicleType, mtx, Vector2.Zero, new Vector2(sHalfSize, 2.0f * sHalfSize), new Vector2(-sHalfSize, 0), sNormalDrawOffsetChariFront * sDrawOffsetScale);
 				}
 				Sample.Game.Renderer.DrawRequestRT_LT_LB_RB(0, quad, uv, -1.0f, z, false);
 				Sample.Game.Renderer.DrawRequestRT_LT_LB_RB(1, quad, uv, -1.0f, z, false);
 			}
-			Vector2[] dot = { new Vector2(1, 1), new Vector2(0, 1), new Vector2(0, 0), new Vector2(1, 0) };
 			foreach (EffectSwamp e in mEffectSwamp) {
 				Vector2 p = ChariMath.Vec2Transform(mpCamera.getWorldToWindowMtx(), e.mPos);
 				Vector2[] q = { p + new Vector2(4, 4), p + new Vector2(-4, 4), p + new Vector2(-4, -4), p + new Vector2(4, -4) };
-				Sample.Game.Renderer.DrawRequestRT_LT_LB_RB(82, q, dot, -1.0f, z, false);
+				Sample.Game.Renderer.DrawRequestRT_LT_LB_RB(82, q, sRectUv, -1.0f, z, false);
 			}
 		}
 	}

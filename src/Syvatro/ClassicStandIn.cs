@@ -6,7 +6,7 @@ namespace Syvatro
 	/// <summary>
 	/// Plain stand-in for the four classic games that Doja hosts (Syvatro2nd, ZenChari, ChariMenkyo,
 	/// SyvatroGP), whose own code is not in the project: it only draws the game's name on the classic
-	/// frame through DojaGraphics, and Cross ends it, counting one more play of that game in
+	/// frame through DojaGraphics, and a press of Cross ends it, counting one more play of that game in
 	/// FenlerenUserData.ClassicData.
 	/// </summary>
 	public abstract class ClassicStandIn
@@ -43,7 +43,7 @@ namespace Syvatro
 			g.setSoftKey(1, "END");
 			g.unlockG(false);
 
-			if ((pad.Buttons & GamePadButtons.Cross) != 0) {
+			if (UserInput.Cross.Press) {
 				FenlerenUserData.ClassicData data = FenlerenUserData.getData().mClassicData;
 				CountUp(data);
 				data.saveBackup();

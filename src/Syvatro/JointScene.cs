@@ -40,8 +40,11 @@ namespace Syvatro
 			mNowType = mode;
 			switch (mode) {
 			case JOINT_MODE.COUNTDOWN:
-				Add(stageTens > 10 ? "12b02.png" : "12b.png", 400, 360);
-				Add("09w_0" + stageOnes + ".png", 600, 360);
+				// A Grand Prix has no stage to show.
+				if (!Game.Instance.isGrandprix) {
+					Add(stageTens > 10 ? "12b02.png" : "12b.png", 400, 360);
+					Add("09w_0" + stageOnes + ".png", 600, 360);
+				}
 				for (int i = 1; i <= ChariConst.s_countdownMax; i++) {
 					Add("countdown_" + i + ".png", 480, 250).Visible = i == 1;
 				}
@@ -142,7 +145,7 @@ namespace Syvatro
 			int step = mCounter / sCountdownFrames;
 			if (mCounter % sCountdownFrames == 0 && step < ChariConst.s_countdownMax) {
 				for (int i = 0; i < ChariConst.s_countdownMax; i++) {
-					mspList[2 + i].Visible = i == step;
+					mspList[mspList.Count - ChariConst.s_countdownMax + i].Visible = i == step;
 				}
 				Support.SoundSystem.Instance.Play(step == ChariConst.s_countdownMax - 1 ? "SoundSE007.wav" : "SoundSE006.wav");
 				if (step == ChariConst.s_countdownMax - 1) {
