@@ -266,7 +266,8 @@ namespace Syvatro
 		public override void onDraw()
 		{
 			Matrix3 mtx = mpCamera.getWorldToWindowMtx() * getLocal2WorldMatrix();
-			Vector2[] quad = getRectQuad(mtx, Vector2.Zero, new Vector2(sHalfSize, 2.0f * sHalfSize), new Vector2(-sHalfSize, 0));
+			Vector2 rightTop = new Vector2(sHalfSize, 2.0f * sHalfSize), leftBottom = new Vector2(-sHalfSize, 0);
+			Vector2[] quad = getRectQuad(mtx, Vector2.Zero, rightTop, leftBottom);
 			// Sheets of 4 x 2 frames: four running frames, then the frames in the air.
 			int frame = mOnGround ? (mAnimCounter / 4) % 4 : 4 + (mVelocity.Y > 0 ? 0 : 1);
 			float u = (frame % 4) * 0.25f, v = (frame / 4) * 0.5f;
@@ -277,8 +278,8 @@ namespace Syvatro
 			} else {
 				if (mVehicleType != CHARI_VEHICLE_TYPE_ENUM.CHARI_VEHICLE_TYPE_NORMAL) {
 					// item bike (ids 71..73) and its balloon (74..76)
-					drawRect(70 + (int)mVehicleType, mtx, Vector2.Zero, new Vector2(sHalfSize, 2.0f * sHalfSize), new Vector2(-sHalfSize, 0), sNormalDrawOffsetChariBack * sDrawOffsetScale);
-					drawRect(73 + (int)mVehicleType, mtx, Vector2.Zero, new Vector2(sHalfSize, 2.0f * sHalfSize), new Vector2(-sHalfSize, 0), sNormalDrawOffsetChariFront * sDrawOffsetScale);
+					drawRect(70 + (int)mVehicleType, mtx, Vector2.Zero, rightTop, leftBottom, sNormalDrawOffsetChariBack * sDrawOffsetScale);
+					drawRect(73 + (int)mVehicleType, mtx, Vector2.Zero, rightTop, leftBottom, sNormalDrawOffsetChariFront * sDrawOffsetScale);
 				}
 				Sample.Game.Renderer.DrawRequestRT_LT_LB_RB(0, quad, uv, -1.0f, z, false);
 				Sample.Game.Renderer.DrawRequestRT_LT_LB_RB(1, quad, uv, -1.0f, z, false);
