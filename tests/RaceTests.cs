@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Sce.PlayStation.Core;
 using Sce.PlayStation.HighLevel.GameEngine2D;
 using Syvatro;
@@ -108,5 +109,26 @@ public class RaceTests
 		foreach (var type in new[] { ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_MEDAL, ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_QUICKSAND,
 			ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_BLOCK_CONTAINER, ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_BILLBOARD, ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_SCENE_NAME })
 			Assert.Single(root.getTypedList(type));
+
+		// The same file ending right after its last end tag, with no line break.
+		string file = Path.Combine(Path.GetTempPath(), "stage-without-newline.xml");
+		File.WriteAllText(file, File.ReadAllText("/Application/resources/stage/01Paris_1-4.xml").TrimEnd());
+		root = new ChariComponent();
+		root.initialize();
+		new ChariObjectUtil().initializeChariComponentGimmickFromXml(ref root, "../.." + file, 0);
+		Assert.Equal(3, root.getTypedList(ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_FLOOR).Count);
+		Assert.Single(root.getTypedList(ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_GOAL));
+	}
+
+	[Fact]
+	public void AQueuedObjectRemovedBeforeItsFrameNeverJoinsTheCourse()
+	{
+		ChariComponent root = Course(Make(new ChariFloor(), f => f.setFloorPoints(new List<float> { -20, 0, 100, 0 }, 0, 0, 0)));
+		ChariObject medal = Make(new ChariGimmickMedal(), m => m.setGimmickMedalPoints(new List<float> { 5, 3, 0 }));
+		root.addChild(medal);
+		root.removeChild(ref medal);
+		Frames(root, 60);
+		Assert.Empty(root.getTypedList(ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_MEDAL));
+		Assert.Equal(0, MainScene.getRoot().m_getCoinList);
 	}
 }

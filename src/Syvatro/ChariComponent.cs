@@ -390,6 +390,7 @@ namespace Syvatro
 			if (pChild == null)
 				return;
 
+			removeChild (ref pChild, ref mAttachList);
 			removeChild (ref pChild, ref mChildrenMap);
 			removeChild (pChild, mChildrenExecutionMap);
 			removeChild (ref pChild, ref mChildrenTriggerMap);

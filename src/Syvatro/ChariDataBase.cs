@@ -329,8 +329,8 @@ namespace Syvatro
 		public int mVal;
 	
 		public ChariDataInt() {
-			// The base constructor also increments the count, so each instance adds 2 while
-			// Dispose removes only 1.
+			// The base constructor also increments the count, so each instance adds 2, and
+			// Dispose takes both off through base.Dispose.
 			sConstructCount++;
 		}
 
@@ -340,6 +340,7 @@ namespace Syvatro
 		}
 
 		public override void Dispose() {
+			base.Dispose();
 			sConstructCount--;
 		}
 
@@ -359,6 +360,7 @@ namespace Syvatro
 			sConstructCount++;
 		}
 		public override void Dispose() {
+			base.Dispose();
 			sConstructCount--;
 		}
 
@@ -387,6 +389,7 @@ namespace Syvatro
 			sConstructCount++;
 		}
 		public override void Dispose() {
+			base.Dispose();
 			sConstructCount--;
 		}
 
@@ -415,6 +418,7 @@ namespace Syvatro
 			sConstructCount++;
 		}
 		public override void Dispose() {
+			base.Dispose();
 			sConstructCount--;
 		}
 
@@ -435,6 +439,7 @@ namespace Syvatro
 			sConstructCount++;
 		}
 		public override void Dispose() {
+			base.Dispose();
 			sConstructCount--;
 		}
 
@@ -450,6 +455,7 @@ namespace Syvatro
 			sConstructCount++;
 		}
 		public override void Dispose() {
+			base.Dispose();
 			sConstructCount--;
 		}
 
@@ -464,6 +470,7 @@ namespace Syvatro
 			sConstructCount++;
 		}
 		public override void Dispose() {
+			base.Dispose();
 			sConstructCount--;
 		}
 	};
@@ -477,6 +484,7 @@ namespace Syvatro
 			sConstructCount++;
 		}
 		public override void Dispose() {
+			base.Dispose();
 			sConstructCount--;
 		}
 	};
@@ -487,6 +495,7 @@ namespace Syvatro
 			sConstructCount++;
 		}
 		public override void Dispose() {
+			base.Dispose();
 			sConstructCount--;
 		}
 	};
@@ -497,6 +506,7 @@ namespace Syvatro
 			sConstructCount++;
 		}
 		public override void Dispose() {
+			base.Dispose();
 			sConstructCount--;
 		}
 	};
@@ -507,6 +517,7 @@ namespace Syvatro
 			sConstructCount++;
 		}
 		public override void Dispose() {
+			base.Dispose();
 			sConstructCount--;
 		}
 	};
@@ -517,6 +528,7 @@ namespace Syvatro
 			sConstructCount++;
 		}
 		public override void Dispose() {
+			base.Dispose();
 			sConstructCount--;
 		}
 	};
@@ -527,6 +539,7 @@ namespace Syvatro
 			sConstructCount++;
 		}
 		public override void Dispose() {
+			base.Dispose();
 			sConstructCount--;
 		}
 	};
@@ -537,6 +550,7 @@ namespace Syvatro
 			sConstructCount++;
 		}
 		public override void Dispose() {
+			base.Dispose();
 			sConstructCount--;
 		}
 	};

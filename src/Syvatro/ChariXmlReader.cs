@@ -109,7 +109,7 @@ namespace Syvatro
 		
 		private bool checkString(string str)
 		{
-			if (xmlString.Substring(xmlPos, str.Length).Equals(str)) {
+			if (xmlPos + str.Length <= xmlString.Length && xmlString.Substring(xmlPos, str.Length).Equals(str)) {
 				xmlPos += str.Length;
 				return true;
 			} else return false;
@@ -363,7 +363,7 @@ namespace Syvatro
 				return false;
 			}
 			string val = getAttValue();
-			if (val == "") {
+			if (val == null) {
 				xmlPos = tmp;
 				return false;
 			}
@@ -396,13 +396,13 @@ namespace Syvatro
 		private string getAttValue()
 		{
 			// The character is read before the bounds check, so an attribute ending at end of
-			// input throws here.
+			// input throws here. No quote gives null, so an empty value "" is still accepted.
 			char atype = xmlString[xmlPos];
 			if (xmlPos >= xmlString.Length) {
-				return "";
+				return null;
 			}
 			if (atype != '\'' && atype != '"') {
-				return "";
+				return null;
 			}
 			xmlPos++;
 			int start = xmlPos;

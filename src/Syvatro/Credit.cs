@@ -334,28 +334,36 @@ public class ChariCredit
 		for(int i = cnt-1; i >= 0; i--)
 		{
 			mspList[i].Visible = false;
-			drawObject.RemoveChild(mspList[i], false);
+			drawObject.RemoveChild(mspList[i], true);
 			mspList.RemoveAt(i);
 
 			mPrintOffset.RemoveAt(i);
 		}
 
 		cnt = mspTileCList.Count;
+		// Each text tile owns the texture setFont drew it into; the blank tiles share the cached
+		// blank.png, which stays.
+		TextureInfo blank = GraphicsManager.sTextureInfoCache["/Application/resources/img_PSMsize/blank.png"];
 
 		for(int i = cnt-1; i >= 0; i--)
 		{
 			mspTileCList[i].Visible = false;
-			drawObject.RemoveChild(mspTileCList[i], false);
+			drawObject.RemoveChild(mspTileCList[i], true);
+			if(mspTileCList[i].TextureInfo != blank) mspTileCList[i].TextureInfo.Dispose();
 			mspTileCList.RemoveAt(i);
 
 			mspTileLList[i].Visible = false;
-			drawObject.RemoveChild(mspTileLList[i], false);
+			drawObject.RemoveChild(mspTileLList[i], true);
+			if(mspTileLList[i].TextureInfo != blank) mspTileLList[i].TextureInfo.Dispose();
 			mspTileLList.RemoveAt(i);
 
 			mspTileRList[i].Visible = false;
-			drawObject.RemoveChild(mspTileRList[i], false);
+			drawObject.RemoveChild(mspTileRList[i], true);
+			if(mspTileRList[i].TextureInfo != blank) mspTileRList[i].TextureInfo.Dispose();
 			mspTileRList.RemoveAt(i);
 		}
+		mFont.Dispose();
+		mFont = null;
 
 		List<OneLine> lines = mCredit.mLine;
 		cnt = lines.Count;

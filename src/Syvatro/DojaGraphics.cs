@@ -86,8 +86,8 @@ public class DojaGraphics : Node {
 	// 今の色
 	int	thisColor = 0;
 	/// <summary>
-	/// Only the first twelve colour ids have a text colour; higher named ids fall through to the
-	/// grey or RGB branches in drawStringRealPos.
+	/// One text colour per named colour id; grey and RGB values fall through to the other
+	/// branches in drawStringRealPos. RED10 and BLACK_ALPHA are their colour at partial alpha.
 	/// </summary>
 	ImageColor[] TextColor =
 	{
@@ -102,7 +102,18 @@ public class DojaGraphics : Node {
 		new ImageColor(235,235,235,255),
 		new ImageColor(128,128,128,255),
 		new ImageColor(200,200,200,255),
-		new ImageColor(  0,  0,128,255)
+		new ImageColor(  0,  0,128,255),
+		new ImageColor(255,  0,  0, 26),
+		new ImageColor(  0,  0,  0,128),
+		new ImageColor(205,205,205,255),
+		new ImageColor(210,210,210,255),
+		new ImageColor(215,215,215,255),
+		new ImageColor(220,220,220,255),
+		new ImageColor(225,225,225,255),
+		new ImageColor(230,230,230,255),
+		new ImageColor(240,240,240,255),
+		new ImageColor(245,245,245,255),
+		new ImageColor(250,250,250,255)
 	};
 
 	/// <summary>

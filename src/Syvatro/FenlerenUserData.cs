@@ -33,7 +33,7 @@ namespace Syvatro
 		/// True from the moment gameDataSave accepts a save until ThreadSave finishes writing it. A
 		/// second save request in that window is refused.
 		/// </summary>
-		public static Boolean IsSaveCheck = false;
+		public static volatile Boolean IsSaveCheck = false;
 
 		Thread th;
 		DateTime Jan1980 = new DateTime(1980, 1, 1, 0, 0, 0, DateTimeKind.Utc);
@@ -676,6 +676,7 @@ namespace Syvatro
 			// saves only raise trigger.
 			if(null == th){
 				th = new Thread(ThreadSave);
+				th.IsBackground = true;
 				th.Start();
 			}
 			
@@ -686,11 +687,11 @@ namespace Syvatro
 			return true;
 		}
 
-		Boolean trigger = false;
-		Boolean thSave = false;
+		volatile Boolean trigger = false;
+		volatile Boolean thSave = false;
 		/// <summary>
 		/// Background loop that polls trigger every millisecond. It writes the whole backup image,
-		/// then clears thSave, IsSaveCheck and trigger in that order so the next save can proceed.
+		/// then clears thSave, trigger and IsSaveCheck in that order so the next save can proceed.
 		/// </summary>
 		private void ThreadSave(){
 			while(true){
@@ -704,8 +705,8 @@ namespace Syvatro
 						}
 					}
 					thSave = false;
+					trigger = false;
 					IsSaveCheck = false;
-					trigger = false;	
 				}else{
 					Thread.Sleep(1);
 				}

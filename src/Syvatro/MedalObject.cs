@@ -150,9 +150,8 @@ namespace Syvatro
 			foreach (var key in keys)
 			{
 				var list = dictionary[key];
-				// List.Remove takes out only the first match, so a value added twice under one key
-				// leaves one copy.
-				if (list.Remove(value))
+				// List.Remove takes out only the first match, so it is repeated until no copy is left.
+				while (list.Remove(value))
 				{
 					b = true;
 				}

@@ -32,7 +32,7 @@ namespace Syvatro{
 				mspClassicTileList.Add(Sample.Support.SpriteFromFile("/Application/resources/img_PSMsize/09w_11.png"));			// LatestArt1
 				mspClassicTileList.Add(Sample.Support.SpriteFromFile("/Application/resources/img_PSMsize/09w_12.png"));			// LatestArt2
 				mspClassicTileList.Add(Sample.Support.SpriteFromFile("/Application/resources/img_PSMsize/09w_11.png"));			// ClassicArt1
-				mspClassicTileList.Add(Sample.Support.SpriteFromFile("/Application/resources/img_PSMsize/09w_11.png"));			// ClassicArt2
+				mspClassicTileList.Add(Sample.Support.SpriteFromFile("/Application/resources/img_PSMsize/09w_12.png"));			// ClassicArt2
 			}
 			
 			//クラシックの画像をDirectUIに登録
