@@ -121,4 +121,20 @@ public class GimmickTests
 		RideTo(380);
 		Assert.True(Rider.isMiss());
 	}
+
+	[Fact]
+	public void ARollingBallBouncesOnItsFirstLanding()
+	{
+		// a ball of size 2 at (200, 10), woken at once, at rest, bounciness 0.5
+		ChariGimmickCaber caber = new ChariGimmickCaber();
+		caber.setGimmickCaberPoints(new List<float> { 200, 10, -250, 0, 0, 0, 0, 0, 0, 10, 0.5f, 2 });
+		ChariComponent root = Course(Make(new ChariFloor(), f => f.setFloorPoints(new List<float> { -20, 0, 400, 0 }, 0, 0, 0)), caber);
+		ChariGimmickCaber.OneBlock ball = caber.getBlockList()[0];
+		for (int n = 0; n < 300 && ball.mWork.Y > 1; n++)
+			Frames(root, 1);
+		float top = 0;
+		for (int n = 0; n < 60; n++, Frames(root, 1))
+			top = System.Math.Max(top, ball.mWork.Y);
+		Assert.InRange(top, 1.5f, 10);
+	}
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using Sample;
 using Syvatro;
 using Xunit;
@@ -44,6 +45,39 @@ public class GrandPrixTests
 		log = GameDriver.Run("Up", "", "Circle", "wait 45", "screen");
 		Assert.Matches("sprite: +" + score + "m 268 405\n", log);
 		Assert.Contains("sprite: " + Game.Instance.Jan1980.AddSeconds(date).ToString("MM/dd/yyyy  HH:mm:ss") + " 508 405\n", log);
+	}
+
+	/// <summary>Draws 0 every time, so the table keeps every line.</summary>
+	class KeepEveryLine : System.Random
+	{
+		public override int Next(int maxValue) { return 0; }
+	}
+
+	[Fact]
+	public void TheLoaderReadsTheTableOnceLineByLine()
+	{
+		ToMenu();
+		GameDriver.Run("Down", "", "Circle", "wait 60", "Circle");
+		while (Game.Instance.mChariGrandprix == null)
+			GameDriver.Run("wait 1");
+		Game.Instance.mChariGrandprix.mTinyMt.mRandom = new KeepEveryLine();
+		ToRace();
+		// grandprix.txt: 677 lines, 169 of them gp_down.xml
+		ChariCourseGenerator generator = Game.Instance.mChariGrandprix.mpReadGrandPrixTableGenerator;
+		Assert.Equal(169, generator.mChariCoursePartsVectorDown.Count);
+		Assert.Equal(508, generator.mChariCoursePartsVectorUp.Count);
+	}
+
+	[Fact]
+	public async Task APoolOfOnePartWithoutWeightStillGivesThatPart()
+	{
+		ChariCourseParts part = new ChariCourseParts();
+		new ChariObjectUtil().initializeChariCoursePartsFromXml(ref part, "grandprix/parts/gp_flat.xml");
+		byte[] noWeight = new byte[10];
+		ChariCourseGenerator generator = new ChariCourseGenerator();
+		generator.addCourseParts(part, ref noWeight);
+		Frames(Race.Course(generator), 2);
+		Assert.Same(part, await Task.Run(() => generator.selectCourseParts()).WaitAsync(System.TimeSpan.FromSeconds(5)));
 	}
 
 	/// <summary>A flat Grand Prix course whose score is the distance times ratio.</summary>

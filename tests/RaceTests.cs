@@ -131,4 +131,16 @@ public class RaceTests
 		Assert.Empty(root.getTypedList(ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_MEDAL));
 		Assert.Equal(0, MainScene.getRoot().m_getCoinList);
 	}
+
+	[Fact]
+	public void TheLastExtraCountryOffersNoNextStage()
+	{
+		GameDriver.Start("wait 1");
+		FenlerenUserData.getData().mGameData.mUnLockedExtraStage = (1 << 7) - 1;
+		MainScene.getRoot().mSelectedIsExtraStage = true;
+		MainScene.getRoot().mSelectedCountry = 16;
+		Assert.True(MainScene.getRoot().isNextStageUnlocked());
+		MainScene.getRoot().mSelectedCountry = 17;
+		Assert.False(MainScene.getRoot().isNextStageUnlocked());
+	}
 }

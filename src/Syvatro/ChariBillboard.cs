@@ -138,7 +138,7 @@ namespace Syvatro
             return mBlockList;
         }
 
-        public void getTexIndex(int texIndex)
+        public void getTexIndex(ref int texIndex)
         {
             texIndex = mTexIndex;
         }

@@ -602,8 +602,8 @@ namespace Syvatro
 
 			mWindowMin.X 			= position[0].X;
 			mWindowMax.X 			= position[1].X;
-			mWindowMin.Y 			= position[0].Y;
-			mWindowMax.Y 			= position[1].Y;
+			mWindowMin.Y 			= position[1].Y;
+			mWindowMax.Y 			= position[0].Y;
 		}
 
 		public override void onInitialize()

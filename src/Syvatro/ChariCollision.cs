@@ -434,7 +434,7 @@ namespace Syvatro {
 			Vector2[]	windowDotUvs= new Vector2[4];
 			float		camMinX= mpCamera.getWindowMinX();
 			float		camMaxX= mpCamera.getWindowMaxX();
-			float		camMaxY= mpCamera.getWindowMaxY();
+			float		camMinY= mpCamera.getWindowMinY();
 
 
 			// A zero texture size means the UVs are not usable, so the faces are skipped; mDraw
@@ -446,8 +446,8 @@ namespace Syvatro {
 				for( int oneBlockIndex= 0 ; oneBlockIndex < blockListCnt ; oneBlockIndex++ ) {
 					OneBlock	oneBlock= mBlockList[oneBlockIndex];
 
-					// Culls blocks off to either side or whose top lies below camMaxY.
-					if( ( oneBlock.mMinX > camMaxX ) || ( oneBlock.mMaxX < camMinX ) || ( oneBlock.mMaxY < camMaxY ) ) {
+					// Culls blocks off to either side or whose top lies below the window's lower edge.
+					if( ( oneBlock.mMinX > camMaxX ) || ( oneBlock.mMaxX < camMinX ) || ( oneBlock.mMaxY < camMinY ) ) {
 						oneBlock.mDraw= false;
 						continue;
 					}

@@ -93,15 +93,14 @@ namespace Syvatro
 
         //--------------------------------------------------------------------------
         // 外部設定
-        public void setCourseDefinition(Vector4 points, int num)
+        public void setCourseDefinition(Vector4[] points, int num)
         {
-            // Adds the same vector num times, so every row gets identical values.
             for (int i = 0; i < num; ++i)
             {
-                Vector4 wk = new Vector4(points.X
-                                        , points.Y
-                                        , points.Z
-                                        , points.W
+                Vector4 wk = new Vector4(points[i].X
+                                        , points[i].Y
+                                        , points[i].Z
+                                        , points[i].W
                                         );
                 mPointList.Add(wk);
             }

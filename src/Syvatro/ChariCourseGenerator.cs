@@ -326,9 +326,8 @@ namespace Syvatro
         {
           // if your code reaches here, each freq is 0 so that code executor will find as default.
           int index = mTinyMt.GenerateRandomF32() % mPartsNumUp; 
-          // 絶縛上り. This retries until index 0 is avoided, so it never ends when the pool holds only
-          // one part.
-          while ( index == 0 ) /* 絶縛上り */
+          // 絶縛上り. This retries until index 0 is avoided, unless that is the pool's only part.
+          while ( index == 0 && mPartsNumUp > 1 ) /* 絶縛上り */
           {
             index = mTinyMt.GenerateRandomF32() % mPartsNumUp;
           }
@@ -368,7 +367,7 @@ namespace Syvatro
         if ( selectChariCourseParts == null )
         {
           int index = mTinyMt.GenerateRandomF32() % mPartsNumDown;
-          while ( index == 0 )
+          while ( index == 0 && mPartsNumDown > 1 )
           {
             index = mTinyMt.GenerateRandomF32() % mPartsNumDown;
           }

@@ -48,10 +48,7 @@ namespace Syvatro
 			return rData;
 		}
 		
-		/// <summary>
-		/// Parameters are passed by value, so these assignments never reach the caller.
-		/// </summary>
-		public void getTexIndex(int sideTexIndex, int topTexIndex, float posZ)
+		public void getTexIndex(ref int sideTexIndex, ref int topTexIndex, ref float posZ)
 		{
 			sideTexIndex = mSideTexIndex;
 			topTexIndex = mTopTexIndex;
@@ -133,8 +130,8 @@ namespace Syvatro
 		{
 			TimeSpan ts = getTimeSpan();
 			double xapper = ts.TotalMinutes;
-			double mins = ts.Milliseconds;
-			double now_min = xapper + mins * (1.0/1000.0/60.0);
+			// TotalMinutes already holds the seconds and milliseconds as its fraction.
+			double now_min = xapper;
 			float now_bpm = (float) (now_min * bpm);
 			return now_bpm;
 		}
@@ -205,7 +202,7 @@ namespace Syvatro
 				}
 				return;
 			}
-			float window_y_max = mpCamera.getWindowMaxY();
+			float window_y_min = mpCamera.getWindowMinY();
 			Vector2[] pos = new Vector2[2];
 			pos[0].X = range_min;
 			pos[0].Y = mCourseBottom;
@@ -232,8 +229,8 @@ namespace Syvatro
 					if(vs1.X==vs2.X){
 					}else{
 						if (vs1.X > wmax || vs2.X < wmin) continue;
-						// A segment is skipped only when both ends are below window_y_max.
-						if (vs1.Y < window_y_max && vs2.Y < window_y_max) continue;
+						// A segment is skipped only when both ends are below window_y_min.
+						if (vs1.Y < window_y_min && vs2.Y < window_y_min) continue;
 						
 						//右端と左端が存在する時のみのせる。
 						pos[0].X = vs1.X;
@@ -282,7 +279,7 @@ namespace Syvatro
 				if(vs1.X==vs2.X){
 				}else{
 					if (vs1.X > wmax || vs2.X < wmin) continue;
-					if (vs1.Y < window_y_max && vs2.Y < window_y_max) continue;
+					if (vs1.Y < window_y_min && vs2.Y < window_y_min) continue;
 					// 草部分、
 					l_tex[0] = new Vector2(vs1.X, vs1.Y-grassSize);
 					l_tex[1] = new Vector2(vs2.X, vs2.Y-grassSize);
@@ -323,7 +320,7 @@ namespace Syvatro
 				Vector2 vs2=mPointList[l+1];
 				if(vs1.X==vs2.X){
 					if (vs1.X > wmax || vs1.X < wmin) continue;
-					if (vs1.Y < window_y_max && vs2.Y < window_y_max) continue;
+					if (vs1.Y < window_y_min && vs2.Y < window_y_min) continue;
 					// Step up left to right: the shadow lies right of the step; the last segment
 					// is skipped since nothing follows it.
 					if (vs1.Y < vs2.Y) {
@@ -357,7 +354,7 @@ namespace Syvatro
 				Vector2 vs2=mPointList[l+1];
 				if(vs1.X==vs2.X){
 					if (vs1.X > wmax || vs1.X < wmin) continue;
-					if (vs1.Y < window_y_max && vs2.Y < window_y_max) continue;
+					if (vs1.Y < window_y_min && vs2.Y < window_y_min) continue;
 					if (vs1.Y < vs2.Y) {
 						continue;
 					} else {

@@ -414,8 +414,9 @@ namespace Syvatro
 			self.mInfo = mInfo;
 			self.mInfo.mPos += offset;
 			// The copy takes the block base positions plus the offset. Each block starts again at
-			// flag 0x01 with no sag or recovery state.
-			self.mFlags = mFlags;
+			// flag 0x01 with no sag or recovery state, and the copy without the creak (0x02),
+			// which stays with the original.
+			self.mFlags = mFlags & ~(int)0x02;
 			self.mPilePos[0] = mPilePos[0]+offset;
 			self.mPilePos[1] = mPilePos[1]+offset;
 			self.setGimmickBridgePoints(getBlockList(), offset);

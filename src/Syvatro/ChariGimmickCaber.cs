@@ -276,8 +276,7 @@ namespace Syvatro
         {
             ////// get window
             mWindowMinX = mpCamera.getWindowMinX();
-            // The camera keeps the window's lower edge as its max Y (the floors cull against it).
-            mWindowMinY = mpCamera.getWindowMaxY();
+            mWindowMinY = mpCamera.getWindowMinY();
 
             ////// set counter
             mUpdateCounter = (uint)ChariComponent.getRoot().getUpdateCounter();
@@ -442,6 +441,8 @@ namespace Syvatro
             
             bool bAlsoIsHit = false;
             bool bLanded = false;
+            // The landing sets the vertical speed to 0, so the bounce takes it from here.
+            float landingVelocityY = oneBlock.mVelocity.Y;
 
             if (bHitDown && hitDeltaDown > 0)
             {
@@ -519,9 +520,9 @@ namespace Syvatro
                 {
                     oneBlock.mPlayCount++;
                     
-                    if (oneBlock.mVelocity.Y < 0)
+                    if (landingVelocityY < 0)
                     {
-                        oneBlock.mVelocity.Y = -oneBlock.mVelocity.Y * oneBlock.mBounciness;
+                        oneBlock.mVelocity.Y = -landingVelocityY * oneBlock.mBounciness;
                     } 
                 }
             }

@@ -111,8 +111,8 @@ namespace Syvatro
             // 頂点回転
             for (int i = 0; i < 4; ++i)
             {
-                // Corners are computed once here; changes by setGoalPos or editAddOffset after
-                // initialize do not move them.
+                // Corners are computed once here; setGoalPos after initialize does not move them,
+                // editAddOffset moves them with the goal.
                 mPoints[i] = ChariMath.Vec2Transform(m2, vertex[i]);
             }
 
@@ -262,6 +262,7 @@ namespace Syvatro
             {
                 mPosX += offset.X;
                 mPosY += offset.Y;
+                for (int i = 0; i < 4; ++i) mPoints[i] += offset;
             }
         }
     }

@@ -235,7 +235,7 @@ namespace Syvatro
 
         case 3:
           // The reopen happens only while the percentage is still 0. initReadGrandPrixTable leaves
-          // it at 0, so the reopen runs.
+          // it at 0, so the reopen runs once; later passes keep it at 1 or more.
           if (mLoadingPercentage == 0)
           {
             mpMemStream = new StreamReader("/Application/resources/grandprix/grandprix.txt", System.Text.Encoding.GetEncoding("utf-8"));
@@ -258,8 +258,10 @@ namespace Syvatro
             }
           }
           int curr = mReadGrandPrixTableSize - mReadGrandPrixTableRest;
-          // Progress is capped at 99 so that 100 only appears once reading has really finished.
+          // Progress is kept from 1, so the table is not reopened, to 99, so that 100 only appears
+          // once reading has really finished.
           mLoadingPercentage = 100 * curr / mReadGrandPrixTableSize;
+          if (mLoadingPercentage < 1) mLoadingPercentage = 1;
           if (mLoadingPercentage > 99) mLoadingPercentage = 99;
           break;
 

@@ -846,7 +846,7 @@ private bool raycastUpBlockContainer(Sce.PlayStation.Core.Vector2 origin
          }
 
          if (needNormal) {
-             float len_sq = Sce.PlayStation.Core.FMath.Sqrt ( Sce.PlayStation.Core.Vector2.LengthSquared(normal_work));
+             float len_sq = 1.0f / Sce.PlayStation.Core.FMath.Sqrt ( Sce.PlayStation.Core.Vector2.LengthSquared(normal_work));
              normal.X = normal_work.Y * len_sq;
              normal.Y = normal_work.X * len_sq;
          }

@@ -154,8 +154,9 @@ namespace Syvatro
         }
 
         /// <summary>
-        /// Country 10 is the last normal country and country 7 is treated as the last extra one.
-        /// Other extra countries are gated by one bit each in mUnLockedExtraStage.
+        /// Country 10 is the last normal country and country 17 the last extra one, as extra
+        /// countries are numbered from 12. Other extra countries are gated by one bit each in
+        /// mUnLockedExtraStage.
         /// </summary>
         public bool isNextStageUnlocked()
         {
@@ -168,7 +169,7 @@ namespace Syvatro
             }
             else
             {
-                if (getRoot().mSelectedCountry == 7)
+                if (getRoot().mSelectedCountry == 17)
                     return false; 
                 else
                 {
@@ -552,7 +553,8 @@ namespace Syvatro
 		public void UpdateInput(float dt){
 	       	GamePadData pad = GamePad.GetData(0);
 
-            // After a press starts the counter, it counts up and resets once it passes 16.
+            // A press starts the counter, which counts up and resets once it passes 16; until then
+            // a held button does not trigger again.
             if (m_keyCount != 0)
             {
                 m_keyCount++;
@@ -561,9 +563,10 @@ namespace Syvatro
             }
             if ((pad.Buttons & GamePadButtons.Select) != 0 || (pad.Buttons & GamePadButtons.Start) != 0)
             {
-                if (!isScrollstop)
+                if (!isScrollstop && m_keyCount == 0)
                 {
 					Game.Instance.JointControl( 2 );
+					m_keyCount = 1;
                 }
             }
 		}
