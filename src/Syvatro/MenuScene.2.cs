@@ -2858,7 +2858,7 @@ namespace Syvatro
 
 					// Switching mode is the last step before initFlag is cleared, so the menu only
 					// becomes active once everything is loaded.
-					ChaneMode(Mode.Mode_select);
+					ChangeMode(Mode.Mode_select);
 					//??初期化終了
 					initFlag = false;
 				}

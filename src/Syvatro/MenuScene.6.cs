@@ -142,7 +142,7 @@ namespace Syvatro
                                 m_LoadStageBack = 0;
                             }
 
-                            ChaneMode( Mode.Stage_select );
+                            ChangeMode( Mode.Stage_select );
                         }
                     }
                     else if( m_DirectStageSelect < 2.0f )
@@ -262,7 +262,7 @@ namespace Syvatro
                                     // so the cursor rolls from part 0 to m_LoadPartSelect.
                                     isAutoMovePart = true;
                                     m_PartSelect = 0;
-                                    ChaneMode( Mode.Part_select );
+                                    ChangeMode( Mode.Part_select );
                                 }
                                 else
                                 {
@@ -280,7 +280,7 @@ namespace Syvatro
 
                                     isAutoMovePart = true;
                                     m_PartSelect = 0;
-                                    ChaneMode( Mode.Part_select );
+                                    ChangeMode( Mode.Part_select );
                                 }
                                 else
                                 {
@@ -306,7 +306,7 @@ namespace Syvatro
                             // the screen entered next.
                             UserInput.AllReset();
                             SoundSystem.Instance.Play( "SoundSE002.wav" );
-                            ChaneMode( Mode.Mode_select );
+                            ChangeMode( Mode.Mode_select );
                         }
                         else if( UserInput.IsRepeatCheck( UserInput.Key.Left ) == true )
                         { //左//
@@ -480,7 +480,7 @@ namespace Syvatro
                             // the second frame.
                             m_DirectPartSelectCountST = 0.48f;
                             SoundSystem.Instance.Play( "SoundSE002.wav" );
-                            ChaneMode( Mode.Stage_select );
+                            ChangeMode( Mode.Stage_select );
                         }
                         else if( UserInput.IsRepeatCheck( UserInput.Key.Left ) == true )
                         { //左
@@ -571,7 +571,7 @@ namespace Syvatro
                                 }
                             }
                             else if( m_GrandSelect == 2 ){
-                                ChaneMode( Mode.Ranking_select );
+                                ChangeMode( Mode.Ranking_select );
                             }
                         }
                     }
@@ -600,7 +600,7 @@ namespace Syvatro
                                 MainScene.getRoot().mNeedSave = true;
                                 isGrand_OpenWait = false;
 
-                                ChaneMode( Mode.Grand_select );
+                                ChangeMode( Mode.Grand_select );
 
                             }
                             else
@@ -621,7 +621,7 @@ namespace Syvatro
                         else if( UserInput.Cross.Press == true && isGrand_OpenWait == false )
                         {
                             SoundSystem.Instance.Play("SoundSE002.wav");
-                            ChaneMode( Mode.Mode_select );
+                            ChangeMode( Mode.Mode_select );
                         }
                         else if( UserInput.Up.Press == true && isGrand_OpenWait == false )
                         {
@@ -650,7 +650,7 @@ namespace Syvatro
                     if( UserInput.Cross.Press == true )
                     {
                         SoundSystem.Instance.Play("SoundSE002.wav");
-                        ChaneMode( Mode.Grand_select );
+                        ChangeMode( Mode.Grand_select );
                     }
                     else
                     if( UserInput.Left.Press == true )
@@ -747,7 +747,7 @@ namespace Syvatro
 
                             UserInput.AllReset();
                             SoundSystem.Instance.Play( "SoundSE002.wav" );
-                            ChaneMode( Mode.Mode_select );
+                            ChangeMode( Mode.Mode_select );
                         }
                         else if( UserInput.IsRepeatCheck( UserInput.Key.Left ) == true && this.isClassic_OpenWait == false )
                         { //左
@@ -797,7 +797,7 @@ namespace Syvatro
                                 MainScene.getRoot().mNeedSave = true;
                                 isClassic_OpenWait = false;
 
-                                ChaneMode( Mode.Classic_select );
+                                ChangeMode( Mode.Classic_select );
                             }
                             else
                             if( this.isClassic_OpenWait == true && m_ClassicSelect == 1 )
@@ -807,7 +807,7 @@ namespace Syvatro
                                 MainScene.getRoot().mNeedSave = true;
                                 isClassic_OpenWait = false;
 
-                                ChaneMode( Mode.Classic_select );
+                                ChangeMode( Mode.Classic_select );
                             }
                             else
                             if( this.isClassic_OpenWait == true && m_ClassicSelect == 2 )
@@ -817,7 +817,7 @@ namespace Syvatro
                                 MainScene.getRoot().mNeedSave = true;
                                 isClassic_OpenWait = false;
 
-                                ChaneMode( Mode.Classic_select );
+                                ChangeMode( Mode.Classic_select );
                             }
                             else
                             if( this.isClassic_OpenWait == true && m_ClassicSelect == 3 )
@@ -827,7 +827,7 @@ namespace Syvatro
                                 MainScene.getRoot().mNeedSave = true;
                                 isClassic_OpenWait = false;
 
-                                ChaneMode( Mode.Classic_select );
+                                ChangeMode( Mode.Classic_select );
                             }
                             else
                             {
@@ -895,7 +895,7 @@ namespace Syvatro
                                 data.gameDataSave();
                             }
 
-                            ChaneMode( Mode.Mode_select );
+                            ChangeMode( Mode.Mode_select );
                         }
                         else if( UserInput.IsRepeatCheck( UserInput.Key.Up ) == true )
                         { //上
@@ -945,7 +945,7 @@ namespace Syvatro
                     { 
                         UserInput.AllReset();
                         SoundSystem.Instance.Play( "SoundSE001.wav" );
-                        ChaneMode( Mode.Mode_select );
+                        ChangeMode( Mode.Mode_select );
                     }
                     else if( UserInput.Left.Press == true ) {
                         m_bgmSelect--;

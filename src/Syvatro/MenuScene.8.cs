@@ -22,7 +22,7 @@ namespace Syvatro
 		/// screen's sprites (the bars 5 and 6 stay), sets its ranges and unlock reveals from the
 		/// save data and starts its slide from where the pieces stand.
 		/// </summary>
-		public void ChaneMode(Mode mode)
+		public void ChangeMode(Mode mode)
 		{
 			FenlerenUserData data = FenlerenUserData.getData();
 			m_NowMode = mode;
@@ -216,19 +216,19 @@ namespace Syvatro
 			{
 			case 0:
 				m_LoadStageSelect = m_StageSelect;
-				ChaneMode(Mode.Stage_select);
+				ChangeMode(Mode.Stage_select);
 				break;
 			case 1:
-				ChaneMode(Mode.Grand_select);
+				ChangeMode(Mode.Grand_select);
 				break;
 			case 2:
-				ChaneMode(Mode.Award_select);
+				ChangeMode(Mode.Award_select);
 				break;
 			case 3:
-				ChaneMode(Mode.Classic_select);
+				ChangeMode(Mode.Classic_select);
 				break;
 			default:
-				ChaneMode(Mode.Credit_select);
+				ChangeMode(Mode.Credit_select);
 				break;
 			}
 		}

@@ -341,7 +341,7 @@ namespace Syvatro
             //クレジットプレイ
             if(getRoot().isCreditPlay)
             {
-                ChaneMode(Mode.Credit_select);
+                ChangeMode(Mode.Credit_select);
                 getRoot().isCreditPlay = false;
                 getRoot().isEndingMode = false;
             }else
@@ -369,7 +369,7 @@ namespace Syvatro
                 }
 
                 // The current mode is re-entered so it rebuilds with the restored selections.
-                ChaneMode(m_NowMode);
+                ChangeMode(m_NowMode);
             }
 
             
