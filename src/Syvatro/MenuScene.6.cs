@@ -28,11 +28,11 @@ namespace Syvatro
 
                     if( IsModeDirect == true )
                     {
-                        m_ModeSelectConter++;
+                        m_ModeSelectCounter++;
 
                         // Every 8 frames m_ModeDirectType flips between 0 and 1, so 40 frames give
                         // 5 blink phases.
-                        if( m_ModeSelectConter % 8 == 0 )
+                        if( m_ModeSelectCounter % 8 == 0 )
                         {
                             ++m_ModeDirectType;
                             this.m_ModeDirectType %= 2;
@@ -40,12 +40,12 @@ namespace Syvatro
 
                         // After 8 * 5 = 40 frames the chosen mode is entered and the blink state
                         // is reset, so the next visit starts clean.
-                        if( m_ModeSelectConter >= (8 * 5) )
+                        if( m_ModeSelectCounter >= (8 * 5) )
                         {
                             ModeSelect();
 
                             this.m_ModeDirectType = 0;
-                            this.m_ModeSelectConter = 0;
+                            this.m_ModeSelectCounter = 0;
 
                             IsModeDirect = false;
                         }
@@ -54,7 +54,7 @@ namespace Syvatro
                     {
                         if( UserInput.Circle.Press )
                         {
-                            this.m_ModeSelectConter = 0;
+                            this.m_ModeSelectCounter = 0;
                             this.m_ModeDirectType = 0;
 
                             IsModeDirect = true;
@@ -539,18 +539,18 @@ namespace Syvatro
 
                     if( IsGrandDirect == true )
                     {
-                        m_GrandSelectConter++;
+                        m_GrandSelectCounter++;
 
-                        if( m_GrandSelectConter % 8 == 0 )
+                        if( m_GrandSelectCounter % 8 == 0 )
                         {
                             ++m_GrandDirectType;
                             this.m_GrandDirectType %= 2;
                         }
 
-                        if( m_GrandSelectConter >= (8 * 5) )
+                        if( m_GrandSelectCounter >= (8 * 5) )
                         {
                             this.m_GrandDirectType = 0;
-                            this.m_GrandSelectConter = 0;
+                            this.m_GrandSelectCounter = 0;
 
                             IsGrandDirect = false;
 
@@ -613,7 +613,7 @@ namespace Syvatro
                                 IsGrandDirect = true;
 
                                 m_GrandDirectType = 0;
-                                m_GrandSelectConter = 0;
+                                m_GrandSelectCounter = 0;
 
                                 SoundSystem.Instance.Play("SoundSE001.wav");
                             }

@@ -124,12 +124,12 @@ namespace Syvatro
 
         private bool IsAwardNew = false;
 		
-		private int m_ModeSelectConter = 0;
+		private int m_ModeSelectCounter = 0;
         private int m_ModeDirectType = 0;
 		private bool IsModeDirect = false;
 
 		
-		private int m_GrandSelectConter = 0;
+		private int m_GrandSelectCounter = 0;
         private int m_GrandDirectType = 0;
 		private bool IsGrandDirect = false;
 		
