@@ -52,8 +52,8 @@ namespace Syvatro{
 			//クラシックモードのゲー時アニメフラグを初期化
 			for (int i = 0; i < 4; i++)
 			{
-				// isClasscOpen must be allocated with at least 4 entries before ClassicLoad runs.
-				isClasscOpen[i] = false;
+				// isClassicOpen must be allocated with at least 4 entries before ClassicLoad runs.
+				isClassicOpen[i] = false;
 				
 			}
 		}

@@ -439,7 +439,7 @@ namespace Syvatro {
 					pos = 400 * j;
 					// Only opened classic entries are moved. A closed entry's tile is left exactly
 					// as it was.
-					if( isClasscOpen[ j ] ) {
+					if( isClassicOpen[ j ] ) {
 						// Classic tiles sit 400 apart, and the selected one is pulled to x 580. On
 						// selection it rises 10 px and moves 1 px left.
 						vx = 580 + pos - m_ClassicSelect * 400 - mDirectListTile[ tileIndex ].posX;
@@ -467,7 +467,7 @@ namespace Syvatro {
 				for( int tileIndex = 40; tileIndex <= 43; tileIndex ++ ) {
 					j = tileIndex - 40;
 					pos = 400 * j;
-					if( isClasscOpen[ j ] ) {
+					if( isClassicOpen[ j ] ) {
 						vx = 552 + pos - m_ClassicSelect * 400 - mDirectListTile[ tileIndex ].posX;
 						vy = 126 - mDirectListTile[ tileIndex ].posY;
 						// These tiles write their eased position and scale into mDirectListTile,
@@ -488,10 +488,10 @@ namespace Syvatro {
 								mDirectListTile[ tileIndex ].mScale = new Vector2( 1.0f, 1.0f );
 							}
 						}
-						if( j == 0 ) { PrintClassicScore( isClasscOpen[ 0 ], 0, m_Classic_ScoreA, mDirectListTile[ tileIndex ].mPosition, mDirectListTile[ tileIndex ].mScale ); }
-						else if( j == 1 ) { PrintClassicScore( isClasscOpen[ 1 ], 1, m_Classic_ScoreB, mDirectListTile[ tileIndex ].mPosition, mDirectListTile[ tileIndex ].mScale ); }
-						else if( j == 2 ) { PrintClassicScore( isClasscOpen[ 2 ], 2, m_Classic_ScoreC, mDirectListTile[ tileIndex ].mPosition, mDirectListTile[ tileIndex ].mScale ); }
-						else if( j == 3 ) { PrintClassicScore( isClasscOpen[ 3 ], 3, m_Classic_ScoreD, mDirectListTile[ tileIndex ].mPosition, mDirectListTile[ tileIndex ].mScale ); }
+						if( j == 0 ) { PrintClassicScore( isClassicOpen[ 0 ], 0, m_Classic_ScoreA, mDirectListTile[ tileIndex ].mPosition, mDirectListTile[ tileIndex ].mScale ); }
+						else if( j == 1 ) { PrintClassicScore( isClassicOpen[ 1 ], 1, m_Classic_ScoreB, mDirectListTile[ tileIndex ].mPosition, mDirectListTile[ tileIndex ].mScale ); }
+						else if( j == 2 ) { PrintClassicScore( isClassicOpen[ 2 ], 2, m_Classic_ScoreC, mDirectListTile[ tileIndex ].mPosition, mDirectListTile[ tileIndex ].mScale ); }
+						else if( j == 3 ) { PrintClassicScore( isClassicOpen[ 3 ], 3, m_Classic_ScoreD, mDirectListTile[ tileIndex ].mPosition, mDirectListTile[ tileIndex ].mScale ); }
 					}
 				}
 				break;

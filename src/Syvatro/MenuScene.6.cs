@@ -831,9 +831,9 @@ namespace Syvatro
                             }
                             else
                             {
-                                // isClasscOpen is indexed by m_ClassicSelect, so it needs entries
+                                // isClassicOpen is indexed by m_ClassicSelect, so it needs entries
                                 // for 0..3.
-                                if( isClasscOpen[m_ClassicSelect] == true ) {//解除済み★
+                                if( isClassicOpen[m_ClassicSelect] == true ) {//解除済み★
 
                                     SoundSystem.Instance.Play( "SoundSE001.wav" );
 

@@ -183,19 +183,19 @@ namespace Syvatro
 				isClassic_OpenWait = false;
 				for (int n = 0; n < 4; n++)
 				{
-					isClasscOpen[n] = MainScene.getRoot().IsClassicOpenCheck(n);
+					isClassicOpen[n] = MainScene.getRoot().IsClassicOpenCheck(n);
 					if (!isClassic_OpenWait && (data.mMiscData.mCreditOnce & sClassicEarned[n]) != 0 && (data.mMiscData.mOver10000m & (0x04 << n)) == 0)
 					{
 						isClassic_OpenWait = true;
 						m_LoadClassicSelect = n;
 					}
 					mDirectListX[273 + n].isView = true;
-					mDirectListX[277 + n].isView = isClasscOpen[n];
-					mDirectListX[281 + n].isView = !isClasscOpen[n];
-					mDirectListX[285 + n].isView = isClasscOpen[n];
-					mDirectListX[289 + n].isView = isClasscOpen[n];
-					mDirectListX[293 + n].isView = !isClasscOpen[n];
-					mDirectListX[297 + n].isView = !isClasscOpen[n];
+					mDirectListX[277 + n].isView = isClassicOpen[n];
+					mDirectListX[281 + n].isView = !isClassicOpen[n];
+					mDirectListX[285 + n].isView = isClassicOpen[n];
+					mDirectListX[289 + n].isView = isClassicOpen[n];
+					mDirectListX[293 + n].isView = !isClassicOpen[n];
+					mDirectListX[297 + n].isView = !isClassicOpen[n];
 				}
 				isAutoMoveClassic = isClassic_OpenWait && m_LoadClassicSelect != m_ClassicSelect;
 				mspList[272].Visible = true;

@@ -195,7 +195,7 @@ namespace Syvatro
 		private int mRankHardDayPrintOffset = 0; 
 		
 		//クラシックモード判定用
-		private bool[] isClasscOpen = new bool[4];
+		private bool[] isClassicOpen = new bool[4];
 		
 		/// <summary>
 		/// Award check flags; award indices must stay within 0 to 61.
