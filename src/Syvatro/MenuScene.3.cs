@@ -369,7 +369,7 @@ namespace Syvatro{
 				sprite.Quad.S		= new Vector2( tex.Width, tex.Height );
 				sprite.Scale		= new Vector2( 1.0f );
 				sprite.BlendMode	= BlendMode.Normal;
-				messageTilList.Add( sprite );
+				messageTileList.Add( sprite );
 			}
 			// GameTips部分の文字を格納
 			for( int i = 0; i < 9; ++i)
@@ -380,20 +380,20 @@ namespace Syvatro{
 				sprite.Quad.S		= new Vector2( tex.Width, tex.Height );
 				sprite.Scale		= new Vector2( 1.0f );
 				sprite.BlendMode	= BlendMode.Normal;
-				messageTilList.Add( sprite );
+				messageTileList.Add( sprite );
 			}
 			
 			font.Dispose();
 			
-			// Covers exactly the 21 tiles added above, assuming messageTilList started empty.
+			// Covers exactly the 21 tiles added above, assuming messageTileList started empty.
 			for (int i = 0; i < (12 + 9); ++i)
 			{
 				//点滅する位置
-				messageTilList[i].Visible	= false;						// ピースを非表示
-				messageTilList[i].Position	= new Vector2( 0.0f, 24.0f );
-				messageTilList[i].Color		= new Vector4( 1.0f, 1.0f, 1.0f, 1.0f );
+				messageTileList[i].Visible	= false;						// ピースを非表示
+				messageTileList[i].Position	= new Vector2( 0.0f, 24.0f );
+				messageTileList[i].Color		= new Vector4( 1.0f, 1.0f, 1.0f, 1.0f );
 				// 子要素に登録
-				AddChild( messageTilList[i] );
+				AddChild( messageTileList[i] );
 			}
 		}
 		

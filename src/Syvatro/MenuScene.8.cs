@@ -244,14 +244,14 @@ namespace Syvatro
 		}
 
 		/// <summary>
-		/// Shows the hint line of the current screen at the bottom (messageTilList: system texts
+		/// Shows the hint line of the current screen at the bottom (messageTileList: system texts
 		/// 0-11, then the nine music titles): texts 0-4 for the mode menu's entries, 5 stage
 		/// select, 6 area select, 7-9 the Grand Prix entries (9 also the ranking), 10 awards, 11
 		/// classic select; on the credits the title of the chosen track between the arrows.
 		/// </summary>
 		public void HelpRefresh()
 		{
-			foreach (SpriteTile message in messageTilList)
+			foreach (SpriteTile message in messageTileList)
 			{
 				message.Visible = false;
 			}
@@ -266,10 +266,10 @@ namespace Syvatro
 			case Mode.Award_select: help = 10; break;
 			case Mode.Credit_select:
 				help = 12 + m_bgmSelect;
-				messageTilList[help].Position = new Vector2(471.0f - messageTilList[help].Quad.S.X / 2.0f, messageTilList[help].Position.Y);
+				messageTileList[help].Position = new Vector2(471.0f - messageTileList[help].Quad.S.X / 2.0f, messageTileList[help].Position.Y);
 				break;
 			}
-			messageTilList[help].Visible = true;
+			messageTileList[help].Visible = true;
 		}
 
 		/// <summary>

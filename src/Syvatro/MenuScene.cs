@@ -69,7 +69,7 @@ namespace Syvatro
 	    public List<SpriteTile> mspTileAwardList = new List<SpriteTile>();
 	    public List<SpriteTile> mspTileRankingList = new List<SpriteTile>();
 	    public List<SpriteTile> mspClassicTileList = new List<SpriteTile>();
-		public List<SpriteTile> messageTilList = new List<SpriteTile>();
+		public List<SpriteTile> messageTileList = new List<SpriteTile>();
 		public List<string> messageList = new List<string>();
 		
 	    private List<DirectUIOffset> mDirectListX = new List<DirectUIOffset>();
