@@ -23,9 +23,8 @@ namespace Syvatro
                 mRankingFont = new Font(Sce.PlayStation.Core.Imaging.FontAlias.System, 24, FontStyle.Bold);
             }
 
-            // Stored dates are seconds counted from this 1980-01-01 UTC base, whatever the
-            // variable name says.
-            DateTime date2000 = new DateTime(1980, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            // Stored dates are seconds counted from this 1980-01-01 UTC base.
+            DateTime date1980 = new DateTime(1980, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
             FenlerenUserData gData = FenlerenUserData.getData();
             // Eight floats per sprite: width, height, x, y, two unused, scale x, scale y. The 50
@@ -157,7 +156,7 @@ namespace Syvatro
                 scoreValue = (uint)gData.mScoreData.mGrandPrixScore[0,j];
                 long utcSeconds = (long)gData.mScoreData.mGrandPrixDateTime[0,j];
 
-                DateTime date = date2000.AddSeconds(utcSeconds);
+                DateTime date = date1980.AddSeconds(utcSeconds);
 
                 // A zero distance counts as an empty slot, so a placeholder is shown instead of
                 // the base date.
@@ -218,7 +217,7 @@ namespace Syvatro
                 scoreValue = (uint)gData.mScoreData.mGrandPrixScore[1,j];
                 long utcSeconds = (long)gData.mScoreData.mGrandPrixDateTime[1,j];
 
-                DateTime date = date2000.AddSeconds(utcSeconds);
+                DateTime date = date1980.AddSeconds(utcSeconds);
 
                 if(scoreValue != 0)
                 {
