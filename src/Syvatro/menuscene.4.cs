@@ -126,9 +126,8 @@ namespace Syvatro
             for(j = 0 ; j < StageViews ; j ++)
             {
                 rankingName = String.Empty;
-                // Row 0 of the score tables is the first difficulty and row 1 the second. A
-                // negative stored value wraps when cast to uint.
-                scoreValue = (uint)gData.mScoreData.mGrandPrixScore[0,j];
+                // Row 0 of the score tables is the first difficulty and row 1 the second.
+                scoreValue = gData.mScoreData.mGrandPrixScore[0,j];
                 rankingName += String.Format( "{0,18}",scoreValue ) + "m";
 
                 mspTileRankingList.Add(RankingObjectCreate( rankingName.PadLeft(20) ) );
@@ -153,8 +152,8 @@ namespace Syvatro
             for(j = 0 ; j < StageViews ; j ++)
             {
                 rankingName = String.Empty;
-                scoreValue = (uint)gData.mScoreData.mGrandPrixScore[0,j];
-                long utcSeconds = (long)gData.mScoreData.mGrandPrixDateTime[0,j];
+                scoreValue = gData.mScoreData.mGrandPrixScore[0,j];
+                long utcSeconds = gData.mScoreData.mGrandPrixDateTime[0,j];
 
                 DateTime date = date1980.AddSeconds(utcSeconds);
 
@@ -188,7 +187,7 @@ namespace Syvatro
             for(j = 0 ; j < StageViews ; j ++)
             {
                 rankingName = String.Empty;
-                scoreValue = (uint)gData.mScoreData.mGrandPrixScore[1,j];
+                scoreValue = gData.mScoreData.mGrandPrixScore[1,j];
                 rankingName += String.Format( "{0,18}",scoreValue ) + "m";
 
                 mspTileRankingList.Add(RankingObjectCreate( rankingName.PadLeft(20) ) );
@@ -214,8 +213,8 @@ namespace Syvatro
             for(j = 0 ; j < StageViews ; j ++)
             {
                 rankingName = String.Empty;
-                scoreValue = (uint)gData.mScoreData.mGrandPrixScore[1,j];
-                long utcSeconds = (long)gData.mScoreData.mGrandPrixDateTime[1,j];
+                scoreValue = gData.mScoreData.mGrandPrixScore[1,j];
+                long utcSeconds = gData.mScoreData.mGrandPrixDateTime[1,j];
 
                 DateTime date = date1980.AddSeconds(utcSeconds);
 
