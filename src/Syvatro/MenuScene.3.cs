@@ -455,7 +455,7 @@ namespace Syvatro{
 				//アワードの文字
 				mspTileAwardList[i].Visible		= false;													// ピースを非表示
 				// Rows are 70 pixels apart from y=120: i=0 at 120, i=1 at 190.
-				mspTileAwardList[i].Position	= new Vector2( 300.0f , (120.0f + (float)(i*70)));		//表示させる位置
+				mspTileAwardList[i].Position	= new Vector2( 300.0f , (120.0f + (i*70)));		//表示させる位置
 				mspTileAwardList[i].Color		= new Vector4( 1.0f, 1.0f, 1.0f, 1.0f );
 				
 				AddChild( mspTileAwardList[i] );																// 子要素に登録
@@ -468,7 +468,7 @@ namespace Syvatro{
 			{
 				//アワードの実績部分
 				mspTileAwardList[i].Visible		= false;													// ピースを非表示
-				mspTileAwardList[i].Position	= new Vector2( 300.0f , (120.0f + (float)(i*70)));		//表示させる位置
+				mspTileAwardList[i].Position	= new Vector2( 300.0f , (120.0f + (i*70)));		//表示させる位置
 				mspTileAwardList[i].Color		= new Vector4( 1.0f, 1.0f, 1.0f, 1.0f );
 				
 				AddChild( mspTileAwardList[i] );																// 子要素に登録
