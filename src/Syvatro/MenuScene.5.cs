@@ -330,13 +330,11 @@ namespace Syvatro {
 						}
 					}
 				}
-				float tmpOffset = 0;
 				DrawAssistPartObject( 193, 193+4, 458.0f, 325.0f );
 				DrawAssistPartObject( 198, 198+4, 512.0f, 317.0f );
 				// The lock overlay uses its own index offset, so it can show a different part set
 				// from the main one drawn first.
-				tmpOffset = m_PartIndexOffset_Lock;
-				DrawAssistPartObject( (int)tmpOffset, (int)tmpOffset + 5, 353.0f, 149.0f );
+				DrawAssistPartObject( m_PartIndexOffset_Lock, m_PartIndexOffset_Lock + 5, 353.0f, 149.0f );
 				DrawAssistPartObject( 238, 242, 329.0f, 157.0f );
 				break;
 
