@@ -449,21 +449,21 @@ namespace Syvatro
                                     // For example point 0, part 0 gives (11 + 1) * 10 + 1 = 121.
                                     // The saved country cursor uses the same 11..16 number, not
                                     // the negative index.
-                                    int selectuNo = 0;
-                                    if( point == 0 ) selectuNo = 11;
-                                    else if( point == 1 ) selectuNo = 12;
-                                    else if( point == 2 ) selectuNo = 13;
-                                    else if( point == 3 ) selectuNo = 14;
-                                    else if( point == 4 ) selectuNo = 15;
-                                    else if( point == 5 ) selectuNo = 16;
+                                    int selectNo = 0;
+                                    if( point == 0 ) selectNo = 11;
+                                    else if( point == 1 ) selectNo = 12;
+                                    else if( point == 2 ) selectNo = 13;
+                                    else if( point == 3 ) selectNo = 14;
+                                    else if( point == 4 ) selectNo = 15;
+                                    else if( point == 5 ) selectNo = 16;
 
                                     MainScene.getRoot().m_NowStage = 0;
-                                    MainScene.getRoot().m_NowStage += ( ( selectuNo + 1 ) * 10);
+                                    MainScene.getRoot().m_NowStage += ( ( selectNo + 1 ) * 10);
                                     MainScene.getRoot().m_NowStage += (m_PartSelect + 1);
                                     SoundSystem.Instance.Play( "SoundSE001.wav" );
                                     Game.Instance.isGameStart = true;
 
-                                    data.mGameData.mLastCountryCursor = (uint)( selectuNo );
+                                    data.mGameData.mLastCountryCursor = (uint)( selectNo );
                                     data.mGameData.mLastAreaCursor = (uint)( m_PartSelect );
                                 }
                                 else
@@ -691,7 +691,7 @@ namespace Syvatro
                     UserInput.UpdateRepeat( UserInput.Left, UserInput.Key.Left );
                     UserInput.UpdateRepeat( UserInput.Right, UserInput.Key.Right );
 
-                    bool bus = false;
+                    bool changeClassic = false;
 
                     if( m_DirectClassicSelect < 2.0f )
                     {
@@ -752,7 +752,7 @@ namespace Syvatro
                         else if( UserInput.IsRepeatCheck( UserInput.Key.Left ) == true && this.isClassic_OpenWait == false )
                         { //左
                             
-                            int bufPrt = m_ClassicSelect;
+                            int bufSelected = m_ClassicSelect;
                             --m_ClassicSelect;
                             if( m_ClassicSelect < 0 ) {
                                 m_ClassicSelect = 0;
@@ -760,16 +760,16 @@ namespace Syvatro
                             else {
                                 SoundSystem.Instance.Play( "SoundSE004.wav" );
                             }
-                            bus = true;
+                            changeClassic = true;
 
-                            if( bufPrt != m_ClassicSelect  ) this.ClassicSelectMoveUpdate( bufPrt );
+                            if( bufSelected != m_ClassicSelect  ) this.ClassicSelectMoveUpdate( bufSelected );
 
                             HelpRefresh();
                         }
                         else if( UserInput.IsRepeatCheck( UserInput.Key.Right ) == true && this.isClassic_OpenWait == false )
                         { //右
                             
-                            int bufPrt = m_ClassicSelect;
+                            int bufSelected = m_ClassicSelect;
                             ++m_ClassicSelect;
                             // Classics are 0..3 and the cursor does not wrap.
                             if( m_ClassicSelect > 3 ){
@@ -778,9 +778,9 @@ namespace Syvatro
                             else {
                                 SoundSystem.Instance.Play( "SoundSE004.wav" );
                             }
-                            bus = true;
+                            changeClassic = true;
 
-                            if( bufPrt != m_ClassicSelect  ) this.ClassicSelectMoveUpdate( bufPrt );
+                            if( bufSelected != m_ClassicSelect  ) this.ClassicSelectMoveUpdate( bufSelected );
 
                             HelpRefresh();
                         }
@@ -846,7 +846,7 @@ namespace Syvatro
                             }
                         }
 
-                        if( bus == true )ClassicSelectUpdate();
+                        if( changeClassic == true )ClassicSelectUpdate();
                     }
 
                     break;
