@@ -128,7 +128,7 @@ namespace Syvatro {
 			case Mode.Stage_select:
 				float rectBarX = 0;
 				float rectBarY = 0;
-				float offsetX;
+				float rowSpacing;
 				float selectOffset = 10.0f;
 				
 				rectBarX = 290.0f;
@@ -506,11 +506,11 @@ namespace Syvatro {
 				p = 310;
 				for( ; p <= 371; p ++ ) {
 					j = p - 310;
-					offsetX = 70; 
+					rowSpacing = 70; 
 					vx = 200 - offsetXAdd - mDirectListX[ p ].posX;
 					// Rows are 70 apart, and the selected award row is pulled to y 234. For
 					// example, award 5 with j 7 gives 234 - 490 + 350 = 94.
-					vy = 234 - ( j * ( offsetX ) ) + ( m_AwardSelect * ( offsetX ) ) - mDirectListX[ p ].posY;
+					vy = 234 - ( j * ( rowSpacing ) ) + ( m_AwardSelect * ( rowSpacing ) ) - mDirectListX[ p ].posY;
 					mspList[ p ].Position = new Vector2( mDirectListX[ p ].posX + vx * m_DirectAwardSelect / 2.0f, mDirectListX[ p ].posY + vy * m_DirectAwardSelect / 2.0f );
 					mspList[ p ].Scale = new Vector2( mDirectListX[ p ].mScale.X + mDirectListX[ p ].mScaleSub.X * m_DirectAwardSelect / 2.0f, mDirectListX[ p ].mScale.Y + mDirectListX[ p ].mScaleSub.Y * m_DirectAwardSelect / 2.0f );
 					// Visibility changes only when the scale is at most 0.79, which hides the row,
@@ -524,9 +524,9 @@ namespace Syvatro {
 				p = 372;
 				for( ; p <= 433; p ++ ) {
 					j = p - 372;
-					offsetX = 70;
+					rowSpacing = 70;
 					vx = 160 - offsetXAdd - mDirectListX[ p ].posX;
-					vy = 260 - ( j * ( offsetX ) ) + ( m_AwardSelect * ( offsetX ) ) - mDirectListX[ p ].posY;
+					vy = 260 - ( j * ( rowSpacing ) ) + ( m_AwardSelect * ( rowSpacing ) ) - mDirectListX[ p ].posY;
 					mspList[ p ].Position = new Vector2( mDirectListX[ p ].posX + vx * m_DirectAwardSelect / 2.0f, mDirectListX[ p ].posY + vy * m_DirectAwardSelect / 2.0f );
 					mspList[ p ].Scale = new Vector2( mDirectListX[ p ].mScale.X + mDirectListX[ p ].mScaleSub.X * m_DirectAwardSelect / 2.0f, mDirectListX[ p ].mScale.Y + mDirectListX[ p ].mScaleSub.Y * m_DirectAwardSelect / 2.0f );
 					// This follows the same visibility rule as rows 310-371. This second column
@@ -540,16 +540,16 @@ namespace Syvatro {
 				j = 0;
 				for( int aw = j; aw <= 61; aw ++ ) {
 					j = aw;
-					offsetX = 70;
+					rowSpacing = 70;
 					vx = 280 - offsetXAdd - mDirectAwardList[ aw ].posX;
-					vy = 264 - ( j * ( offsetX ) ) + ( m_AwardSelect * ( offsetX ) ) - mDirectAwardList[ aw ].posY;
+					vy = 264 - ( j * ( rowSpacing ) ) + ( m_AwardSelect * ( rowSpacing ) ) - mDirectAwardList[ aw ].posY;
 					mspTileAwardList[ aw ].Position = new Vector2( mDirectAwardList[ aw ].posX + vx * m_DirectAwardSelect / 2.0f, mDirectAwardList[ aw ].posY + vy * m_DirectAwardSelect / 2.0f );
 					mspTileAwardList[ aw ].Scale = new Vector2( 0.5f, 0.5f );
 					// The selected award tile sits 5 px lower, at 269 instead of 264, than the
 					// unselected ones.
 					if( ( m_AwardSelect - aw ) == 0 ) {
 						mDirectAwardList[ aw ].isSelect = true;
-						vy = 269 - ( j * ( offsetX ) ) + ( m_AwardSelect * ( offsetX ) ) - mDirectAwardList[ aw ].posY;
+						vy = 269 - ( j * ( rowSpacing ) ) + ( m_AwardSelect * ( rowSpacing ) ) - mDirectAwardList[ aw ].posY;
 						mspTileAwardList[ aw ].Position = new Vector2( mDirectAwardList[ aw ].posX + vx * m_DirectAwardSelect / 2.0f, mDirectAwardList[ aw ].posY + vy * m_DirectAwardSelect / 2.0f );
 					} else {
 						// The selection flag is dropped for every other award once the move
@@ -568,7 +568,7 @@ namespace Syvatro {
 					// mDirectAwardList therefore need at least 124 entries.
 					int addTile = aw + 62;
 					vx = 280 - offsetXAdd - mDirectAwardList[addTile].posX;
-					vy = 248 - ( j * ( offsetX ) ) + ( m_AwardSelect * ( offsetX ) ) - mDirectAwardList[addTile ].posY;
+					vy = 248 - ( j * ( rowSpacing ) ) + ( m_AwardSelect * ( rowSpacing ) ) - mDirectAwardList[addTile ].posY;
 					mspTileAwardList[addTile].Scale		= new Vector2( 0.5f, 0.5f );
 					mspTileAwardList[addTile].Position	= new Vector2( mDirectAwardList[addTile ].posX + vx * m_DirectAwardSelect / 2.0f, mDirectAwardList[addTile ].posY + vy * m_DirectAwardSelect / 2.0f );
 					mspTileAwardList[addTile].Scale		= new Vector2( mDirectAwardList[addTile ].mScale.X + mDirectAwardList[addTile ].mScaleSub.X * m_DirectAwardSelect / 2.0f, mDirectAwardList[addTile ].mScale.Y + mDirectAwardList[addTile ].mScaleSub.Y * m_DirectAwardSelect / 2.0f );
