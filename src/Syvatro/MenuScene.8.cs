@@ -377,7 +377,7 @@ namespace Syvatro
 		/// from where it stands and grows to full size within two rows of the cursor, or shrinks
 		/// away beyond; up and down differ only in where the rows stand.
 		/// </summary>
-		public void AwardSelectMoveUpdate(int previousSelect, bool flag)
+		public void AwardSelectMoveUpdate(int previousSelect, bool isDown)
 		{
 			for (int j = 0; j < 62; j++)
 			{
