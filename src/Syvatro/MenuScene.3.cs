@@ -127,14 +127,14 @@ namespace Syvatro{
 			
 			// リストの定義
 			Font font = new Font(FontAlias.System, 24, FontStyle.Regular);
-			string[] str1 = {
+			string[] stageNumbers = {
 				"1", "2", "3", "4", "5", "6", "7", "8", "9", "10",
 			};
 			
 			// ひとつ目のリストの登録
 			for (int i = 0; i < StageViews; ++i)
 			{
-				Texture2D tex	= Sample.Support.createTexture( str1[i], font, uint.MaxValue );
+				Texture2D tex	= Sample.Support.createTexture( stageNumbers[i], font, uint.MaxValue );
 				TextureInfo texInfo = new TextureInfo( tex, new Vector2i( 1, 1 ) );
 				SpriteTile sprite0	= new SpriteTile { TextureInfo = texInfo };
 				sprite0.Quad.S		= new Vector2( tex.Width, tex.Height );
