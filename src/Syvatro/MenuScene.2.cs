@@ -2600,160 +2600,160 @@ namespace Syvatro
 					// steps of one window width to the left of x = 410. Entry 22 becomes 410 - 350
 					// * 6 = -1690, and entry 27 becomes 410 - 350 = 60. Entry 28 is not touched
 					// and stays at 410 from the table.
-					mVList[(22 * 8) + 2] = 410 - GOALWINDOWSIZEX * (6.0f);		//pos.x
-					mVList[(23 * 8) + 2] = 410 - GOALWINDOWSIZEX * (5.0f);		//pos.x
-					mVList[(24 * 8) + 2] = 410 - GOALWINDOWSIZEX * (4.0f);		//pos.x
-					mVList[(25 * 8) + 2] = 410 - GOALWINDOWSIZEX * (3.0f);		//pos.x
-					mVList[(26 * 8) + 2] = 410 - GOALWINDOWSIZEX * (2.0f);		//pos.x
-					mVList[(27 * 8) + 2] = 410 - GOALWINDOWSIZEX * (1.0f);		//pos.x
+					mVList[(22 * paramMax) + PX] = 410 - GOALWINDOWSIZEX * (6.0f);		//pos.x
+					mVList[(23 * paramMax) + PX] = 410 - GOALWINDOWSIZEX * (5.0f);		//pos.x
+					mVList[(24 * paramMax) + PX] = 410 - GOALWINDOWSIZEX * (4.0f);		//pos.x
+					mVList[(25 * paramMax) + PX] = 410 - GOALWINDOWSIZEX * (3.0f);		//pos.x
+					mVList[(26 * paramMax) + PX] = 410 - GOALWINDOWSIZEX * (2.0f);		//pos.x
+					mVList[(27 * paramMax) + PX] = 410 - GOALWINDOWSIZEX * (1.0f);		//pos.x
 
 					// Entries 29 to 37 sit to the right of entry 28 in 350 steps. Entry 29 becomes
 					// 410 + 350 = 760, and entry 37 becomes 410 + 350 * 9 = 3560.
-					mVList[(29 * 8) + 2] = 410 + GOALWINDOWSIZEX * (1.0f);		//pos.x
-					mVList[(30 * 8) + 2] = 410 + GOALWINDOWSIZEX * (2.0f);		//pos.x
-					mVList[(31 * 8) + 2] = 410 + GOALWINDOWSIZEX * (3.0f);		//pos.x
-					mVList[(32 * 8) + 2] = 410 + GOALWINDOWSIZEX * (4.0f);		//pos.x
-					mVList[(33 * 8) + 2] = 410 + GOALWINDOWSIZEX * (5.0f);		//pos.x
-					mVList[(34 * 8) + 2] = 410 + GOALWINDOWSIZEX * (6.0f);		//pos.x
-					mVList[(35 * 8) + 2] = 410 + GOALWINDOWSIZEX * (7.0f);		//pos.x
-					mVList[(36 * 8) + 2] = 410 + GOALWINDOWSIZEX * (8.0f);		//pos.x
-					mVList[(37 * 8) + 2] = 410 + GOALWINDOWSIZEX * (9.0f);		//pos.x
+					mVList[(29 * paramMax) + PX] = 410 + GOALWINDOWSIZEX * (1.0f);		//pos.x
+					mVList[(30 * paramMax) + PX] = 410 + GOALWINDOWSIZEX * (2.0f);		//pos.x
+					mVList[(31 * paramMax) + PX] = 410 + GOALWINDOWSIZEX * (3.0f);		//pos.x
+					mVList[(32 * paramMax) + PX] = 410 + GOALWINDOWSIZEX * (4.0f);		//pos.x
+					mVList[(33 * paramMax) + PX] = 410 + GOALWINDOWSIZEX * (5.0f);		//pos.x
+					mVList[(34 * paramMax) + PX] = 410 + GOALWINDOWSIZEX * (6.0f);		//pos.x
+					mVList[(35 * paramMax) + PX] = 410 + GOALWINDOWSIZEX * (7.0f);		//pos.x
+					mVList[(36 * paramMax) + PX] = 410 + GOALWINDOWSIZEX * (8.0f);		//pos.x
+					mVList[(37 * paramMax) + PX] = 410 + GOALWINDOWSIZEX * (9.0f);		//pos.x
 
 					// Same spacing for entries 45 to 53, anchored at entry 44, which stays at x =
 					// 410. Entry 45 becomes 760.
-					mVList[(45 * 8) + 2] = 410 + GOALWINDOWSIZEX * (1.0f);		//pos.x
-					mVList[(46 * 8) + 2] = 410 + GOALWINDOWSIZEX * (2.0f);		//pos.x
-					mVList[(47 * 8) + 2] = 410 + GOALWINDOWSIZEX * (3.0f);		//pos.x
-					mVList[(48 * 8) + 2] = 410 + GOALWINDOWSIZEX * (4.0f);		//pos.x
-					mVList[(49 * 8) + 2] = 410 + GOALWINDOWSIZEX * (5.0f);		//pos.x
-					mVList[(50 * 8) + 2] = 410 + GOALWINDOWSIZEX * (6.0f);		//pos.x
-					mVList[(51 * 8) + 2] = 410 + GOALWINDOWSIZEX * (7.0f);		//pos.x
-					mVList[(52 * 8) + 2] = 410 + GOALWINDOWSIZEX * (8.0f);		//pos.x
-					mVList[(53 * 8) + 2] = 410 + GOALWINDOWSIZEX * (9.0f);		//pos.x
+					mVList[(45 * paramMax) + PX] = 410 + GOALWINDOWSIZEX * (1.0f);		//pos.x
+					mVList[(46 * paramMax) + PX] = 410 + GOALWINDOWSIZEX * (2.0f);		//pos.x
+					mVList[(47 * paramMax) + PX] = 410 + GOALWINDOWSIZEX * (3.0f);		//pos.x
+					mVList[(48 * paramMax) + PX] = 410 + GOALWINDOWSIZEX * (4.0f);		//pos.x
+					mVList[(49 * paramMax) + PX] = 410 + GOALWINDOWSIZEX * (5.0f);		//pos.x
+					mVList[(50 * paramMax) + PX] = 410 + GOALWINDOWSIZEX * (6.0f);		//pos.x
+					mVList[(51 * paramMax) + PX] = 410 + GOALWINDOWSIZEX * (7.0f);		//pos.x
+					mVList[(52 * paramMax) + PX] = 410 + GOALWINDOWSIZEX * (8.0f);		//pos.x
+					mVList[(53 * paramMax) + PX] = 410 + GOALWINDOWSIZEX * (9.0f);		//pos.x
 
 					// Entries 61 to 69 run right of x = 425 in 350 steps. Entry 61 becomes 775.
-					mVList[(61 * 8) + 2] = 425 + GOALWINDOWSIZEX * (1.0f);		//pos.x
-					mVList[(62 * 8) + 2] = 425 + GOALWINDOWSIZEX * (2.0f);		//pos.x
-					mVList[(63 * 8) + 2] = 425 + GOALWINDOWSIZEX * (3.0f);		//pos.x
-					mVList[(64 * 8) + 2] = 425 + GOALWINDOWSIZEX * (4.0f);		//pos.x
-					mVList[(65 * 8) + 2] = 425 + GOALWINDOWSIZEX * (5.0f);		//pos.x
-					mVList[(66 * 8) + 2] = 425 + GOALWINDOWSIZEX * (6.0f);		//pos.x
-					mVList[(67 * 8) + 2] = 425 + GOALWINDOWSIZEX * (7.0f);		//pos.x
-					mVList[(68 * 8) + 2] = 425 + GOALWINDOWSIZEX * (8.0f);		//pos.x
-					mVList[(69 * 8) + 2] = 425 + GOALWINDOWSIZEX * (9.0f);		//pos.x
+					mVList[(61 * paramMax) + PX] = 425 + GOALWINDOWSIZEX * (1.0f);		//pos.x
+					mVList[(62 * paramMax) + PX] = 425 + GOALWINDOWSIZEX * (2.0f);		//pos.x
+					mVList[(63 * paramMax) + PX] = 425 + GOALWINDOWSIZEX * (3.0f);		//pos.x
+					mVList[(64 * paramMax) + PX] = 425 + GOALWINDOWSIZEX * (4.0f);		//pos.x
+					mVList[(65 * paramMax) + PX] = 425 + GOALWINDOWSIZEX * (5.0f);		//pos.x
+					mVList[(66 * paramMax) + PX] = 425 + GOALWINDOWSIZEX * (6.0f);		//pos.x
+					mVList[(67 * paramMax) + PX] = 425 + GOALWINDOWSIZEX * (7.0f);		//pos.x
+					mVList[(68 * paramMax) + PX] = 425 + GOALWINDOWSIZEX * (8.0f);		//pos.x
+					mVList[(69 * paramMax) + PX] = 425 + GOALWINDOWSIZEX * (9.0f);		//pos.x
 
 					// Entries 77 to 85 run right of x = 360 in 350 steps. Entry 77 becomes 710.
-					mVList[(77 * 8) + 2] = 360 + GOALWINDOWSIZEX * (1.0f);		//pos.x
-					mVList[(78 * 8) + 2] = 360 + GOALWINDOWSIZEX * (2.0f);		//pos.x
-					mVList[(79 * 8) + 2] = 360 + GOALWINDOWSIZEX * (3.0f);		//pos.x
-					mVList[(80 * 8) + 2] = 360 + GOALWINDOWSIZEX * (4.0f);		//pos.x
-					mVList[(81 * 8) + 2] = 360 + GOALWINDOWSIZEX * (5.0f);		//pos.x
-					mVList[(82 * 8) + 2] = 360 + GOALWINDOWSIZEX * (6.0f);		//pos.x
-					mVList[(83 * 8) + 2] = 360 + GOALWINDOWSIZEX * (7.0f);		//pos.x
-					mVList[(84 * 8) + 2] = 360 + GOALWINDOWSIZEX * (8.0f);		//pos.x
-					mVList[(85 * 8) + 2] = 360 + GOALWINDOWSIZEX * (9.0f);		//pos.x
+					mVList[(77 * paramMax) + PX] = 360 + GOALWINDOWSIZEX * (1.0f);		//pos.x
+					mVList[(78 * paramMax) + PX] = 360 + GOALWINDOWSIZEX * (2.0f);		//pos.x
+					mVList[(79 * paramMax) + PX] = 360 + GOALWINDOWSIZEX * (3.0f);		//pos.x
+					mVList[(80 * paramMax) + PX] = 360 + GOALWINDOWSIZEX * (4.0f);		//pos.x
+					mVList[(81 * paramMax) + PX] = 360 + GOALWINDOWSIZEX * (5.0f);		//pos.x
+					mVList[(82 * paramMax) + PX] = 360 + GOALWINDOWSIZEX * (6.0f);		//pos.x
+					mVList[(83 * paramMax) + PX] = 360 + GOALWINDOWSIZEX * (7.0f);		//pos.x
+					mVList[(84 * paramMax) + PX] = 360 + GOALWINDOWSIZEX * (8.0f);		//pos.x
+					mVList[(85 * paramMax) + PX] = 360 + GOALWINDOWSIZEX * (9.0f);		//pos.x
 
 					// Entries 93 to 101 run right of x = 470 in 350 steps. Entry 93 becomes 820.
-					mVList[(93 * 8) + 2] = 470 + GOALWINDOWSIZEX * (1.0f);		//pos.x
-					mVList[(94 * 8) + 2] = 470 + GOALWINDOWSIZEX * (2.0f);		//pos.x
-					mVList[(95 * 8) + 2] = 470 + GOALWINDOWSIZEX * (3.0f);		//pos.x
-					mVList[(96 * 8) + 2] = 470 + GOALWINDOWSIZEX * (4.0f);		//pos.x
-					mVList[(97 * 8) + 2] = 470 + GOALWINDOWSIZEX * (5.0f);		//pos.x
-					mVList[(98 * 8) + 2] = 470 + GOALWINDOWSIZEX * (6.0f);		//pos.x
-					mVList[(99 * 8) + 2] = 470 + GOALWINDOWSIZEX * (7.0f);		//pos.x
-					mVList[(100 * 8) + 2] = 470 + GOALWINDOWSIZEX * (8.0f);		//pos.x
-					mVList[(101 * 8) + 2] = 470 + GOALWINDOWSIZEX * (9.0f);		//pos.x
+					mVList[(93 * paramMax) + PX] = 470 + GOALWINDOWSIZEX * (1.0f);		//pos.x
+					mVList[(94 * paramMax) + PX] = 470 + GOALWINDOWSIZEX * (2.0f);		//pos.x
+					mVList[(95 * paramMax) + PX] = 470 + GOALWINDOWSIZEX * (3.0f);		//pos.x
+					mVList[(96 * paramMax) + PX] = 470 + GOALWINDOWSIZEX * (4.0f);		//pos.x
+					mVList[(97 * paramMax) + PX] = 470 + GOALWINDOWSIZEX * (5.0f);		//pos.x
+					mVList[(98 * paramMax) + PX] = 470 + GOALWINDOWSIZEX * (6.0f);		//pos.x
+					mVList[(99 * paramMax) + PX] = 470 + GOALWINDOWSIZEX * (7.0f);		//pos.x
+					mVList[(100 * paramMax) + PX] = 470 + GOALWINDOWSIZEX * (8.0f);		//pos.x
+					mVList[(101 * paramMax) + PX] = 470 + GOALWINDOWSIZEX * (9.0f);		//pos.x
 
 					// Entries 141 to 149 run right of x = 460 in 350 steps. Entry 141 becomes 810.
-					mVList[(141 * 8) + 2] = 460 + GOALWINDOWSIZEX * (1.0f);		//pos.x
-					mVList[(142 * 8) + 2] = 460 + GOALWINDOWSIZEX * (2.0f);		//pos.x
-					mVList[(143 * 8) + 2] = 460 + GOALWINDOWSIZEX * (3.0f);		//pos.x
-					mVList[(144 * 8) + 2] = 460 + GOALWINDOWSIZEX * (4.0f);		//pos.x
-					mVList[(145 * 8) + 2] = 460 + GOALWINDOWSIZEX * (5.0f);		//pos.x
-					mVList[(146 * 8) + 2] = 460 + GOALWINDOWSIZEX * (6.0f);		//pos.x
-					mVList[(147 * 8) + 2] = 460 + GOALWINDOWSIZEX * (7.0f);		//pos.x
-					mVList[(148 * 8) + 2] = 460 + GOALWINDOWSIZEX * (8.0f);		//pos.x
-					mVList[(149 * 8) + 2] = 460 + GOALWINDOWSIZEX * (9.0f);		//pos.x
+					mVList[(141 * paramMax) + PX] = 460 + GOALWINDOWSIZEX * (1.0f);		//pos.x
+					mVList[(142 * paramMax) + PX] = 460 + GOALWINDOWSIZEX * (2.0f);		//pos.x
+					mVList[(143 * paramMax) + PX] = 460 + GOALWINDOWSIZEX * (3.0f);		//pos.x
+					mVList[(144 * paramMax) + PX] = 460 + GOALWINDOWSIZEX * (4.0f);		//pos.x
+					mVList[(145 * paramMax) + PX] = 460 + GOALWINDOWSIZEX * (5.0f);		//pos.x
+					mVList[(146 * paramMax) + PX] = 460 + GOALWINDOWSIZEX * (6.0f);		//pos.x
+					mVList[(147 * paramMax) + PX] = 460 + GOALWINDOWSIZEX * (7.0f);		//pos.x
+					mVList[(148 * paramMax) + PX] = 460 + GOALWINDOWSIZEX * (8.0f);		//pos.x
+					mVList[(149 * paramMax) + PX] = 460 + GOALWINDOWSIZEX * (9.0f);		//pos.x
 
 					// These x offsets step by GOALWINDOWSIZEY (280), not the X size. Entries 178,
 					// 183, 188 and 193 are skipped and keep 424 from the table, so each group of
 					// five is one anchor followed by four copies. For example, entry 174 becomes
 					// 424 + 280 = 704, and entry 177 becomes 424 + 280 * 4 = 1544.
-					mVList[(174 * 8) + 2] = 424 + GOALWINDOWSIZEY * (1.0f);		//pos.x
-					mVList[(175 * 8) + 2] = 424 + GOALWINDOWSIZEY * (2.0f);		//pos.x
-					mVList[(176 * 8) + 2] = 424 + GOALWINDOWSIZEY * (3.0f);		//pos.x
-					mVList[(177 * 8) + 2] = 424 + GOALWINDOWSIZEY * (4.0f);		//pos.x
-					mVList[(179 * 8) + 2] = 424 + GOALWINDOWSIZEY * (1.0f);		//pos.x
-					mVList[(180 * 8) + 2] = 424 + GOALWINDOWSIZEY * (2.0f);		//pos.x
-					mVList[(181 * 8) + 2] = 424 + GOALWINDOWSIZEY * (3.0f);		//pos.x
-					mVList[(182 * 8) + 2] = 424 + GOALWINDOWSIZEY * (4.0f);		//pos.x
-					mVList[(184 * 8) + 2] = 424 + GOALWINDOWSIZEY * (1.0f);		//pos.x
-					mVList[(185 * 8) + 2] = 424 + GOALWINDOWSIZEY * (2.0f);		//pos.x
-					mVList[(186 * 8) + 2] = 424 + GOALWINDOWSIZEY * (3.0f);		//pos.x
-					mVList[(187 * 8) + 2] = 424 + GOALWINDOWSIZEY * (4.0f);		//pos.x
-					mVList[(189 * 8) + 2] = 424 + GOALWINDOWSIZEY * (1.0f);		//pos.x
-					mVList[(190 * 8) + 2] = 424 + GOALWINDOWSIZEY * (2.0f);		//pos.x
-					mVList[(191 * 8) + 2] = 424 + GOALWINDOWSIZEY * (3.0f);		//pos.x
-					mVList[(192 * 8) + 2] = 424 + GOALWINDOWSIZEY * (4.0f);		//pos.x
+					mVList[(174 * paramMax) + PX] = 424 + GOALWINDOWSIZEY * (1.0f);		//pos.x
+					mVList[(175 * paramMax) + PX] = 424 + GOALWINDOWSIZEY * (2.0f);		//pos.x
+					mVList[(176 * paramMax) + PX] = 424 + GOALWINDOWSIZEY * (3.0f);		//pos.x
+					mVList[(177 * paramMax) + PX] = 424 + GOALWINDOWSIZEY * (4.0f);		//pos.x
+					mVList[(179 * paramMax) + PX] = 424 + GOALWINDOWSIZEY * (1.0f);		//pos.x
+					mVList[(180 * paramMax) + PX] = 424 + GOALWINDOWSIZEY * (2.0f);		//pos.x
+					mVList[(181 * paramMax) + PX] = 424 + GOALWINDOWSIZEY * (3.0f);		//pos.x
+					mVList[(182 * paramMax) + PX] = 424 + GOALWINDOWSIZEY * (4.0f);		//pos.x
+					mVList[(184 * paramMax) + PX] = 424 + GOALWINDOWSIZEY * (1.0f);		//pos.x
+					mVList[(185 * paramMax) + PX] = 424 + GOALWINDOWSIZEY * (2.0f);		//pos.x
+					mVList[(186 * paramMax) + PX] = 424 + GOALWINDOWSIZEY * (3.0f);		//pos.x
+					mVList[(187 * paramMax) + PX] = 424 + GOALWINDOWSIZEY * (4.0f);		//pos.x
+					mVList[(189 * paramMax) + PX] = 424 + GOALWINDOWSIZEY * (1.0f);		//pos.x
+					mVList[(190 * paramMax) + PX] = 424 + GOALWINDOWSIZEY * (2.0f);		//pos.x
+					mVList[(191 * paramMax) + PX] = 424 + GOALWINDOWSIZEY * (3.0f);		//pos.x
+					mVList[(192 * paramMax) + PX] = 424 + GOALWINDOWSIZEY * (4.0f);		//pos.x
 
 					// Entry 193 keeps x = 472, and entries 194 to 197 follow it in 280 steps.
 					// Entry 194 becomes 752.
-					mVList[(194 * 8) + 2] = 472 + GOALWINDOWSIZEY * (1.0f);		//pos.x
-					mVList[(195 * 8) + 2] = 472 + GOALWINDOWSIZEY * (2.0f);		//pos.x
-					mVList[(196 * 8) + 2] = 472 + GOALWINDOWSIZEY * (3.0f);		//pos.x
-					mVList[(197 * 8) + 2] = 472 + GOALWINDOWSIZEY * (4.0f);		//pos.x
+					mVList[(194 * paramMax) + PX] = 472 + GOALWINDOWSIZEY * (1.0f);		//pos.x
+					mVList[(195 * paramMax) + PX] = 472 + GOALWINDOWSIZEY * (2.0f);		//pos.x
+					mVList[(196 * paramMax) + PX] = 472 + GOALWINDOWSIZEY * (3.0f);		//pos.x
+					mVList[(197 * paramMax) + PX] = 472 + GOALWINDOWSIZEY * (4.0f);		//pos.x
 
 					// Entry 198 keeps x = 532, and entries 199 to 202 follow it in 280 steps.
 					// Entry 199 becomes 812.
-					mVList[(199 * 8) + 2] = 532 + GOALWINDOWSIZEY * (1.0f);		//pos.x
-					mVList[(200 * 8) + 2] = 532 + GOALWINDOWSIZEY * (2.0f);		//pos.x
-					mVList[(201 * 8) + 2] = 532 + GOALWINDOWSIZEY * (3.0f);		//pos.x
-					mVList[(202 * 8) + 2] = 532 + GOALWINDOWSIZEY * (4.0f);		//pos.x
+					mVList[(199 * paramMax) + PX] = 532 + GOALWINDOWSIZEY * (1.0f);		//pos.x
+					mVList[(200 * paramMax) + PX] = 532 + GOALWINDOWSIZEY * (2.0f);		//pos.x
+					mVList[(201 * paramMax) + PX] = 532 + GOALWINDOWSIZEY * (3.0f);		//pos.x
+					mVList[(202 * paramMax) + PX] = 532 + GOALWINDOWSIZEY * (4.0f);		//pos.x
 
 					// Entries 203 to 205 hold a row at x = 390, 460 and 530. Each later row of
 					// three copies that row shifted by one more 280 step. Entry 206 becomes 390 +
 					// 280 = 670, and entry 217 becomes 530 + 280 * 4 = 1650.
-					mVList[(206 * 8) + 2] = 390 + GOALWINDOWSIZEY * (1.0f);		//pos.x
-					mVList[(207 * 8) + 2] = 460 + GOALWINDOWSIZEY * (1.0f);		//pos.x
-					mVList[(208 * 8) + 2] = 530 + GOALWINDOWSIZEY * (1.0f);		//pos.x
+					mVList[(206 * paramMax) + PX] = 390 + GOALWINDOWSIZEY * (1.0f);		//pos.x
+					mVList[(207 * paramMax) + PX] = 460 + GOALWINDOWSIZEY * (1.0f);		//pos.x
+					mVList[(208 * paramMax) + PX] = 530 + GOALWINDOWSIZEY * (1.0f);		//pos.x
 
-					mVList[(209 * 8) + 2] = 390 + GOALWINDOWSIZEY * (2.0f);		//pos.x
-					mVList[(210 * 8) + 2] = 460 + GOALWINDOWSIZEY * (2.0f);		//pos.x
-					mVList[(211 * 8) + 2] = 530 + GOALWINDOWSIZEY * (2.0f);		//pos.x
+					mVList[(209 * paramMax) + PX] = 390 + GOALWINDOWSIZEY * (2.0f);		//pos.x
+					mVList[(210 * paramMax) + PX] = 460 + GOALWINDOWSIZEY * (2.0f);		//pos.x
+					mVList[(211 * paramMax) + PX] = 530 + GOALWINDOWSIZEY * (2.0f);		//pos.x
 
-					mVList[(212 * 8) + 2] = 390 + GOALWINDOWSIZEY * (3.0f);		//pos.x
-					mVList[(213 * 8) + 2] = 460 + GOALWINDOWSIZEY * (3.0f);		//pos.x
-					mVList[(214 * 8) + 2] = 530 + GOALWINDOWSIZEY * (3.0f);		//pos.x
+					mVList[(212 * paramMax) + PX] = 390 + GOALWINDOWSIZEY * (3.0f);		//pos.x
+					mVList[(213 * paramMax) + PX] = 460 + GOALWINDOWSIZEY * (3.0f);		//pos.x
+					mVList[(214 * paramMax) + PX] = 530 + GOALWINDOWSIZEY * (3.0f);		//pos.x
 
-					mVList[(215 * 8) + 2] = 390 + GOALWINDOWSIZEY * (4.0f);		//pos.x
-					mVList[(216 * 8) + 2] = 460 + GOALWINDOWSIZEY * (4.0f);		//pos.x
-					mVList[(217 * 8) + 2] = 530 + GOALWINDOWSIZEY * (4.0f);		//pos.x
+					mVList[(215 * paramMax) + PX] = 390 + GOALWINDOWSIZEY * (4.0f);		//pos.x
+					mVList[(216 * paramMax) + PX] = 460 + GOALWINDOWSIZEY * (4.0f);		//pos.x
+					mVList[(217 * paramMax) + PX] = 530 + GOALWINDOWSIZEY * (4.0f);		//pos.x
 
 					// Entries 274 to 276 follow entry 273 (x = 335) in 350 steps. Entry 274
 					// becomes 685.
-					mVList[(274 * 8) + 2] = 335 + GOALWINDOWSIZEX * (1.0f);		//pos.x
-					mVList[(275 * 8) + 2] = 335 + GOALWINDOWSIZEX * (2.0f);		//pos.x
-					mVList[(276 * 8) + 2] = 335 + GOALWINDOWSIZEX * (3.0f);		//pos.x
+					mVList[(274 * paramMax) + PX] = 335 + GOALWINDOWSIZEX * (1.0f);		//pos.x
+					mVList[(275 * paramMax) + PX] = 335 + GOALWINDOWSIZEX * (2.0f);		//pos.x
+					mVList[(276 * paramMax) + PX] = 335 + GOALWINDOWSIZEX * (3.0f);		//pos.x
 
 					// Entries 278 to 280 follow entry 277 (x = 410) in 350 steps.
-					mVList[(278 * 8) + 2] = 410 + GOALWINDOWSIZEX * (1.0f);		//pos.x
-					mVList[(279 * 8) + 2] = 410 + GOALWINDOWSIZEX * (2.0f);		//pos.x
-					mVList[(280 * 8) + 2] = 410 + GOALWINDOWSIZEX * (3.0f);		//pos.x
+					mVList[(278 * paramMax) + PX] = 410 + GOALWINDOWSIZEX * (1.0f);		//pos.x
+					mVList[(279 * paramMax) + PX] = 410 + GOALWINDOWSIZEX * (2.0f);		//pos.x
+					mVList[(280 * paramMax) + PX] = 410 + GOALWINDOWSIZEX * (3.0f);		//pos.x
 
 					// Entries 282 to 284 follow entry 281 (x = 380) in 350 steps.
-					mVList[(282 * 8) + 2] = 380 + GOALWINDOWSIZEX * (1.0f);		//pos.x
-					mVList[(283 * 8) + 2] = 380 + GOALWINDOWSIZEX * (2.0f);		//pos.x
-					mVList[(284 * 8) + 2] = 380 + GOALWINDOWSIZEX * (3.0f);		//pos.x
+					mVList[(282 * paramMax) + PX] = 380 + GOALWINDOWSIZEX * (1.0f);		//pos.x
+					mVList[(283 * paramMax) + PX] = 380 + GOALWINDOWSIZEX * (2.0f);		//pos.x
+					mVList[(284 * paramMax) + PX] = 380 + GOALWINDOWSIZEX * (3.0f);		//pos.x
 
 					// Entries 286 to 288 follow entry 285 (x = 380) in 350 steps.
-					mVList[(286 * 8) + 2] = 380 + GOALWINDOWSIZEX * (1.0f);		//pos.x
-					mVList[(287 * 8) + 2] = 380 + GOALWINDOWSIZEX * (2.0f);		//pos.x
-					mVList[(288 * 8) + 2] = 380 + GOALWINDOWSIZEX * (3.0f);		//pos.x
+					mVList[(286 * paramMax) + PX] = 380 + GOALWINDOWSIZEX * (1.0f);		//pos.x
+					mVList[(287 * paramMax) + PX] = 380 + GOALWINDOWSIZEX * (2.0f);		//pos.x
+					mVList[(288 * paramMax) + PX] = 380 + GOALWINDOWSIZEX * (3.0f);		//pos.x
 
 					// Entries 298 to 300 follow entry 297 (x = 460) in 350 steps.
-					mVList[(298 * 8) + 2] = 460 + GOALWINDOWSIZEX * (1.0f);		//pos.x
-					mVList[(299 * 8) + 2] = 460 + GOALWINDOWSIZEX * (2.0f);		//pos.x
-					mVList[(300 * 8) + 2] = 460 + GOALWINDOWSIZEX * (3.0f);		//pos.x
+					mVList[(298 * paramMax) + PX] = 460 + GOALWINDOWSIZEX * (1.0f);		//pos.x
+					mVList[(299 * paramMax) + PX] = 460 + GOALWINDOWSIZEX * (2.0f);		//pos.x
+					mVList[(300 * paramMax) + PX] = 460 + GOALWINDOWSIZEX * (3.0f);		//pos.x
 
 
 					//背景用の画像をロード
@@ -2784,7 +2784,7 @@ namespace Syvatro
 					{
 						// Each sprite's entry starts at i * 8 in mVList. For example, sprite 10
 						// reads values 80 to 87.
-						int listPos = i * 8;
+						int listPos = i * paramMax;
 						// Only sprites 0 to 21 start visible; everything from 22 on is shown later
 						// by the mode logic.
 						if (i <= 21)
@@ -2796,11 +2796,11 @@ namespace Syvatro
 							mspList[i].Visible = false;
 						}
 
-						mspList[i].Position = new Vector2(mVList[listPos + 2], mVList[listPos + 3]);	//画像中心位置
+						mspList[i].Position = new Vector2(mVList[listPos + PX], mVList[listPos + PY]);	//画像中心位置
 						// Pivot is half the listed size, so Position gives the sprite's centre.
 						// For example, the 280 by 40 button gets pivot (140, 20).
-						mspList[i].Pivot = new Vector2(mVList[listPos + 0] / 2, mVList[listPos + 1] / 2);	//画像左下から画像サイズの半分中心点にずらす
-						mspList[i].Scale = new Vector2(mVList[listPos + 6], mVList[listPos + 7]);
+						mspList[i].Pivot = new Vector2(mVList[listPos + GW] / 2, mVList[listPos + GH] / 2);	//画像左下から画像サイズの半分中心点にずらす
+						mspList[i].Scale = new Vector2(mVList[listPos + scaleX], mVList[listPos + scaleY]);
 						mspList[i].Color = new Vector4(1.0f, 1.0f, 1.0f, 1.0f);
 						AddChild(mspList[i]);
 

@@ -273,11 +273,11 @@ namespace Syvatro{
 			{
 				// Index math assumes mspTileList was empty before ReLoad; leftover sprites would
 				// shift every piece onto the wrong row, so Clear must run before a second ReLoad.
-				int id = i * 8;
+				int id = i * paramMax;
 				mspTileList[i].Visible		= false;						// 最初は表示しない
-				mspTileList[i].Position		= new Vector2( tex_x[id+2], tex_x[id+3] );
-				mspTileList[i].Pivot		= new Vector2( (tex_x[id + 0] / 2.0f), (tex_x[id + 1] / 2.0f) );
-				mspTileList[i].Scale		= new Vector2( tex_x[id+6], tex_x[id+7] );
+				mspTileList[i].Position		= new Vector2( tex_x[id+PX], tex_x[id+PY] );
+				mspTileList[i].Pivot		= new Vector2( (tex_x[id + GW] / 2.0f), (tex_x[id + GH] / 2.0f) );
+				mspTileList[i].Scale		= new Vector2( tex_x[id+scaleX], tex_x[id+scaleY] );
 				// Pieces 0-25 (stage numbers and crown counts) are white; 26-49 (medal counts,
 				// total, trophy thresholds) are black.
 				if(i < 26)

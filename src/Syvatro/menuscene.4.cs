@@ -248,13 +248,13 @@ namespace Syvatro
             // sprite's eight-float row.
             for(j = 0 ; j < StageViews * 5 ; j++)
             {
-                int work2 = j * 8;
+                int work2 = j * paramMax;
 
                 mspTileRankingList[j].Visible = false;
-                mspTileRankingList[j].Position = new Vector2(fData[work2 + 2],fData[work2 + 3]);
+                mspTileRankingList[j].Position = new Vector2(fData[work2 + PX],fData[work2 + PY]);
                 // The pivot is half the nominal 32x32 cell, not the real text texture size.
-                mspTileRankingList[j].Pivot = new Vector2(fData[work2]/2,fData[work2+1]/2);
-                mspTileRankingList[j].Scale = new Vector2(fData[work2 + 6],fData[work2 + 7]);
+                mspTileRankingList[j].Pivot = new Vector2(fData[work2]/2,fData[work2+GH]/2);
+                mspTileRankingList[j].Scale = new Vector2(fData[work2 + scaleX],fData[work2 + scaleY]);
                 mspTileRankingList[j].Color = new Vector4(1.0f, 1.0f, 1.0f, 1.0f);
 
                 AddChild(mspTileRankingList[j]);
