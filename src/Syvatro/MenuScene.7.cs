@@ -769,17 +769,17 @@ namespace Syvatro
 			// This method is static but writes into getRoot(), so the root MenuScene must already
 			// exist and its mspList must already hold a sprite at every layout_menu index used
 			// here, or the indexing fails.
-			var spTexture_Stage_1 = Sample.Support.SpriteUVFromFile("/Application/resources/img_PSMsize/05c.png");
-			var spTexture_Stage_2 = Sample.Support.SpriteUVFromFile("/Application/resources/img_PSMsize/05a.png");
-			var spTexture_Stage_3 = Sample.Support.SpriteUVFromFile("/Application/resources/img_PSMsize/05d.png");
+			var spTexture_SelectBack = Sample.Support.SpriteUVFromFile("/Application/resources/img_PSMsize/05c.png");
+			var spTexture_TopBar = Sample.Support.SpriteUVFromFile("/Application/resources/img_PSMsize/05a.png");
+			var spTexture_BottomBar = Sample.Support.SpriteUVFromFile("/Application/resources/img_PSMsize/05d.png");
 		
 			// テクスチャ指定
-			getRoot().mspList[(int)layout_menu.Select_Back].TextureInfo	= spTexture_Stage_1.TextureInfo;
+			getRoot().mspList[(int)layout_menu.Select_Back].TextureInfo	= spTexture_SelectBack.TextureInfo;
 			// Both backgrounds share one TextureInfo, so a change to that texture shows on both
 			// sprites.
-			getRoot().mspList[(int)layout_menu.Select_Back2].TextureInfo	= spTexture_Stage_1.TextureInfo;
-			getRoot().mspList[(int)layout_menu.TopBar].TextureInfo	= spTexture_Stage_2.TextureInfo;
-			getRoot().mspList[(int)layout_menu.bottomBar].TextureInfo	= spTexture_Stage_3.TextureInfo;
+			getRoot().mspList[(int)layout_menu.Select_Back2].TextureInfo	= spTexture_SelectBack.TextureInfo;
+			getRoot().mspList[(int)layout_menu.TopBar].TextureInfo	= spTexture_TopBar.TextureInfo;
+			getRoot().mspList[(int)layout_menu.bottomBar].TextureInfo	= spTexture_BottomBar.TextureInfo;
 		
 			// バックグラウンド設定
 			var spTexture_Back = Sample.Support.SpriteUVFromFile("/Application/resources/img_PSMsize/classic_menu_BG.png");
