@@ -69,7 +69,7 @@ namespace Syvatro
 	    public List<SpriteTile> mspTileAwardList = new List<SpriteTile>();
 	    public List<SpriteTile> mspTileRankingList = new List<SpriteTile>();
 	    public List<SpriteTile> mspClassicTileList = new List<SpriteTile>();
-		public List<SpriteTile> messageTilList = new List<SpriteTile>();
+		public List<SpriteTile> messageTileList = new List<SpriteTile>();
 		public List<string> messageList = new List<string>();
 		
 	    private List<DirectUIOffset> mDirectListX = new List<DirectUIOffset>();
@@ -124,12 +124,12 @@ namespace Syvatro
 
         private bool IsAwardNew = false;
 		
-		private int m_ModeSelectConter = 0;
+		private int m_ModeSelectCounter = 0;
         private int m_ModeDirectType = 0;
 		private bool IsModeDirect = false;
 
 		
-		private int m_GrandSelectConter = 0;
+		private int m_GrandSelectCounter = 0;
         private int m_GrandDirectType = 0;
 		private bool IsGrandDirect = false;
 		
@@ -195,7 +195,7 @@ namespace Syvatro
 		private int mRankHardDayPrintOffset = 0; 
 		
 		//クラシックモード判定用
-		private bool[] isClasscOpen = new bool[4];
+		private bool[] isClassicOpen = new bool[4];
 		
 		/// <summary>
 		/// Award check flags; award indices must stay within 0 to 61.

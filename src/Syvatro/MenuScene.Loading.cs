@@ -52,8 +52,8 @@ namespace Syvatro{
 			//クラシックモードのゲー時アニメフラグを初期化
 			for (int i = 0; i < 4; i++)
 			{
-				// isClasscOpen must be allocated with at least 4 entries before ClassicLoad runs.
-				isClasscOpen[i] = false;
+				// isClassicOpen must be allocated with at least 4 entries before ClassicLoad runs.
+				isClassicOpen[i] = false;
 				
 			}
 		}
@@ -127,14 +127,14 @@ namespace Syvatro{
 			
 			// リストの定義
 			Font font = new Font(FontAlias.System, 24, FontStyle.Regular);
-			string[] str1 = {
+			string[] stageNumbers = {
 				"1", "2", "3", "4", "5", "6", "7", "8", "9", "10",
 			};
 			
 			// ひとつ目のリストの登録
 			for (int i = 0; i < StageViews; ++i)
 			{
-				Texture2D tex	= Sample.Support.createTexture( str1[i], font, uint.MaxValue );
+				Texture2D tex	= Sample.Support.createTexture( stageNumbers[i], font, uint.MaxValue );
 				TextureInfo texInfo = new TextureInfo( tex, new Vector2i( 1, 1 ) );
 				SpriteTile sprite0	= new SpriteTile { TextureInfo = texInfo };
 				sprite0.Quad.S		= new Vector2( tex.Width, tex.Height );
@@ -273,11 +273,11 @@ namespace Syvatro{
 			{
 				// Index math assumes mspTileList was empty before ReLoad; leftover sprites would
 				// shift every piece onto the wrong row, so Clear must run before a second ReLoad.
-				int id = i * 8;
+				int id = i * paramMax;
 				mspTileList[i].Visible		= false;						// 最初は表示しない
-				mspTileList[i].Position		= new Vector2( tex_x[id+2], tex_x[id+3] );
-				mspTileList[i].Pivot		= new Vector2( (tex_x[id + 0] / 2.0f), (tex_x[id + 1] / 2.0f) );
-				mspTileList[i].Scale		= new Vector2( tex_x[id+6], tex_x[id+7] );
+				mspTileList[i].Position		= new Vector2( tex_x[id+PX], tex_x[id+PY] );
+				mspTileList[i].Pivot		= new Vector2( (tex_x[id + GW] / 2.0f), (tex_x[id + GH] / 2.0f) );
+				mspTileList[i].Scale		= new Vector2( tex_x[id+scaleX], tex_x[id+scaleY] );
 				// Pieces 0-25 (stage numbers and crown counts) are white; 26-49 (medal counts,
 				// total, trophy thresholds) are black.
 				if(i < 26)
@@ -369,7 +369,7 @@ namespace Syvatro{
 				sprite.Quad.S		= new Vector2( tex.Width, tex.Height );
 				sprite.Scale		= new Vector2( 1.0f );
 				sprite.BlendMode	= BlendMode.Normal;
-				messageTilList.Add( sprite );
+				messageTileList.Add( sprite );
 			}
 			// GameTips部分の文字を格納
 			for( int i = 0; i < 9; ++i)
@@ -380,20 +380,20 @@ namespace Syvatro{
 				sprite.Quad.S		= new Vector2( tex.Width, tex.Height );
 				sprite.Scale		= new Vector2( 1.0f );
 				sprite.BlendMode	= BlendMode.Normal;
-				messageTilList.Add( sprite );
+				messageTileList.Add( sprite );
 			}
 			
 			font.Dispose();
 			
-			// Covers exactly the 21 tiles added above, assuming messageTilList started empty.
+			// Covers exactly the 21 tiles added above, assuming messageTileList started empty.
 			for (int i = 0; i < (12 + 9); ++i)
 			{
 				//点滅する位置
-				messageTilList[i].Visible	= false;						// ピースを非表示
-				messageTilList[i].Position	= new Vector2( 0.0f, 24.0f );
-				messageTilList[i].Color		= new Vector4( 1.0f, 1.0f, 1.0f, 1.0f );
+				messageTileList[i].Visible	= false;						// ピースを非表示
+				messageTileList[i].Position	= new Vector2( 0.0f, 24.0f );
+				messageTileList[i].Color		= new Vector4( 1.0f, 1.0f, 1.0f, 1.0f );
 				// 子要素に登録
-				AddChild( messageTilList[i] );
+				AddChild( messageTileList[i] );
 			}
 		}
 		
@@ -455,7 +455,7 @@ namespace Syvatro{
 				//アワードの文字
 				mspTileAwardList[i].Visible		= false;													// ピースを非表示
 				// Rows are 70 pixels apart from y=120: i=0 at 120, i=1 at 190.
-				mspTileAwardList[i].Position	= new Vector2( 300.0f , (120.0f + (float)(i*70)));		//表示させる位置
+				mspTileAwardList[i].Position	= new Vector2( 300.0f , (120.0f + (i*70)));		//表示させる位置
 				mspTileAwardList[i].Color		= new Vector4( 1.0f, 1.0f, 1.0f, 1.0f );
 				
 				AddChild( mspTileAwardList[i] );																// 子要素に登録
@@ -468,7 +468,7 @@ namespace Syvatro{
 			{
 				//アワードの実績部分
 				mspTileAwardList[i].Visible		= false;													// ピースを非表示
-				mspTileAwardList[i].Position	= new Vector2( 300.0f , (120.0f + (float)(i*70)));		//表示させる位置
+				mspTileAwardList[i].Position	= new Vector2( 300.0f , (120.0f + (i*70)));		//表示させる位置
 				mspTileAwardList[i].Color		= new Vector4( 1.0f, 1.0f, 1.0f, 1.0f );
 				
 				AddChild( mspTileAwardList[i] );																// 子要素に登録

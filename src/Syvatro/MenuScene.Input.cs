@@ -28,11 +28,11 @@ namespace Syvatro
 
                     if( IsModeDirect == true )
                     {
-                        m_ModeSelectConter++;
+                        m_ModeSelectCounter++;
 
                         // Every 8 frames m_ModeDirectType flips between 0 and 1, so 40 frames give
                         // 5 blink phases.
-                        if( m_ModeSelectConter % 8 == 0 )
+                        if( m_ModeSelectCounter % 8 == 0 )
                         {
                             ++m_ModeDirectType;
                             this.m_ModeDirectType %= 2;
@@ -40,12 +40,12 @@ namespace Syvatro
 
                         // After 8 * 5 = 40 frames the chosen mode is entered and the blink state
                         // is reset, so the next visit starts clean.
-                        if( m_ModeSelectConter >= (8 * 5) )
+                        if( m_ModeSelectCounter >= (8 * 5) )
                         {
                             ModeSelect();
 
                             this.m_ModeDirectType = 0;
-                            this.m_ModeSelectConter = 0;
+                            this.m_ModeSelectCounter = 0;
 
                             IsModeDirect = false;
                         }
@@ -54,7 +54,7 @@ namespace Syvatro
                     {
                         if( UserInput.Circle.Press )
                         {
-                            this.m_ModeSelectConter = 0;
+                            this.m_ModeSelectCounter = 0;
                             this.m_ModeDirectType = 0;
 
                             IsModeDirect = true;
@@ -142,7 +142,7 @@ namespace Syvatro
                                 m_LoadStageBack = 0;
                             }
 
-                            ChaneMode( Mode.Stage_select );
+                            ChangeMode( Mode.Stage_select );
                         }
                     }
                     else if( m_DirectStageSelect < 2.0f )
@@ -262,7 +262,7 @@ namespace Syvatro
                                     // so the cursor rolls from part 0 to m_LoadPartSelect.
                                     isAutoMovePart = true;
                                     m_PartSelect = 0;
-                                    ChaneMode( Mode.Part_select );
+                                    ChangeMode( Mode.Part_select );
                                 }
                                 else
                                 {
@@ -280,7 +280,7 @@ namespace Syvatro
 
                                     isAutoMovePart = true;
                                     m_PartSelect = 0;
-                                    ChaneMode( Mode.Part_select );
+                                    ChangeMode( Mode.Part_select );
                                 }
                                 else
                                 {
@@ -306,7 +306,7 @@ namespace Syvatro
                             // the screen entered next.
                             UserInput.AllReset();
                             SoundSystem.Instance.Play( "SoundSE002.wav" );
-                            ChaneMode( Mode.Mode_select );
+                            ChangeMode( Mode.Mode_select );
                         }
                         else if( UserInput.IsRepeatCheck( UserInput.Key.Left ) == true )
                         { //左//
@@ -449,21 +449,21 @@ namespace Syvatro
                                     // For example point 0, part 0 gives (11 + 1) * 10 + 1 = 121.
                                     // The saved country cursor uses the same 11..16 number, not
                                     // the negative index.
-                                    int selectuNo = 0;
-                                    if( point == 0 ) selectuNo = 11;
-                                    else if( point == 1 ) selectuNo = 12;
-                                    else if( point == 2 ) selectuNo = 13;
-                                    else if( point == 3 ) selectuNo = 14;
-                                    else if( point == 4 ) selectuNo = 15;
-                                    else if( point == 5 ) selectuNo = 16;
+                                    int selectNo = 0;
+                                    if( point == 0 ) selectNo = 11;
+                                    else if( point == 1 ) selectNo = 12;
+                                    else if( point == 2 ) selectNo = 13;
+                                    else if( point == 3 ) selectNo = 14;
+                                    else if( point == 4 ) selectNo = 15;
+                                    else if( point == 5 ) selectNo = 16;
 
                                     MainScene.getRoot().m_NowStage = 0;
-                                    MainScene.getRoot().m_NowStage += ( ( selectuNo + 1 ) * 10);
+                                    MainScene.getRoot().m_NowStage += ( ( selectNo + 1 ) * 10);
                                     MainScene.getRoot().m_NowStage += (m_PartSelect + 1);
                                     SoundSystem.Instance.Play( "SoundSE001.wav" );
                                     Game.Instance.isGameStart = true;
 
-                                    data.mGameData.mLastCountryCursor = (uint)( selectuNo );
+                                    data.mGameData.mLastCountryCursor = (uint)( selectNo );
                                     data.mGameData.mLastAreaCursor = (uint)( m_PartSelect );
                                 }
                                 else
@@ -480,7 +480,7 @@ namespace Syvatro
                             // the second frame.
                             m_DirectPartSelectCountST = 0.48f;
                             SoundSystem.Instance.Play( "SoundSE002.wav" );
-                            ChaneMode( Mode.Stage_select );
+                            ChangeMode( Mode.Stage_select );
                         }
                         else if( UserInput.IsRepeatCheck( UserInput.Key.Left ) == true )
                         { //左
@@ -539,18 +539,18 @@ namespace Syvatro
 
                     if( IsGrandDirect == true )
                     {
-                        m_GrandSelectConter++;
+                        m_GrandSelectCounter++;
 
-                        if( m_GrandSelectConter % 8 == 0 )
+                        if( m_GrandSelectCounter % 8 == 0 )
                         {
                             ++m_GrandDirectType;
                             this.m_GrandDirectType %= 2;
                         }
 
-                        if( m_GrandSelectConter >= (8 * 5) )
+                        if( m_GrandSelectCounter >= (8 * 5) )
                         {
                             this.m_GrandDirectType = 0;
-                            this.m_GrandSelectConter = 0;
+                            this.m_GrandSelectCounter = 0;
 
                             IsGrandDirect = false;
 
@@ -571,7 +571,7 @@ namespace Syvatro
                                 }
                             }
                             else if( m_GrandSelect == 2 ){
-                                ChaneMode( Mode.Ranking_select );
+                                ChangeMode( Mode.Ranking_select );
                             }
                         }
                     }
@@ -600,7 +600,7 @@ namespace Syvatro
                                 MainScene.getRoot().mNeedSave = true;
                                 isGrand_OpenWait = false;
 
-                                ChaneMode( Mode.Grand_select );
+                                ChangeMode( Mode.Grand_select );
 
                             }
                             else
@@ -613,7 +613,7 @@ namespace Syvatro
                                 IsGrandDirect = true;
 
                                 m_GrandDirectType = 0;
-                                m_GrandSelectConter = 0;
+                                m_GrandSelectCounter = 0;
 
                                 SoundSystem.Instance.Play("SoundSE001.wav");
                             }
@@ -621,7 +621,7 @@ namespace Syvatro
                         else if( UserInput.Cross.Press == true && isGrand_OpenWait == false )
                         {
                             SoundSystem.Instance.Play("SoundSE002.wav");
-                            ChaneMode( Mode.Mode_select );
+                            ChangeMode( Mode.Mode_select );
                         }
                         else if( UserInput.Up.Press == true && isGrand_OpenWait == false )
                         {
@@ -650,7 +650,7 @@ namespace Syvatro
                     if( UserInput.Cross.Press == true )
                     {
                         SoundSystem.Instance.Play("SoundSE002.wav");
-                        ChaneMode( Mode.Grand_select );
+                        ChangeMode( Mode.Grand_select );
                     }
                     else
                     if( UserInput.Left.Press == true )
@@ -691,7 +691,7 @@ namespace Syvatro
                     UserInput.UpdateRepeat( UserInput.Left, UserInput.Key.Left );
                     UserInput.UpdateRepeat( UserInput.Right, UserInput.Key.Right );
 
-                    bool bus = false;
+                    bool changeClassic = false;
 
                     if( m_DirectClassicSelect < 2.0f )
                     {
@@ -747,12 +747,12 @@ namespace Syvatro
 
                             UserInput.AllReset();
                             SoundSystem.Instance.Play( "SoundSE002.wav" );
-                            ChaneMode( Mode.Mode_select );
+                            ChangeMode( Mode.Mode_select );
                         }
                         else if( UserInput.IsRepeatCheck( UserInput.Key.Left ) == true && this.isClassic_OpenWait == false )
                         { //左
                             
-                            int bufPrt = m_ClassicSelect;
+                            int bufSelected = m_ClassicSelect;
                             --m_ClassicSelect;
                             if( m_ClassicSelect < 0 ) {
                                 m_ClassicSelect = 0;
@@ -760,16 +760,16 @@ namespace Syvatro
                             else {
                                 SoundSystem.Instance.Play( "SoundSE004.wav" );
                             }
-                            bus = true;
+                            changeClassic = true;
 
-                            if( bufPrt != m_ClassicSelect  ) this.ClassicSelectMoveUpdate( bufPrt );
+                            if( bufSelected != m_ClassicSelect  ) this.ClassicSelectMoveUpdate( bufSelected );
 
                             HelpRefresh();
                         }
                         else if( UserInput.IsRepeatCheck( UserInput.Key.Right ) == true && this.isClassic_OpenWait == false )
                         { //右
                             
-                            int bufPrt = m_ClassicSelect;
+                            int bufSelected = m_ClassicSelect;
                             ++m_ClassicSelect;
                             // Classics are 0..3 and the cursor does not wrap.
                             if( m_ClassicSelect > 3 ){
@@ -778,9 +778,9 @@ namespace Syvatro
                             else {
                                 SoundSystem.Instance.Play( "SoundSE004.wav" );
                             }
-                            bus = true;
+                            changeClassic = true;
 
-                            if( bufPrt != m_ClassicSelect  ) this.ClassicSelectMoveUpdate( bufPrt );
+                            if( bufSelected != m_ClassicSelect  ) this.ClassicSelectMoveUpdate( bufSelected );
 
                             HelpRefresh();
                         }
@@ -797,7 +797,7 @@ namespace Syvatro
                                 MainScene.getRoot().mNeedSave = true;
                                 isClassic_OpenWait = false;
 
-                                ChaneMode( Mode.Classic_select );
+                                ChangeMode( Mode.Classic_select );
                             }
                             else
                             if( this.isClassic_OpenWait == true && m_ClassicSelect == 1 )
@@ -807,7 +807,7 @@ namespace Syvatro
                                 MainScene.getRoot().mNeedSave = true;
                                 isClassic_OpenWait = false;
 
-                                ChaneMode( Mode.Classic_select );
+                                ChangeMode( Mode.Classic_select );
                             }
                             else
                             if( this.isClassic_OpenWait == true && m_ClassicSelect == 2 )
@@ -817,7 +817,7 @@ namespace Syvatro
                                 MainScene.getRoot().mNeedSave = true;
                                 isClassic_OpenWait = false;
 
-                                ChaneMode( Mode.Classic_select );
+                                ChangeMode( Mode.Classic_select );
                             }
                             else
                             if( this.isClassic_OpenWait == true && m_ClassicSelect == 3 )
@@ -827,13 +827,13 @@ namespace Syvatro
                                 MainScene.getRoot().mNeedSave = true;
                                 isClassic_OpenWait = false;
 
-                                ChaneMode( Mode.Classic_select );
+                                ChangeMode( Mode.Classic_select );
                             }
                             else
                             {
-                                // isClasscOpen is indexed by m_ClassicSelect, so it needs entries
+                                // isClassicOpen is indexed by m_ClassicSelect, so it needs entries
                                 // for 0..3.
-                                if( isClasscOpen[m_ClassicSelect] == true ) {//解除済み★
+                                if( isClassicOpen[m_ClassicSelect] == true ) {//解除済み★
 
                                     SoundSystem.Instance.Play( "SoundSE001.wav" );
 
@@ -846,7 +846,7 @@ namespace Syvatro
                             }
                         }
 
-                        if( bus == true )ClassicSelectUpdate();
+                        if( changeClassic == true )ClassicSelectUpdate();
                     }
 
                     break;
@@ -895,7 +895,7 @@ namespace Syvatro
                                 data.gameDataSave();
                             }
 
-                            ChaneMode( Mode.Mode_select );
+                            ChangeMode( Mode.Mode_select );
                         }
                         else if( UserInput.IsRepeatCheck( UserInput.Key.Up ) == true )
                         { //上
@@ -945,7 +945,7 @@ namespace Syvatro
                     { 
                         UserInput.AllReset();
                         SoundSystem.Instance.Play( "SoundSE001.wav" );
-                        ChaneMode( Mode.Mode_select );
+                        ChangeMode( Mode.Mode_select );
                     }
                     else if( UserInput.Left.Press == true ) {
                         m_bgmSelect--;

@@ -23,9 +23,8 @@ namespace Syvatro
                 mRankingFont = new Font(Sce.PlayStation.Core.Imaging.FontAlias.System, 24, FontStyle.Bold);
             }
 
-            // Stored dates are seconds counted from this 1980-01-01 UTC base, whatever the
-            // variable name says.
-            DateTime date2000 = new DateTime(1980, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            // Stored dates are seconds counted from this 1980-01-01 UTC base.
+            DateTime date1980 = new DateTime(1980, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
             FenlerenUserData gData = FenlerenUserData.getData();
             // Eight floats per sprite: width, height, x, y, two unused, scale x, scale y. The 50
@@ -127,9 +126,8 @@ namespace Syvatro
             for(j = 0 ; j < StageViews ; j ++)
             {
                 rankingName = String.Empty;
-                // Row 0 of the score tables is the first difficulty and row 1 the second. A
-                // negative stored value wraps when cast to uint.
-                scoreValue = (uint)gData.mScoreData.mGrandPrixScore[0,j];
+                // Row 0 of the score tables is the first difficulty and row 1 the second.
+                scoreValue = gData.mScoreData.mGrandPrixScore[0,j];
                 rankingName += String.Format( "{0,18}",scoreValue ) + "m";
 
                 mspTileRankingList.Add(RankingObjectCreate( rankingName.PadLeft(20) ) );
@@ -154,10 +152,10 @@ namespace Syvatro
             for(j = 0 ; j < StageViews ; j ++)
             {
                 rankingName = String.Empty;
-                scoreValue = (uint)gData.mScoreData.mGrandPrixScore[0,j];
-                long utcSeconds = (long)gData.mScoreData.mGrandPrixDateTime[0,j];
+                scoreValue = gData.mScoreData.mGrandPrixScore[0,j];
+                long utcSeconds = gData.mScoreData.mGrandPrixDateTime[0,j];
 
-                DateTime date = date2000.AddSeconds(utcSeconds);
+                DateTime date = date1980.AddSeconds(utcSeconds);
 
                 // A zero distance counts as an empty slot, so a placeholder is shown instead of
                 // the base date.
@@ -189,7 +187,7 @@ namespace Syvatro
             for(j = 0 ; j < StageViews ; j ++)
             {
                 rankingName = String.Empty;
-                scoreValue = (uint)gData.mScoreData.mGrandPrixScore[1,j];
+                scoreValue = gData.mScoreData.mGrandPrixScore[1,j];
                 rankingName += String.Format( "{0,18}",scoreValue ) + "m";
 
                 mspTileRankingList.Add(RankingObjectCreate( rankingName.PadLeft(20) ) );
@@ -215,10 +213,10 @@ namespace Syvatro
             for(j = 0 ; j < StageViews ; j ++)
             {
                 rankingName = String.Empty;
-                scoreValue = (uint)gData.mScoreData.mGrandPrixScore[1,j];
-                long utcSeconds = (long)gData.mScoreData.mGrandPrixDateTime[1,j];
+                scoreValue = gData.mScoreData.mGrandPrixScore[1,j];
+                long utcSeconds = gData.mScoreData.mGrandPrixDateTime[1,j];
 
-                DateTime date = date2000.AddSeconds(utcSeconds);
+                DateTime date = date1980.AddSeconds(utcSeconds);
 
                 if(scoreValue != 0)
                 {
@@ -250,13 +248,13 @@ namespace Syvatro
             // sprite's eight-float row.
             for(j = 0 ; j < StageViews * 5 ; j++)
             {
-                int work2 = j * 8;
+                int work2 = j * paramMax;
 
                 mspTileRankingList[j].Visible = false;
-                mspTileRankingList[j].Position = new Vector2(fData[work2 + 2],fData[work2 + 3]);
+                mspTileRankingList[j].Position = new Vector2(fData[work2 + PX],fData[work2 + PY]);
                 // The pivot is half the nominal 32x32 cell, not the real text texture size.
-                mspTileRankingList[j].Pivot = new Vector2(fData[work2]/2,fData[work2+1]/2);
-                mspTileRankingList[j].Scale = new Vector2(fData[work2 + 6],fData[work2 + 7]);
+                mspTileRankingList[j].Pivot = new Vector2(fData[work2]/2,fData[work2+GH]/2);
+                mspTileRankingList[j].Scale = new Vector2(fData[work2 + scaleX],fData[work2 + scaleY]);
                 mspTileRankingList[j].Color = new Vector4(1.0f, 1.0f, 1.0f, 1.0f);
 
                 AddChild(mspTileRankingList[j]);
@@ -341,7 +339,7 @@ namespace Syvatro
             //クレジットプレイ
             if(getRoot().isCreditPlay)
             {
-                ChaneMode(Mode.Credit_select);
+                ChangeMode(Mode.Credit_select);
                 getRoot().isCreditPlay = false;
                 getRoot().isEndingMode = false;
             }else
@@ -369,7 +367,7 @@ namespace Syvatro
                 }
 
                 // The current mode is re-entered so it rebuilds with the restored selections.
-                ChaneMode(m_NowMode);
+                ChangeMode(m_NowMode);
             }
 
             

@@ -22,7 +22,7 @@ namespace Syvatro
 		/// screen's sprites (the bars 5 and 6 stay), sets its ranges and unlock reveals from the
 		/// save data and starts its slide from where the pieces stand.
 		/// </summary>
-		public void ChaneMode(Mode mode)
+		public void ChangeMode(Mode mode)
 		{
 			FenlerenUserData data = FenlerenUserData.getData();
 			m_NowMode = mode;
@@ -183,19 +183,19 @@ namespace Syvatro
 				isClassic_OpenWait = false;
 				for (int n = 0; n < 4; n++)
 				{
-					isClasscOpen[n] = MainScene.getRoot().IsClassicOpenCheck(n);
+					isClassicOpen[n] = MainScene.getRoot().IsClassicOpenCheck(n);
 					if (!isClassic_OpenWait && (data.mMiscData.mCreditOnce & sClassicEarned[n]) != 0 && (data.mMiscData.mOver10000m & (0x04 << n)) == 0)
 					{
 						isClassic_OpenWait = true;
 						m_LoadClassicSelect = n;
 					}
 					mDirectListX[273 + n].isView = true;
-					mDirectListX[277 + n].isView = isClasscOpen[n];
-					mDirectListX[281 + n].isView = !isClasscOpen[n];
-					mDirectListX[285 + n].isView = isClasscOpen[n];
-					mDirectListX[289 + n].isView = isClasscOpen[n];
-					mDirectListX[293 + n].isView = !isClasscOpen[n];
-					mDirectListX[297 + n].isView = !isClasscOpen[n];
+					mDirectListX[277 + n].isView = isClassicOpen[n];
+					mDirectListX[281 + n].isView = !isClassicOpen[n];
+					mDirectListX[285 + n].isView = isClassicOpen[n];
+					mDirectListX[289 + n].isView = isClassicOpen[n];
+					mDirectListX[293 + n].isView = !isClassicOpen[n];
+					mDirectListX[297 + n].isView = !isClassicOpen[n];
 				}
 				isAutoMoveClassic = isClassic_OpenWait && m_LoadClassicSelect != m_ClassicSelect;
 				mspList[272].Visible = true;
@@ -216,19 +216,19 @@ namespace Syvatro
 			{
 			case 0:
 				m_LoadStageSelect = m_StageSelect;
-				ChaneMode(Mode.Stage_select);
+				ChangeMode(Mode.Stage_select);
 				break;
 			case 1:
-				ChaneMode(Mode.Grand_select);
+				ChangeMode(Mode.Grand_select);
 				break;
 			case 2:
-				ChaneMode(Mode.Award_select);
+				ChangeMode(Mode.Award_select);
 				break;
 			case 3:
-				ChaneMode(Mode.Classic_select);
+				ChangeMode(Mode.Classic_select);
 				break;
 			default:
-				ChaneMode(Mode.Credit_select);
+				ChangeMode(Mode.Credit_select);
 				break;
 			}
 		}
@@ -244,14 +244,14 @@ namespace Syvatro
 		}
 
 		/// <summary>
-		/// Shows the hint line of the current screen at the bottom (messageTilList: system texts
+		/// Shows the hint line of the current screen at the bottom (messageTileList: system texts
 		/// 0-11, then the nine music titles): texts 0-4 for the mode menu's entries, 5 stage
 		/// select, 6 area select, 7-9 the Grand Prix entries (9 also the ranking), 10 awards, 11
 		/// classic select; on the credits the title of the chosen track between the arrows.
 		/// </summary>
 		public void HelpRefresh()
 		{
-			foreach (SpriteTile message in messageTilList)
+			foreach (SpriteTile message in messageTileList)
 			{
 				message.Visible = false;
 			}
@@ -266,10 +266,10 @@ namespace Syvatro
 			case Mode.Award_select: help = 10; break;
 			case Mode.Credit_select:
 				help = 12 + m_bgmSelect;
-				messageTilList[help].Position = new Vector2(471.0f - messageTilList[help].Quad.S.X / 2.0f, messageTilList[help].Position.Y);
+				messageTileList[help].Position = new Vector2(471.0f - messageTileList[help].Quad.S.X / 2.0f, messageTileList[help].Position.Y);
 				break;
 			}
-			messageTilList[help].Visible = true;
+			messageTileList[help].Visible = true;
 		}
 
 		/// <summary>
@@ -377,7 +377,7 @@ namespace Syvatro
 		/// from where it stands and grows to full size within two rows of the cursor, or shrinks
 		/// away beyond; up and down differ only in where the rows stand.
 		/// </summary>
-		public void AwardSelectMoveUpdate(int previousSelect, bool flag)
+		public void AwardSelectMoveUpdate(int previousSelect, bool isDown)
 		{
 			for (int j = 0; j < 62; j++)
 			{
