@@ -156,7 +156,7 @@ namespace Syvatro
 				// The draw list is re-sorted on each insert so draw() always walks ascending draw
 				// order; List.Sort is unstable, so children with equal draw order may swap places.
 				mChildrenDrawMap.Sort (delegate(ChariObject x, ChariObject y) {
-					return ((ChariObject)x).getDrawOrder () - ((ChariObject)y).getDrawOrder ();
+					return x.getDrawOrder () - y.getDrawOrder ();
 				});
 			}
 
@@ -410,7 +410,7 @@ namespace Syvatro
 			// twice is fully removed.
 			for (int i = count - 1; i >= 0; --i) {
 				ChariObject pItem = childrenMap [i];
-				if ((object)pItem == (object)pChild) {
+				if (pItem == pChild) {
 					childrenMap.Remove (pItem);
 				}
 			}
@@ -421,7 +421,7 @@ namespace Syvatro
 			int count = childrenList.Count;
 			for (int i = count - 1; i >= 0; --i) {
 				ChariObject pItem = childrenList [i];
-				if ((object)pItem == (object)pChild) {
+				if (pItem == pChild) {
 					childrenList.Remove (pItem);
 				}
 			}
@@ -496,7 +496,7 @@ namespace Syvatro
 		{
 			List<ChariObject> list = getTypedList (type);
 			// Null means either an unknown type or no live object of that type.
-			if ((object)list != null && list.Count >= 1)
+			if (list != null && list.Count >= 1)
 				return (list [0]);
 			else
 				return (null);
