@@ -192,10 +192,8 @@ namespace Syvatro
 
 			//  New List order by ExecutionOrder
 			MultiMap<int, ChariObject> pList = new MultiMap<int, ChariObject> ();
-			foreach (KeyValuePair<int, List<ChariObject>> pair in mChildrenExecutionMap) {
-				KeyValuePair<int, List<ChariObject>> kvPair = pair;
-				foreach (ChariObject ppChild in kvPair.Value) {
-					ChariObject pChild = ppChild;
+			foreach (KeyValuePair<int, List<ChariObject>> kvPair in mChildrenExecutionMap) {
+				foreach (ChariObject pChild in kvPair.Value) {
 					pList.Add (kvPair.Key, pChild);
 				}
 			}
@@ -203,8 +201,7 @@ namespace Syvatro
 			//  Child Execution
 			foreach (KeyValuePair<int, List<ChariObject>> kvPair in pList) {
 				// pChild might be deleted
-				foreach (ChariObject ppChild in kvPair.Value) {
-					ChariObject pChild = ppChild;
+				foreach (ChariObject pChild in kvPair.Value) {
 					// While paused, only children whose flags include FLAG_PAUSE_EFFECTIVE keep
 					// updating; all others are skipped, but the frame counter and wall-clock span
 					// still advance.
@@ -219,8 +216,7 @@ namespace Syvatro
 
 			// Children with execution order zero or less never get updateFrame, so they are
 			// initialized here once and dropped from this list; they remain in the other maps.
-			foreach (ChariObject ppChild in mChildrenNotExecutionMap) {
-				ChariObject pChild = ppChild;
+			foreach (ChariObject pChild in mChildrenNotExecutionMap) {
 				pChild.initialize ();
 			}
 			mChildrenNotExecutionMap.Clear ();
@@ -228,8 +224,7 @@ namespace Syvatro
 			// Terminated children are gathered first and removed from every map before finalize
 			// and Dispose run, so no draw or collision pass can reach a disposed object.
 			List<ChariObject> pTerminatedList = new List<ChariObject> ();
-			foreach (ChariObject ppChild in mChildrenMap) {
-				ChariObject pChild = ppChild;
+			foreach (ChariObject pChild in mChildrenMap) {
 				if (pChild.isTerminated ())
 					pTerminatedList.Add (pChild);
 			}
@@ -248,8 +243,7 @@ namespace Syvatro
 					removeTerminatedChildren (ref list);
 				}
 
-				foreach (ChariObject ppChild in pTerminatedList) {
-					ChariObject pChild = ppChild;
+				foreach (ChariObject pChild in pTerminatedList) {
 					pChild.finalize ();
 					pChild.Dispose ();
 				}
@@ -405,10 +399,9 @@ namespace Syvatro
 
 		public void removeChild (ref ChariObject pChild, List<ChariObject> childrenMap)
 		{
-			int count = childrenMap.Count;
 			// Scanning backwards removes every occurrence of the same reference, so a child added
 			// twice is fully removed.
-			for (int i = count - 1; i >= 0; --i) {
+			for (int i = childrenMap.Count - 1; i >= 0; --i) {
 				ChariObject pItem = childrenMap [i];
 				if (pItem == pChild) {
 					childrenMap.Remove (pItem);
@@ -418,8 +411,7 @@ namespace Syvatro
 
 		public void removeChild (ref ChariObject pChild, ref List<ChariObject> childrenList)
 		{
-			int count = childrenList.Count;
-			for (int i = count - 1; i >= 0; --i) {
+			for (int i = childrenList.Count - 1; i >= 0; --i) {
 				ChariObject pItem = childrenList [i];
 				if (pItem == pChild) {
 					childrenList.Remove (pItem);
