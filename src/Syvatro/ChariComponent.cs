@@ -124,7 +124,7 @@ namespace Syvatro
 			mVsyncCounter ++;
 			if (!mPause) {
 				mUpdateCounter ++;
-				mTimeTime += 0.025f;
+				mTimeTime += s_fixedDeltaTime;
 			}
 			mNowDateTime = DateTime.Now;
 			// mTimeSpan is wall-clock time since onInitialize and keeps growing during pause.
