@@ -326,8 +326,8 @@ namespace Syvatro
         }
 
         /// <summary>
-        /// Factory from a numeric type code. The case values equal CHARI_OBJECT_TYPE_ENUM values,
-        /// for example 0x0003 is FLOOR (3) and 0x0020 is CABER (32). Types with no case here, such
+        /// Factory from a numeric type code. The case values are CHARI_OBJECT_TYPE_ENUM values,
+        /// for example FLOOR (3) and CABER (32). Types with no case here, such
         /// as game manager, vehicle, camera, BG, course generator, course parts and raycast, return
         /// null. Callers must handle a null result.
         /// </summary>
@@ -336,107 +336,107 @@ namespace Syvatro
             ChariObject retObj = null;
             switch(n)
             {
-                case 0x0003:
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_FLOOR:
                     retObj = new ChariFloor();
                     break;
 
-                case 0x0004:
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_CLIFF:
                     retObj = new ChariCliff();
                     break;
 
-                case 0x0005:
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_GOAL:
                     retObj = new ChariGimmickGoal();
                     break;
 
-                case 0x0007:
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_CAMERA_PATH:
                     retObj = new ChariCameraPath();
                     break;
 
-                case 0x0009:
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_FALLING_BLOCK:
                     retObj = new ChariGimmickFallingBlock();
                     break;
 
-                case 0x000A:
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_TRAMPOLINE:
                     retObj = new ChariGimmickTrampoline();
                     break;
 
-                case 0x000B:
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_FAN:
                     retObj = new ChariGimmickFan();
                     break;
 
-                case 0x000C:
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_MEDAL:
                     retObj = new ChariGimmickMedal();
                     break;
 
-                case 0x000D:
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_SKIN_TEXTURE:
                     retObj = new ChariSkinTexture();
                     break;
 
-                case 0x000E:
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_SCENE_NAME:
                     retObj = new ChariSceneName();
                     break;
 
-                case 0x000F:
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_COURSE_DEFINITION:
                     retObj = new ChariCourseDefinition();
                     break;
 
-                case 0x0010:
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_BOOKMARK:
                     retObj = new ChariBookmark();
                     break;
 
-                case 0x0013:
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_BLOCK_CONTAINER:
                     retObj = new ChariBlockContainer();
                     break;
 
-                case 0x0014:
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_BILLBOARD:
                     retObj = new ChariBillboard();
                     break;
 
-                case 0x0015:
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_VEHICLE:
                     retObj = new ChariGimmickVehicle();
                     break;
 
-                case 0x0016:
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_BRIDGE:
                     retObj = new ChariGimmickBridge();
                     break;
 
-                case 0x0017:
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_SWAMP:
                     retObj = new ChariGimmickSwamp();
                     break;
                 
-                case 0x0018:
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_RIVAL:
                     retObj = new ChariGimmickRival();
                     break;
 
-                case 0x0019:
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_CANNON:
                     retObj = new ChariGimmickCannon();
                     break;
 
-                case 0x001A:                       
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_FRAIL_BLOCK:                       
                     retObj = new ChariGimmickFrailBlock();
                     break;
 
-                case 0x001B:                       
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_SIN_MOVING_BLOCK:                       
                     retObj = new ChariGimmickSinMovingBlock();
                     break;
 
-                case 0x001C:                       
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_MOVING_BLOCK:                       
                     retObj = new ChariGimmickMovingBlock();
                     break;
 
-                case 0x001D:                       
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_NEEDLE:                       
                     retObj = new ChariGimmickNeedle();
                     break;
 
-                case 0x001E:                       
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_BIRD:                       
                     retObj = new ChariGimmickBird();
                     break;
 
-                case 0x001F:
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_QUICKSAND:
                     retObj = new ChariGimmickQuicksand();
                     break;
 
-                case 0x0020:
+                case (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_CABER:
                     retObj = new ChariGimmickCaber();
                     break;
                     
