@@ -928,12 +928,12 @@ namespace Syvatro
         /// <summary>
         /// Vertical offset is half of 544, so raw y = 0 lands at the vertical middle of the screen.
         /// </summary>
-        readonly static private Vector2 chariCameraOffset = new Vector2( 0F, ( float )544 * 0.5f );
+        readonly static private Vector2 chariCameraOffset = new Vector2( 0F, 544 * 0.5f );
         /// <summary>
         /// The scale is computed once at type load. Both components are floating-point divisions,
         /// giving exactly 4 and 5.44.
         /// </summary>
-        readonly static private Vector2 chariCameraScale = new Vector2( ( float )960 * 1.0f / ( float )240, ( float )544.0f / ( float )100 );
+        readonly static private Vector2 chariCameraScale = new Vector2( 960 * 1.0f / 240, 544.0f / 100 );
 
 
         /// <summary>
