@@ -145,32 +145,32 @@ namespace Syvatro
 		static public ChariDataBase getObject( int n ){
 			ChariDataBase pEntity = null;
 			switch ( n ) {
-				case 1: 	pEntity = new ChariDataString(); break;
-				case 2: case 3: case 4: case 5:
-				case 6: case 7: case 8:
+				case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_STRING: 	pEntity = new ChariDataString(); break;
+				case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_SIDE: case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_TOP: case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_STRATUM: case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_GROUNDFRONT:
+				case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_TEXTURE: case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_DISABLESHADOW: case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOATCONTAINER:
 							pEntity = new ChariDataInt(n); break;
-				case 9: 	pEntity = new ChariDataFloat(n); break;
-				case 10: case 11: case 12: case 13:
-				case 14: case 15: case 16:
-				case 17: case 18: case 19: case 20:
+				case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_POSZ: 	pEntity = new ChariDataFloat(n); break;
+				case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOAT2: case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOAT3: case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOAT4: case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOAT5:
+				case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOAT6: case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOAT7: case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOAT8:
+				case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOAT9: case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOAT10: case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOAT11: case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOAT12:
 							// Fixed-size buffers hold 2..12 floats, depending on the type.
 							pEntity = new ChariDataFloatBuffer(n); break;
-				case 21: case 22: case 23: case 24:
-				case 25:case 26: case 27: case 28:
-				case 29: case 30: case 31:
+				case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOAT2ARRAY: case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOAT3ARRAY: case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOAT4ARRAY: case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOAT5ARRAY:
+				case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOAT6ARRAY:case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOAT7ARRAY: case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOAT8ARRAY: case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOAT9ARRAY:
+				case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOAT10ARRAY: case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOAT11ARRAY: case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOAT12ARRAY:
 							pEntity = new ChariDataFloatArray(n); break;
-				case 32: 	pEntity = new ChariDataStringArray(); break;
+				case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_STRINGARRAY: 	pEntity = new ChariDataStringArray(); break;
 				
-				case 33:	pEntity = new ChariDataFloor(); break;
+				case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_FLOOR:	pEntity = new ChariDataFloor(); break;
 				// Side, top and billboard texture skins share one class and keep their type
 				// number.
-				case 34: case 35: case 36:	pEntity = new ChariDataSkin(n); break;
-				case 37:			pEntity = new ChariDataBlock(); break;
-				case 38:			pEntity = new ChariDataBridge(); break;
-				case 39:			pEntity = new ChariDataRival(); break;
-				case 40:			pEntity = new ChariDataSinMovingBlock(); break;
-				case 41:			pEntity = new ChariDataMovingBlock(); break;
-				case 42: 			pEntity = new ChariDataBillboard(); break;
+				case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_SIDE_SKIN: case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_TOP_SKIN: case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_BILLBOARD_TEXTURE:	pEntity = new ChariDataSkin(n); break;
+				case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_BLOCK:			pEntity = new ChariDataBlock(); break;
+				case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_BRIDGE:			pEntity = new ChariDataBridge(); break;
+				case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_RIVAL:			pEntity = new ChariDataRival(); break;
+				case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_SIN_MOVING_BLOCK:			pEntity = new ChariDataSinMovingBlock(); break;
+				case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_MOVING_BLOCK:			pEntity = new ChariDataMovingBlock(); break;
+				case (int)CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_BILLBOARD: 			pEntity = new ChariDataBillboard(); break;
 			 }
 			 return pEntity;
 		}
