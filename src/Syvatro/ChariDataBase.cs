@@ -130,9 +130,7 @@ namespace Syvatro
 		public static CHARI_DATA_TYPE_ENUM getType( string enumStr ){
 			for( int i = 0 ; i < ChariDataTypeEnumString.Length ; i++ ){
 				if ( ( string.Compare( ChariDataTypeEnumString[i], enumStr ) ) == 0 ) {
-					CHARI_DATA_TYPE_ENUM result = 
-						(CHARI_DATA_TYPE_ENUM)(Enum.Parse(typeof(CHARI_DATA_TYPE_ENUM) , "CHARI_DATA_TYPE_" + enumStr ));
-					return( result );
+					return( (CHARI_DATA_TYPE_ENUM)(Enum.Parse(typeof(CHARI_DATA_TYPE_ENUM) , "CHARI_DATA_TYPE_" + enumStr )) );
 				}
 			}
 			return( CHARI_DATA_TYPE_ENUM.CHARI_DATA_TYPE_NONE );
@@ -426,8 +424,7 @@ namespace Syvatro
 		*/
 		public void set( ChariDataFloatBuffer buf ){
 			for ( int i = 0 ; i < mMax ; i++ ) {
-				float val = i < buf.mNum ? buf.mFloat[i] : 0;
-				mArray.Add( val );
+				mArray.Add( i < buf.mNum ? buf.mFloat[i] : 0 );
 			}
 		}
 	};
