@@ -298,10 +298,10 @@ namespace Syvatro
 		private int checkElement()
 		{
 			if (xmlPos >= xmlString.Length) {
-				return 0;
+				return (int) _STATE_.STATE_ERROR;
 			}
             if (xmlString[xmlPos] != '<') {
-                return 0;
+                return (int) _STATE_.STATE_ERROR;
             } else {
                 xmlPos++;
             }
@@ -311,13 +311,13 @@ namespace Syvatro
 				while (isS()); // If isS() true do it again
 			}
             if (xmlPos >= xmlString.Length) {
-                return 0;
+                return (int) _STATE_.STATE_ERROR;
             } else if (xmlString[xmlPos] == '/') {
                 xmlPos++;
                 if (xmlPos >= xmlString.Length) {
-                    return 0;
+                    return (int) _STATE_.STATE_ERROR;
                 } else if (xmlString[xmlPos] != '>') {
-                    return 0;
+                    return (int) _STATE_.STATE_ERROR;
                 } else {
 					xmlPos++;
 					mNodeName = mNameBuffer;
