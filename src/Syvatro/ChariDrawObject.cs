@@ -43,22 +43,22 @@ namespace Syvatro
 		public virtual void Tick(float dt)
 		{
 			if (m_tex == null) return;
-			Vector2 wk_dtest = (m_tex.Position - m_Print);
+			Vector2 basePos = (m_tex.Position - m_Print);
 			if (m_control == true) {
-				wk_dtest = m_PrintBase;
+				basePos = m_PrintBase;
 			}
 
-			wk_dtest -= MainScene.gPos;
-			wk_dtest -= MainScene.gCameraOffset;
+			basePos -= MainScene.gPos;
+			basePos -= MainScene.gCameraOffset;
 
-			wk_dtest -= m_PrintADD;
+			basePos -= m_PrintADD;
 			
 			// m_PrintADD applies for a single tick only.
 			m_PrintADD = Vector2.Zero;
 			
 			if (mDrawUpdate != null) mDrawUpdate();
 
-			m_tex.Position = wk_dtest+m_Print;
+			m_tex.Position = basePos+m_Print;
 		}
 		
 		public virtual void Dispose()
