@@ -19,9 +19,9 @@ namespace Syvatro
 	public const int	s_textureBikeRocket	 = s_textureCommonBegin + 3;
 	public const int	s_textureBikePropeller= s_textureCommonBegin + 4;
 	public const int	s_textureBikeGlider	 = s_textureCommonBegin + 5;
-	public const int	s_textureBaloonRocket= s_textureCommonBegin + 6;
-	public const int	s_textureBaloonPropeller = s_textureCommonBegin + 7;
-	public const int	s_textureBaloonGlider = s_textureCommonBegin + 8;
+	public const int	s_textureBalloonRocket= s_textureCommonBegin + 6;
+	public const int	s_textureBalloonPropeller = s_textureCommonBegin + 7;
+	public const int	s_textureBalloonGlider = s_textureCommonBegin + 8;
  
 	public const int	s_textureCountdown01 = s_textureCommonBegin + 9;
 	public const int	s_textureCountdown02 = s_textureCommonBegin + 10;
