@@ -124,7 +124,7 @@ namespace Syvatro
 			mVsyncCounter ++;
 			if (!mPause) {
 				mUpdateCounter ++;
-				mTimeTime += 0.025f;
+				mTimeTime += s_fixedDeltaTime;
 			}
 			mNowDateTime = DateTime.Now;
 			// mTimeSpan is wall-clock time since onInitialize and keeps growing during pause.
@@ -156,7 +156,7 @@ namespace Syvatro
 				// The draw list is re-sorted on each insert so draw() always walks ascending draw
 				// order; List.Sort is unstable, so children with equal draw order may swap places.
 				mChildrenDrawMap.Sort (delegate(ChariObject x, ChariObject y) {
-					return ((ChariObject)x).getDrawOrder () - ((ChariObject)y).getDrawOrder ();
+					return x.getDrawOrder () - y.getDrawOrder ();
 				});
 			}
 
@@ -192,10 +192,8 @@ namespace Syvatro
 
 			//  New List order by ExecutionOrder
 			MultiMap<int, ChariObject> pList = new MultiMap<int, ChariObject> ();
-			foreach (KeyValuePair<int, List<ChariObject>> pair in mChildrenExecutionMap) {
-				KeyValuePair<int, List<ChariObject>> kvPair = pair;
-				foreach (ChariObject ppChild in kvPair.Value) {
-					ChariObject pChild = ppChild;
+			foreach (KeyValuePair<int, List<ChariObject>> kvPair in mChildrenExecutionMap) {
+				foreach (ChariObject pChild in kvPair.Value) {
 					pList.Add (kvPair.Key, pChild);
 				}
 			}
@@ -203,8 +201,7 @@ namespace Syvatro
 			//  Child Execution
 			foreach (KeyValuePair<int, List<ChariObject>> kvPair in pList) {
 				// pChild might be deleted
-				foreach (ChariObject ppChild in kvPair.Value) {
-					ChariObject pChild = ppChild;
+				foreach (ChariObject pChild in kvPair.Value) {
 					// While paused, only children whose flags include FLAG_PAUSE_EFFECTIVE keep
 					// updating; all others are skipped, but the frame counter and wall-clock span
 					// still advance.
@@ -219,8 +216,7 @@ namespace Syvatro
 
 			// Children with execution order zero or less never get updateFrame, so they are
 			// initialized here once and dropped from this list; they remain in the other maps.
-			foreach (ChariObject ppChild in mChildrenNotExecutionMap) {
-				ChariObject pChild = ppChild;
+			foreach (ChariObject pChild in mChildrenNotExecutionMap) {
 				pChild.initialize ();
 			}
 			mChildrenNotExecutionMap.Clear ();
@@ -228,8 +224,7 @@ namespace Syvatro
 			// Terminated children are gathered first and removed from every map before finalize
 			// and Dispose run, so no draw or collision pass can reach a disposed object.
 			List<ChariObject> pTerminatedList = new List<ChariObject> ();
-			foreach (ChariObject ppChild in mChildrenMap) {
-				ChariObject pChild = ppChild;
+			foreach (ChariObject pChild in mChildrenMap) {
 				if (pChild.isTerminated ())
 					pTerminatedList.Add (pChild);
 			}
@@ -248,8 +243,7 @@ namespace Syvatro
 					removeTerminatedChildren (ref list);
 				}
 
-				foreach (ChariObject ppChild in pTerminatedList) {
-					ChariObject pChild = ppChild;
+				foreach (ChariObject pChild in pTerminatedList) {
 					pChild.finalize ();
 					pChild.Dispose ();
 				}
@@ -405,12 +399,11 @@ namespace Syvatro
 
 		public void removeChild (ref ChariObject pChild, List<ChariObject> childrenMap)
 		{
-			int count = childrenMap.Count;
 			// Scanning backwards removes every occurrence of the same reference, so a child added
 			// twice is fully removed.
-			for (int i = count - 1; i >= 0; --i) {
+			for (int i = childrenMap.Count - 1; i >= 0; --i) {
 				ChariObject pItem = childrenMap [i];
-				if ((object)pItem == (object)pChild) {
+				if (pItem == pChild) {
 					childrenMap.Remove (pItem);
 				}
 			}
@@ -418,10 +411,9 @@ namespace Syvatro
 
 		public void removeChild (ref ChariObject pChild, ref List<ChariObject> childrenList)
 		{
-			int count = childrenList.Count;
-			for (int i = count - 1; i >= 0; --i) {
+			for (int i = childrenList.Count - 1; i >= 0; --i) {
 				ChariObject pItem = childrenList [i];
-				if ((object)pItem == (object)pChild) {
+				if (pItem == pChild) {
 					childrenList.Remove (pItem);
 				}
 			}
@@ -496,7 +488,7 @@ namespace Syvatro
 		{
 			List<ChariObject> list = getTypedList (type);
 			// Null means either an unknown type or no live object of that type.
-			if ((object)list != null && list.Count >= 1)
+			if (list != null && list.Count >= 1)
 				return (list [0]);
 			else
 				return (null);
