@@ -243,22 +243,22 @@ namespace Syvatro
 				
 				byte[] bs = BitConverter.GetBytes(syvatro2ndTotal);
 				for (int i = 0; i < 4; i++) {
-					backup[i] = (byte)(bs[i]);
+					backup[i] = bs[i];
 				}
 				
 				bs = BitConverter.GetBytes(syvatroGpTotal);
 				for (int i = 0; i < 4; i++) {
-					backup[i + 4] = (byte)(bs[i]);
+					backup[i + 4] = bs[i];
 				}
 				
 				bs = BitConverter.GetBytes(syvatroMenTotal);
 				for (int i = 0; i < 4; i++) {
-					backup[i + 8] = (byte)(bs[i]);
+					backup[i + 8] = bs[i];
 				}
 				
 				bs = BitConverter.GetBytes(zenchariTotal);
 				for (int i = 0; i < 4; i++) {
-					backup[i + 12] = (byte)(bs[i]);
+					backup[i + 12] = bs[i];
 				}
 				
 				using (FileStream file = File.Open(SAVE_FILE, FileMode.Create)) {
@@ -382,7 +382,7 @@ namespace Syvatro
 			}
 			if (conditionUnlocked != 0) {
 				// ステージアンロック状況の初期設定
-				mGameData.mUnLockedStage = (uint)((1 << 10) - 1);	  // ワールドツアー1どのステージまで解禁されているか
+				mGameData.mUnLockedStage = (1 << 10) - 1;	  // ワールドツアー1どのステージまで解禁されているか
 				for (i = 0; i < 10; i++) {
 					mGameData.mUnLockedArea[i] = 31u;         // ワールドツアー1の各ステージの解禁状況
 				}
@@ -462,103 +462,103 @@ namespace Syvatro
 			update(); 
 			bs = BitConverter.GetBytes (mGameData.mLastGameMode);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i] = (byte)(bs [i]);
+				backup[i] = bs [i];
 
 			bs = BitConverter.GetBytes (mGameData.mLastCountryCursor);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mLastCountryCursor] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mLastCountryCursor] = bs [i];
 
 			bs = BitConverter.GetBytes (mGameData.mLastAreaCursor);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mLastAreaCursor] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mLastAreaCursor] = bs [i];
 
 			bs = BitConverter.GetBytes (mGameData.mLastDifficulty);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mLastDifficulty] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mLastDifficulty] = bs [i];
 
 			bs = BitConverter.GetBytes (mGameData.mLastSkinCursor);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mLastSkinCursor] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mLastSkinCursor] = bs [i];
 
 			bs = BitConverter.GetBytes (mGameData.mLastAwardCursor);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mLastAwardCursor] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mLastAwardCursor] = bs [i];
 
 			bs = BitConverter.GetBytes (mGameData.mRevealed);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mRevealed] = (byte)(bs[i]);
+				backup[i + (int)GameDataList.mRevealed] = bs[i];
 
 			bs = BitConverter.GetBytes (mGameData.mUnLockedStage);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mUnLockedStage] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mUnLockedStage] = bs [i];
 
 			bs = BitConverter.GetBytes (mGameData.mUnLockedExtraStage);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mUnLockedExtraStage] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mUnLockedExtraStage] = bs [i];
 
 			for (i = 0; i < 10; i++) {
 				bs = BitConverter.GetBytes (mGameData.mUnLockedArea[i]);
 				for (j = 0; j < sizeof(UInt32); j++)
-					backup[j + (int)GameDataList.mUnLockedArea + i * 4] = (byte)(bs [j]);
+					backup[j + (int)GameDataList.mUnLockedArea + i * 4] = bs [j];
 			}
 			for (i = 0; i < 7; i++) {
 				bs = BitConverter.GetBytes (mGameData.mUnLockedArea2[i]);
 				for (j = 0; j < sizeof(UInt32); j++)
-					backup[j + (int)GameDataList.mUnLockedArea2 + i * 4] = (byte)(bs [j]);
+					backup[j + (int)GameDataList.mUnLockedArea2 + i * 4] = bs [j];
 			}
 
 			bs = BitConverter.GetBytes (mGameData.mNumberOfPlayedWorldTour);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mNumberOfPlayedWorldTour] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mNumberOfPlayedWorldTour] = bs [i];
 
 			bs = BitConverter.GetBytes (mGameData.mNumberOfJump);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mNumberOfJump] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mNumberOfJump] = bs [i];
 
 			bs = BitConverter.GetBytes (mGameData.mWorldTourRanLength);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mWorldTourRanLength] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mWorldTourRanLength] = bs [i];
 
 			bs = BitConverter.GetBytes (mGameData.mGrandPrixRanLength);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mGrandPrixRanLength] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mGrandPrixRanLength] = bs [i];
 
 			bs = BitConverter.GetBytes (mGameData.mNumberOfPlayedGrandPrix);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mNumberOfPlayedGrandPrix] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mNumberOfPlayedGrandPrix] = bs [i];
 
 			bs = BitConverter.GetBytes (mGameData.mNumberOfFailed);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mNumberOfFailed] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mNumberOfFailed] = bs [i];
 
 			bs = BitConverter.GetBytes (mGameData.mTotalPlayedTime);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mTotalPlayedTime] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mTotalPlayedTime] = bs [i];
 
 			bs = BitConverter.GetBytes (mGameData.mListenBgm);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mListenBgm] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mListenBgm] = bs [i];
 
 			bs = BitConverter.GetBytes (mGameData.mPlayedTheme);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mPlayedTheme] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mPlayedTheme] = bs [i];
 
 			bs = BitConverter.GetBytes (mGameData.mNumberOfWonRivals);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mNumberOfWonRivals] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mNumberOfWonRivals] = bs [i];
 
 			bs = BitConverter.GetBytes (mGameData.mNumberOfLoseRivals);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mNumberOfLoseRivals] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mNumberOfLoseRivals] = bs [i];
 
 			bs = BitConverter.GetBytes (mGameData.mLastIsHelpItem);
 			for (i = 0; i < sizeof(bool); i++)
-				backup[i + (int)GameDataList.mLastIsHelpItem] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mLastIsHelpItem] = bs [i];
 
 			for (i = 0; i < 3; i++) {
 				bs = BitConverter.GetBytes (mGameData.mPadding[i]);
 				for (j = 0; j < sizeof(bool); j++)
-					backup[j + (int)GameDataList.mPadding + i] = (byte)(bs [j]);
+					backup[j + (int)GameDataList.mPadding + i] = bs [j];
 			}
 
 			// Only the first byte of the 2-byte short is copied, which is the byte value on
@@ -566,111 +566,111 @@ namespace Syvatro
 			// overwrite the next field.
 			bs = BitConverter.GetBytes ((short)(mMiscData.mCreditOnce));
 			for (i = 0; i < sizeof(byte); i++)
-				backup[i + (int)GameDataList.mCreditOnce] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mCreditOnce] = bs [i];
 
 			bs = BitConverter.GetBytes ((short)(mMiscData.mClearExtra3_5));
 			for (i = 0; i < sizeof(byte); i++)
-				backup[i + (int)GameDataList.mClearExtra3_5] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mClearExtra3_5] = bs [i];
 
 			bs = BitConverter.GetBytes ((short)(mMiscData.mOver10000m));
 			for (i = 0; i < sizeof(byte); i++)
-				backup[i + (int)GameDataList.mOver10000m] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mOver10000m] = bs [i];
 
 			for (i = 0; i < 4; i++) {
 				bs = BitConverter.GetBytes (mAchieveData.mFlagPrizeArray[i]);
 				for (j = 0; j < sizeof(UInt32); j++)
-					backup[j + i * 4 + (int)GameDataList.mFlagPrizeArray] = (byte)(bs [j]);
+					backup[j + i * 4 + (int)GameDataList.mFlagPrizeArray] = bs [j];
 			}
 			for (i = 0; i < 4; i++) {
 				bs = BitConverter.GetBytes (mAchieveData.mFlagPrizeShownArray[i]);
 				for (j = 0; j < sizeof(UInt32); j++)
-					backup[j + i * 4 + (int)GameDataList.mFlagPrizeShownArray] = (byte)(bs [j]);
+					backup[j + i * 4 + (int)GameDataList.mFlagPrizeShownArray] = bs [j];
 			}
 
 			bs = BitConverter.GetBytes (mAchieveData.mFlagUnlock);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mFlagUnlock] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mFlagUnlock] = bs [i];
 
 			bs = BitConverter.GetBytes (mAchieveData.mFlagUnlockShown);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mFlagUnlockShown] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mFlagUnlockShown] = bs [i];
 
 			bs = BitConverter.GetBytes (mAchieveData.mFlagTutorial);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mFlagTutorial] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mFlagTutorial] = bs [i];
 
 			for (i = 0; i < 2; i++) {
 				for (j = 0; j < 10; j++) {
 					bs = BitConverter.GetBytes (mScoreData.mGrandPrixDateTime[i, j]);
 					for (k = 0; k < sizeof(Int64); k++)
-						backup[k + (int)GameDataList.mGrandPrixDateTime + i * 10 * sizeof(Int64) + j * sizeof(Int64)] = (byte)(bs [k]);
+						backup[k + (int)GameDataList.mGrandPrixDateTime + i * 10 * sizeof(Int64) + j * sizeof(Int64)] = bs [k];
 				}
 			}
 			for (i = 0; i < 2; i++) {
 				for (j = 0; j < 10; j++) {
 					bs = BitConverter.GetBytes (mScoreData.mGrandPrixScore[i, j]);
 					for (k = 0; k < sizeof(UInt32); k++)
-						backup[k + (int)GameDataList.mGrandPrixScore + i * 10 * sizeof(UInt32) + j * sizeof(UInt32)] = (byte)(bs [k]);
+						backup[k + (int)GameDataList.mGrandPrixScore + i * 10 * sizeof(UInt32) + j * sizeof(UInt32)] = bs [k];
 				}
 			}
 			for (i = 0; i < 10; i++) {
 				for (j = 0; j < 5; j++) {
 					bs = BitConverter.GetBytes ((short)mScoreData.mWorldTourCoinFlag[i, j]);
 					for (k = 0; k < sizeof(byte); k++)
-						backup[k + (int)GameDataList.mWorldTourCoinFlag + i * 5 * sizeof(byte) + j * (int)sizeof(byte)] = (byte)(bs [k]);
+						backup[k + (int)GameDataList.mWorldTourCoinFlag + i * 5 * sizeof(byte) + j * sizeof(byte)] = bs [k];
 				}
 			}
 			for (i = 0; i < 7; i++) {
 				for (j = 0; j < 5; j++) {
 					bs = BitConverter.GetBytes ((short)mScoreData.mWorldTourCoinFlag2[i, j]);
 					for (k = 0; k < sizeof(byte); k++)
-						backup[k + (int)GameDataList.mWorldTourCoinFlag2 + i * 5 * sizeof(byte) + j * (int)sizeof(byte)] = (byte)(bs [k]);
+						backup[k + (int)GameDataList.mWorldTourCoinFlag2 + i * 5 * sizeof(byte) + j * sizeof(byte)] = bs [k];
 				}
 			}
 			for (i = 0; i < 10; i++) {
 				bs = BitConverter.GetBytes (mScoreData.mWorldTourStageCoin[i]);
 				for (j = 0; j < sizeof(UInt32); j++)
-					backup[j + (int)GameDataList.mWorldTourStageCoin + i * sizeof(UInt32)] = (byte)(bs [j]);
+					backup[j + (int)GameDataList.mWorldTourStageCoin + i * sizeof(UInt32)] = bs [j];
 			}
 			for (i = 0; i < 7; i++) {
 				bs = BitConverter.GetBytes (mScoreData.mWorldTourStageCoin2[i]);
 				for (j = 0; j < sizeof(UInt32); j++)
-					backup[j + (int)GameDataList.mWorldTourStageCoin2 + i * sizeof(UInt32)] = (byte)(bs [j]);
+					backup[j + (int)GameDataList.mWorldTourStageCoin2 + i * sizeof(UInt32)] = bs [j];
 			}
 
 			bs = BitConverter.GetBytes (mScoreData.mWorldTourTotalCoin);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mWorldTourTotalCoin] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mWorldTourTotalCoin] = bs [i];
 			for (i = 0; i < 10; i++) {
 				bs = BitConverter.GetBytes (mScoreData.mWorldTourStageCrown[i]);
 				for (j = 0; j < sizeof(UInt32); j++)
-					backup[j + (int)GameDataList.mWorldTourStageCrown + i * sizeof(UInt32)] = (byte)(bs [j]);
+					backup[j + (int)GameDataList.mWorldTourStageCrown + i * sizeof(UInt32)] = bs [j];
 			}
 			for (i = 0; i < 7; i++) {
 				bs = BitConverter.GetBytes (mScoreData.mWorldTourStageCrown2[i]);
 				for (j = 0; j < sizeof(UInt32); j++)
-					backup[j + (int)GameDataList.mWorldTourStageCrown2 + i * sizeof(UInt32)] = (byte)(bs [j]);
+					backup[j + (int)GameDataList.mWorldTourStageCrown2 + i * sizeof(UInt32)] = bs [j];
 			}
 
 			bs = BitConverter.GetBytes (mScoreData.mWorldTourTotalCrown);
 			for (i = 0; i < sizeof(UInt32); i++)
-				backup[i + (int)GameDataList.mWorldTourTotalCrown] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mWorldTourTotalCrown] = bs [i];
 
 			bs = BitConverter.GetBytes ((short)mOptionData.mAutoSave);
 			for (i = 0; i < sizeof(byte); i++)
-				backup[i + (int)GameDataList.mAutoSave] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mAutoSave] = bs [i];
 
 			bs = BitConverter.GetBytes (mHeaderData.mIndex);
 			for (i = 0; i < sizeof(int); i++)
-				backup[i + (int)GameDataList.mIndex] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mIndex] = bs [i];
 
 			bs = BitConverter.GetBytes (mHeaderData.mLastTime);
 			for (i = 0; i < sizeof(long); i++)
-				backup[i + (int)GameDataList.mLastTime] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mLastTime] = bs [i];
 
 			bs = BitConverter.GetBytes (mHeaderData.mVersion);
 			for (i = 0; i < sizeof(int); i++)
-				backup[i + (int)GameDataList.mVersion] = (byte)(bs [i]);
+				backup[i + (int)GameDataList.mVersion] = bs [i];
 
 			// The writer thread is started once and then lives for the rest of the process. Later
 			// saves only raise trigger.
@@ -732,36 +732,36 @@ namespace Syvatro
 				}
 			
 			
-				mGameData.mLastGameMode = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mLastGameMode);
-				mGameData.mLastCountryCursor = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mLastCountryCursor);
-				mGameData.mLastAreaCursor = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mLastAreaCursor);
-				mGameData.mLastDifficulty = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mLastDifficulty);
-				mGameData.mLastSkinCursor = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mLastSkinCursor);
-				mGameData.mLastAwardCursor = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mLastAwardCursor);
-				mGameData.mRevealed = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mRevealed);
+				mGameData.mLastGameMode = BitConverter.ToUInt32 (data, (int)GameDataList.mLastGameMode);
+				mGameData.mLastCountryCursor = BitConverter.ToUInt32 (data, (int)GameDataList.mLastCountryCursor);
+				mGameData.mLastAreaCursor = BitConverter.ToUInt32 (data, (int)GameDataList.mLastAreaCursor);
+				mGameData.mLastDifficulty = BitConverter.ToUInt32 (data, (int)GameDataList.mLastDifficulty);
+				mGameData.mLastSkinCursor = BitConverter.ToUInt32 (data, (int)GameDataList.mLastSkinCursor);
+				mGameData.mLastAwardCursor = BitConverter.ToUInt32 (data, (int)GameDataList.mLastAwardCursor);
+				mGameData.mRevealed = BitConverter.ToUInt32 (data, (int)GameDataList.mRevealed);
 
-				mGameData.mUnLockedStage = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mUnLockedStage);
-				mGameData.mUnLockedExtraStage = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mUnLockedExtraStage);
+				mGameData.mUnLockedStage = BitConverter.ToUInt32 (data, (int)GameDataList.mUnLockedStage);
+				mGameData.mUnLockedExtraStage = BitConverter.ToUInt32 (data, (int)GameDataList.mUnLockedExtraStage);
 				for (int j = 0; j < 10; j++)
-					mGameData.mUnLockedArea[j] = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mUnLockedArea + j * 4);
+					mGameData.mUnLockedArea[j] = BitConverter.ToUInt32 (data, (int)GameDataList.mUnLockedArea + j * 4);
 				for (int j = 0; j < 7; j++)
-					mGameData.mUnLockedArea2[j] = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mUnLockedArea2 + j * 4);
+					mGameData.mUnLockedArea2[j] = BitConverter.ToUInt32 (data, (int)GameDataList.mUnLockedArea2 + j * 4);
 			
-				mGameData.mNumberOfPlayedWorldTour = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mNumberOfPlayedWorldTour);
-				mGameData.mNumberOfJump = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mNumberOfJump);
-				mGameData.mWorldTourRanLength = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mWorldTourRanLength);
-				mGameData.mGrandPrixRanLength = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mGrandPrixRanLength);
-				mGameData.mNumberOfPlayedGrandPrix = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mNumberOfPlayedGrandPrix);
-				mGameData.mNumberOfFailed = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mNumberOfFailed);
-				mGameData.mTotalPlayedTime = (float)BitConverter.ToSingle (data, (int)GameDataList.mTotalPlayedTime);
-				mGameData.mListenBgm = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mListenBgm);
-				mGameData.mPlayedTheme = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mPlayedTheme);
-				mGameData.mNumberOfWonRivals = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mNumberOfWonRivals);
-				mGameData.mNumberOfLoseRivals = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mNumberOfLoseRivals);
+				mGameData.mNumberOfPlayedWorldTour = BitConverter.ToUInt32 (data, (int)GameDataList.mNumberOfPlayedWorldTour);
+				mGameData.mNumberOfJump = BitConverter.ToUInt32 (data, (int)GameDataList.mNumberOfJump);
+				mGameData.mWorldTourRanLength = BitConverter.ToUInt32 (data, (int)GameDataList.mWorldTourRanLength);
+				mGameData.mGrandPrixRanLength = BitConverter.ToUInt32 (data, (int)GameDataList.mGrandPrixRanLength);
+				mGameData.mNumberOfPlayedGrandPrix = BitConverter.ToUInt32 (data, (int)GameDataList.mNumberOfPlayedGrandPrix);
+				mGameData.mNumberOfFailed = BitConverter.ToUInt32 (data, (int)GameDataList.mNumberOfFailed);
+				mGameData.mTotalPlayedTime = BitConverter.ToSingle (data, (int)GameDataList.mTotalPlayedTime);
+				mGameData.mListenBgm = BitConverter.ToUInt32 (data, (int)GameDataList.mListenBgm);
+				mGameData.mPlayedTheme = BitConverter.ToUInt32 (data, (int)GameDataList.mPlayedTheme);
+				mGameData.mNumberOfWonRivals = BitConverter.ToUInt32 (data, (int)GameDataList.mNumberOfWonRivals);
+				mGameData.mNumberOfLoseRivals = BitConverter.ToUInt32 (data, (int)GameDataList.mNumberOfLoseRivals);
 
-				mGameData.mLastIsHelpItem = (bool)BitConverter.ToBoolean (data, (int)GameDataList.mLastIsHelpItem);
+				mGameData.mLastIsHelpItem = BitConverter.ToBoolean (data, (int)GameDataList.mLastIsHelpItem);
 				for (int j = 0; j < 3; j++)
-					mGameData.mPadding[j] = (bool)BitConverter.ToBoolean (data, (int)GameDataList.mPadding + j);
+					mGameData.mPadding[j] = BitConverter.ToBoolean (data, (int)GameDataList.mPadding + j);
 
 				// ToChar reads 2 bytes; the cast keeps the low byte, which is this field's byte on
 				// little-endian. The high byte belongs to the next field and is dropped. The
@@ -771,20 +771,20 @@ namespace Syvatro
 				mMiscData.mOver10000m = (byte)BitConverter.ToChar (data, (int)GameDataList.mOver10000m);
 			
 				for (int j = 0; j < 4; j++)
-					mAchieveData.mFlagPrizeArray[j] = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mFlagPrizeArray + j * 4);
+					mAchieveData.mFlagPrizeArray[j] = BitConverter.ToUInt32 (data, (int)GameDataList.mFlagPrizeArray + j * 4);
 				for (int j = 0; j < 4; j++)
-					mAchieveData.mFlagPrizeShownArray[j] = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mFlagPrizeShownArray + j * 4);
-				mAchieveData.mFlagUnlock = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mFlagUnlock);
-				mAchieveData.mFlagUnlockShown = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mFlagUnlockShown);
-				mAchieveData.mFlagTutorial = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mFlagTutorial);
+					mAchieveData.mFlagPrizeShownArray[j] = BitConverter.ToUInt32 (data, (int)GameDataList.mFlagPrizeShownArray + j * 4);
+				mAchieveData.mFlagUnlock = BitConverter.ToUInt32 (data, (int)GameDataList.mFlagUnlock);
+				mAchieveData.mFlagUnlockShown = BitConverter.ToUInt32 (data, (int)GameDataList.mFlagUnlockShown);
+				mAchieveData.mFlagTutorial = BitConverter.ToUInt32 (data, (int)GameDataList.mFlagTutorial);
 				for (int j = 0; j < 2; j++) {
 					for (int k = 0; k < 10; k++) {
-						mScoreData.mGrandPrixDateTime[j, k] = (Int64)BitConverter.ToInt64 (data, (int)GameDataList.mGrandPrixDateTime + j * 10 * sizeof(Int64) + k * sizeof(Int64));
+						mScoreData.mGrandPrixDateTime[j, k] = BitConverter.ToInt64 (data, (int)GameDataList.mGrandPrixDateTime + j * 10 * sizeof(Int64) + k * sizeof(Int64));
 					}
 				}
 				for (int j = 0; j < 2; j++) {
 					for (int k = 0; k < 10; k++) {
-						mScoreData.mGrandPrixScore[j, k] = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mGrandPrixScore + j * 10 * sizeof(UInt32) + k * sizeof(UInt32));
+						mScoreData.mGrandPrixScore[j, k] = BitConverter.ToUInt32 (data, (int)GameDataList.mGrandPrixScore + j * 10 * sizeof(UInt32) + k * sizeof(UInt32));
 					}
 				}
 				for (int j = 0; j < 10; j++) {
@@ -798,26 +798,26 @@ namespace Syvatro
 					}
 				}
 				for (int i = 0; i < 10; i++) {
-					mScoreData.mWorldTourStageCoin[i] = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mWorldTourStageCoin + i * sizeof(UInt32));
+					mScoreData.mWorldTourStageCoin[i] = BitConverter.ToUInt32 (data, (int)GameDataList.mWorldTourStageCoin + i * sizeof(UInt32));
 				}
 				for (int i = 0; i < 7; i++) {
-					mScoreData.mWorldTourStageCoin2[i] = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mWorldTourStageCoin2 + i * sizeof(UInt32));
+					mScoreData.mWorldTourStageCoin2[i] = BitConverter.ToUInt32 (data, (int)GameDataList.mWorldTourStageCoin2 + i * sizeof(UInt32));
 				}
-				mScoreData.mWorldTourTotalCoin = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mWorldTourTotalCoin);
+				mScoreData.mWorldTourTotalCoin = BitConverter.ToUInt32 (data, (int)GameDataList.mWorldTourTotalCoin);
 				for (int i = 0; i < 10; i++) {
-					mScoreData.mWorldTourStageCrown[i] = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mWorldTourStageCrown + i * sizeof(UInt32));
+					mScoreData.mWorldTourStageCrown[i] = BitConverter.ToUInt32 (data, (int)GameDataList.mWorldTourStageCrown + i * sizeof(UInt32));
 				}
 				for (int i = 0; i < 7; i++) {
-					mScoreData.mWorldTourStageCrown2[i] = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mWorldTourStageCrown2 + i * sizeof(UInt32));
+					mScoreData.mWorldTourStageCrown2[i] = BitConverter.ToUInt32 (data, (int)GameDataList.mWorldTourStageCrown2 + i * sizeof(UInt32));
 				}
 
-				mScoreData.mWorldTourTotalCrown = (UInt32)BitConverter.ToUInt32 (data, (int)GameDataList.mWorldTourTotalCrown);
+				mScoreData.mWorldTourTotalCrown = BitConverter.ToUInt32 (data, (int)GameDataList.mWorldTourTotalCrown);
 
 				mOptionData.mAutoSave = (byte)BitConverter.ToChar (data, (int)GameDataList.mAutoSave);
 			
-				mHeaderData.mIndex = (Int32)BitConverter.ToInt32 (data, (int)GameDataList.mIndex);
-				mHeaderData.mLastTime = (Int64)BitConverter.ToInt64 (data, (int)GameDataList.mLastTime);
-				mHeaderData.mVersion = (Int32)BitConverter.ToInt32 (data, (int)GameDataList.mVersion);
+				mHeaderData.mIndex = BitConverter.ToInt32 (data, (int)GameDataList.mIndex);
+				mHeaderData.mLastTime = BitConverter.ToInt64 (data, (int)GameDataList.mLastTime);
+				mHeaderData.mVersion = BitConverter.ToInt32 (data, (int)GameDataList.mVersion);
 
 				// Defaults always leave area 0 nonzero, so a zero here means the file holds no
 				// real progress. The loaded values are then discarded and rebuilt from defaults.
