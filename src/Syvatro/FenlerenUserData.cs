@@ -221,8 +221,7 @@ namespace Syvatro
 				if(File.Exists(SAVE_FILE)){
 					using (FileStream file = File.Open(SAVE_FILE, FileMode.Open)) {
 						if (null != file) {
-							long len = file.Length;
-							file.Read(backup, 0, (int)len);
+							file.Read(backup, 0, (int)file.Length);
 							file.Close();
 							file.Dispose();
 						}
@@ -439,8 +438,7 @@ namespace Syvatro
 		public long getNowLastTime ()
 		{
 			DateTime now = DateTime.Now;
-			TimeSpan n2j = now - Jan1980;
-			return (long)(n2j.TotalSeconds);
+			return (long)((now - Jan1980).TotalSeconds);
 		}
 
 		/** ゲームデータのセーブデータに書き込む */
@@ -724,8 +722,7 @@ namespace Syvatro
 				byte[] data = new byte[(int)GameDataList.SaveMAX];
 				using (FileStream file = File.Open(GAMEFILE, FileMode.Open)) {
 					if (null != file) {
-						long len = file.Length;
-						file.Read (data, 0, (int)len);
+						file.Read (data, 0, (int)file.Length);
 						file.Close ();
 						file.Dispose ();
 					}
