@@ -61,8 +61,7 @@ namespace Syvatro
 		/** 総プレイ時間を追加する */
 		public static void RecordTotalPlayedTime() {
 			FenlerenUserData userData = FenlerenUserData.getData();
-			float ori = userData.mGameData.mTotalPlayedTime;
-			userData.mGameData.mTotalPlayedTime = ori + playTime;
+			userData.mGameData.mTotalPlayedTime = userData.mGameData.mTotalPlayedTime + playTime;
 
 			playTime = 0;
 		}
