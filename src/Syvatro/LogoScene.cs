@@ -19,7 +19,7 @@ namespace Syvatro
 	{
 		public SpriteUV m_backSprite ;
 
-		public List<GroundParts> m_patsList = new List<GroundParts>() ;
+		public List<GroundParts> m_partsList = new List<GroundParts>() ;
 		public List<SpriteUV> m_grList = new List<SpriteUV>() ;
 
 		const float PrintWaitLogo = 1.0f ;
@@ -29,7 +29,7 @@ namespace Syvatro
 		SpriteTile m_maskSprite ;
 
 		const int StateFadeIn = 0 ;
-		const int StateIdol = 1 ;
+		const int StateIdle = 1 ;
 		const int StateFadeOut = 2 ;
 		int mFadeState ;
 		const int FadeInDuration = 30 ;
@@ -49,15 +49,15 @@ namespace Syvatro
 			m_backSprite.BlendMode = BlendMode.None ;
 			this.AddChild( m_backSprite );
 
-			SpriteUV s_anime = Support.SpriteUVFromFile("/Application/resources/img_PSMsize/spicy_logo.png") ;
-			GroundParts g_anime = new GroundParts("spicy", s_anime, new Vector2(30.0f,2.0f) ) ;
-			m_patsList.Add(g_anime) ;
-			this.AddChild(s_anime) ;
-			m_grList.Add(s_anime);
+			SpriteUV s_spicy = Support.SpriteUVFromFile("/Application/resources/img_PSMsize/spicy_logo.png") ;
+			GroundParts g_spicy = new GroundParts("spicy", s_spicy, new Vector2(30.0f,2.0f) ) ;
+			m_partsList.Add(g_spicy) ;
+			this.AddChild(s_spicy) ;
+			m_grList.Add(s_spicy);
 
 			SpriteUV s_jalnotor = Support.SpriteUVFromFile("/Application/resources/img_PSMsize/jalnotor_logo.png") ;
 			GroundParts g_jalnotor = new GroundParts("jalnotor", s_jalnotor, new Vector2(30.0f,2.0f) ) ;
-			m_patsList.Add(g_jalnotor) ;
+			m_partsList.Add(g_jalnotor) ;
 			this.AddChild(s_jalnotor) ;
 			m_grList.Add(s_jalnotor);
 			// Only the first logo starts visible; ChangeLogo relies on exactly one being visible.
@@ -65,7 +65,7 @@ namespace Syvatro
 
 			SpriteUV s_fenleren = Support.SpriteUVFromFile("/Application/resources/img_PSMsize/fenleren_logo.png") ;
 			GroundParts g_fenleren = new GroundParts("fenleren", s_fenleren, new Vector2(30.0f,2.0f) ) ;
-			m_patsList.Add(g_fenleren) ;
+			m_partsList.Add(g_fenleren) ;
 			this.AddChild(s_fenleren) ;
 			m_grList.Add(s_fenleren);
 			m_grList [2].Visible = false;
@@ -93,7 +93,7 @@ namespace Syvatro
 			m_backSprite = null;
 
 			//Logos
-			var i=m_patsList.Count ;
+			var i=m_partsList.Count ;
 			// Walks backwards so RemoveAt does not shift the indices still to visit.
 			for( i-- ; i >= 0 ; i -- ){
 				//Sprite
@@ -103,16 +103,16 @@ namespace Syvatro
 				m_grList[i] = null ;
 
 				//Class
-				m_patsList[i].Dispose();
-				m_patsList[i] = null ;
-				m_patsList.RemoveAt(i);
+				m_partsList[i].Dispose();
+				m_partsList[i] = null ;
+				m_partsList.RemoveAt(i);
 			}
 
 			// mask sprite
 			this.RemoveChild(m_maskSprite,false);
 			m_maskSprite = null;
 
-			m_patsList = null ;
+			m_partsList = null ;
 			m_grList = null ;
 			// Textures go only after every sprite using them is removed.
 			Support.RemoveWithDisposeTexture("/Application/resources/img_PSMsize/spicy_logo.png") ;
@@ -145,12 +145,12 @@ namespace Syvatro
 				}else{
 					//taiki
 					c_temp.A = 0.0f ;
-					mFadeState = StateIdol ;
+					mFadeState = StateIdle ;
 				}
 				m_maskSprite.Color = c_temp ;
 				break ;
 
-			case StateIdol:
+			case StateIdle:
 				mPrintTimer -= dt;
 				// Only this hold uses dt: one second of fully visible logo.
 				if( mPrintTimer <= 0.0f ) {
@@ -173,7 +173,7 @@ namespace Syvatro
 				break ;
 			}
 			//Update Logo
-			foreach( var p in m_patsList )
+			foreach( var p in m_partsList )
 				p.Tick(dt);
 
 			// Runs after the logo ticks, so the switch happens at the end of this frame.
