@@ -31,7 +31,7 @@ namespace Syvatro
 
 		}
 
-		public void Initilize()
+		public void Initialize()
 		{
 		}
 		public void Dispose()

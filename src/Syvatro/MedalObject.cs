@@ -48,7 +48,7 @@ namespace Syvatro
 			Support.SetTile(m_anime, 0);
 		}
 
-		public void Initilize()
+		public void Initialize()
 		{
 
 		}
