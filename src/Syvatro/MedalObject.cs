@@ -135,7 +135,7 @@ namespace Syvatro
 		/// </summary>
 		public bool Remove(TValue value)
 		{
-			var b = false;
+			var removed = false;
 			// Keys are collected first because the dictionary cannot be changed while it is being
 			// enumerated.
 			var keys = new List<TKey>();
@@ -153,7 +153,7 @@ namespace Syvatro
 				// List.Remove takes out only the first match, so it is repeated until no copy is left.
 				while (list.Remove(value))
 				{
-					b = true;
+					removed = true;
 				}
 				// Drops keys left with no values, so Count only counts keys that still hold
 				// something.
@@ -163,7 +163,7 @@ namespace Syvatro
 				}
 			}
 
-			return b;
+			return removed;
 		}
 
 		public bool ContainsKey(TKey key)
