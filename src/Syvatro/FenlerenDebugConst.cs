@@ -20,7 +20,7 @@ namespace Syvatro
 		public const bool MAKE_FADE_OPEN									= false;
 
 		// ベンダーロゴをスキップ
-		public const int VENDER_LOGO_SKIP									= 0; //飛ばさない
+		public const int VENDOR_LOGO_SKIP									= 0; //飛ばさない
 		
 		// 常駐テスト時にセーブデータを削除するか否か
 		public const bool DELETE_SAVEFILE									= false;
