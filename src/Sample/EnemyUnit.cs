@@ -17,15 +17,15 @@ namespace Sample
 	/// </summary>
 	public class EnemyUnit
 	{
-		private SpriteUV m_textrue;
+		private SpriteUV m_sprite;
 		private float m_moveSpeed = 0.0f;
-        public EnemyUnit( string name, SpriteUV textrue, Vector2 position, float speed )
+        public EnemyUnit( string name, SpriteUV sprite, Vector2 position, float speed )
         {
-			m_textrue = textrue;
+			m_sprite = sprite;
 			
-			m_textrue.Position = position;
+			m_sprite.Position = position;
 			
-			m_textrue.BlendMode = BlendMode.Normal;
+			m_sprite.BlendMode = BlendMode.Normal;
 			
 			m_moveSpeed = speed;
 		}
@@ -37,23 +37,23 @@ namespace Sample
 		
 		public void Tick(float dt)
 		{
-			Vector2 position = m_textrue.Position;
+			Vector2 position = m_sprite.Position;
 				position.Y -= m_moveSpeed;
 				// Waits until the sprite is a full texture height below 0, so it leaves the screen
 				// completely before wrapping.
-				if( position.Y < 0-m_textrue.TextureInfo.Texture.Height ){
+				if( position.Y < 0-m_sprite.TextureInfo.Texture.Height ){
 					position.Y = Game.Instance.m_screenSize.Y;
 					position.X = Game.Instance.Random.Next((int)Game.Instance.m_screenSize.X) % Game.Instance.m_screenSize.X;
 					// New speed is 1-4 px per tick. The modulo is redundant, since Next(4) already
 					// returns 0-3.
 					m_moveSpeed = Game.Instance.Random.Next(4) % 4 + 1;
 				}
-			m_textrue.Position = position;
+			m_sprite.Position = position;
 		}
 		
         public void Dispose()
         {
-			m_textrue = null;
+			m_sprite = null;
 			m_moveSpeed = 0.0f;
 		}
 	}

@@ -11,22 +11,22 @@ namespace Sample
 {
 	public class GroundParts
 	{
-		public SpriteUV m_textrue;
+		public SpriteUV m_sprite;
 		private string m_name;
 		
         /// <summary>
         /// Repeat wrap lets the texture tile across the sprite.
         /// </summary>
-        public GroundParts( string name, SpriteUV textrue, Vector2 position )
+        public GroundParts( string name, SpriteUV sprite, Vector2 position )
         {
 			m_name = name;
-			m_textrue = textrue;
+			m_sprite = sprite;
 			
-			m_textrue.TextureInfo.Texture.SetWrap(TextureWrapMode.Repeat);
+			m_sprite.TextureInfo.Texture.SetWrap(TextureWrapMode.Repeat);
 
-			m_textrue.BlendMode = BlendMode.Normal;
+			m_sprite.BlendMode = BlendMode.Normal;
 			
-			m_textrue.Position = position;
+			m_sprite.Position = position;
 		}
 		
 		public void Initilize()
@@ -40,7 +40,7 @@ namespace Sample
 		/// </summary>
 		public void Tick( float dt )
 		{
-			Vector2 pos = m_textrue.Position;
+			Vector2 pos = m_sprite.Position;
 			float spd = 0.0f;
 			switch( m_name ){
 				case "BG1":
@@ -50,32 +50,32 @@ namespace Sample
 					// Wrap limits differ per layer by a few pixels. They match how far a layer of
 					// that speed overshoots before the jump, keeping paired copies seamless.
 					if( pos.X < -959 ) pos.X = 959;
-					m_textrue.Position = pos; break;
+					m_sprite.Position = pos; break;
 				case "BG2":
 				case "BG2v":
 					spd = 1.5f;
 					pos.X -= spd;
 					if( pos.X < -958 ) pos.X = 958;
-					m_textrue.Position = pos; break;
+					m_sprite.Position = pos; break;
 				case "BG3":
 				case "BG3v":
 					spd = 2.0f;
 					pos.X -= spd;
 					if( pos.X < -958 ) pos.X = 958;
-					m_textrue.Position = pos; break;
+					m_sprite.Position = pos; break;
 				case "BG4":
 				case "BG4v":
 					spd = 4.0f;
 					pos.X -= spd;
 					if( pos.X < -956 ) pos.X = 956;
-					m_textrue.Position = pos; break;
+					m_sprite.Position = pos; break;
 				default:
 				break;
 			}		
 		}
 		
 		public void Dispose(){
-			m_textrue = null;
+			m_sprite = null;
 		}
 	}
 }

@@ -33,9 +33,9 @@ namespace Sample
 		/// <summary>
 		/// Shows tile 0 at startup. The unit starts in Setup and accepts movement before PlayStart.
 		/// </summary>
-		public PlayerUnit( string name, SpriteTile textrue )
+		public PlayerUnit( string name, SpriteTile sprite )
 		{
-			m_player = textrue;
+			m_player = sprite;
 			
 			Support.IncrementTile(m_player, 0, 0, 11, true); 
 			
