@@ -30,7 +30,7 @@ namespace Sample
 			m_moveSpeed = speed;
 		}
 		
-		public void Initilize()
+		public void Initialize()
 		{
 			
 		}

@@ -29,7 +29,7 @@ namespace Sample
 			m_sprite.Position = position;
 		}
 		
-		public void Initilize()
+		public void Initialize()
 		{
 			
 		}

@@ -41,10 +41,10 @@ namespace Sample
 			
        		Support.SetTile(m_player,0);
        			m_player.BlendMode = BlendMode.Normal;
-			Initilize();
+			Initialize();
 		}
 
-		public void Initilize(){
+		public void Initialize(){
 			playerStatus = PlayerStatus.Setup;
 			m_playerSizeW = 64;
 			m_playerSizeH = 64;
