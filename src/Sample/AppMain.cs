@@ -138,7 +138,7 @@ namespace Sample
 			camera.SetViewFromHeightAndCenter(screenSize.Y, screenSize/2);
 			// テキスト表示
 			_textureFont = new Texture2D("/Application/resources/image/DebugFont.png", false);
-			debugString = new Tutorial.Utility.DebugString(graphics, _textureFont, (int)10, (int)20);
+			debugString = new Tutorial.Utility.DebugString(graphics, _textureFont, 10, 20);
 			System.Console.WriteLine ("Initialize()");
 
 			_stopwatch = new System.Diagnostics.Stopwatch();
@@ -200,7 +200,7 @@ namespace Sample
 			// frames per second.
 			if (1000 <= now - _before_time) {
 				float measureTime = (now - _before_time) / (float)System.Diagnostics.Stopwatch.Frequency;
-				_fpsPrint = (float)_counter / measureTime;
+				_fpsPrint = _counter / measureTime;
 
 				_before_time = now;
 				_counter = 0f;
