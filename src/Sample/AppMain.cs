@@ -155,10 +155,10 @@ namespace Sample
 			FPS ();
 			GamePadData pad = GamePad.GetData (0);
 			Syvatro.UserInput.Update (pad);
-			long basicTicks;
-			basicTicks = AppMain.Watch.ElapsedMilliseconds;
+			long startMilliseconds;
+			startMilliseconds = AppMain.Watch.ElapsedMilliseconds;
 			Director.Instance.Update ();
-			_updateTime = AppMain.Watch.ElapsedMilliseconds - basicTicks;
+			_updateTime = AppMain.Watch.ElapsedMilliseconds - startMilliseconds;
 			if (Syvatro.UserInput.Select.Press) {
 			}
 			if (Syvatro.MenuScene.IsSystemDebug) {
@@ -171,10 +171,10 @@ namespace Sample
 
 		public static void Render ()
 		{
-			long basicTicks;
-			basicTicks = AppMain.Watch.ElapsedMilliseconds;
+			long startMilliseconds;
+			startMilliseconds = AppMain.Watch.ElapsedMilliseconds;
 			Director.Instance.Render ();
-			_renderTime = AppMain.Watch.ElapsedMilliseconds - basicTicks;
+			_renderTime = AppMain.Watch.ElapsedMilliseconds - startMilliseconds;
 			if (Syvatro.MenuScene.IsSystemDebug) {
 				// デバッグ情報の描画
 				debugString.Render();
