@@ -33,8 +33,8 @@ public class DojaImage {
 		SpriteBase		sprite = new SpriteTile() {
 			TextureInfo = mainTextureInfo[n]
 		};
-		sprite.Quad.S = new Vector2((float)mainTextureInfo[n].Texture.Width,
-				(float)mainTextureInfo[n].Texture.Height);
+		sprite.Quad.S = new Vector2(mainTextureInfo[n].Texture.Width,
+				mainTextureInfo[n].Texture.Height);
 
 		sprite.Scale = new Vector2(1.0f,1.0f);
 		sprite.BlendMode = BlendMode.Normal;
