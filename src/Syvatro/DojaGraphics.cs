@@ -415,11 +415,11 @@ public class DojaGraphics : Node {
 	}
 	public int getAscent() {
 		if(fontType == SIZE_TINY) {
-			// Returns the constant's value, 12 for tiny or 16 for small, as the ascent in game
+			// Returns 12 for tiny or 16 for small, as the ascent in game
 			// units.
-			return RED10;
+			return 12;
 		} else {
-			return GRAY215;
+			return 16;
 		}
 	}
 }
