@@ -134,21 +134,18 @@ public class Credit
 		// An empty line keeps its slot as a blank OneLine, so spacing in the file is preserved.
 		if(wstr == string.Empty)
 		{
-			OneLine aLine = new OneLine(index);
-			mLine.Add(aLine);
+			mLine.Add(new OneLine(index));
 		}
 		else if(wstr.Contains (";"))
 		{
 			// Only the first two fields are used, as the left and right columns. Anything after a
 			// second ';' is dropped.
 			string[] duplets = wstr.Split(';');
-			OneLine aLine = new OneLine(index, string.Empty, duplets[0], duplets[1]);
-			mLine.Add(aLine);
+			mLine.Add(new OneLine(index, string.Empty, duplets[0], duplets[1]));
 		}
 		else
 		{
-			OneLine aLine = new OneLine(index, wstr, string.Empty, string.Empty);
-			mLine.Add(aLine);
+			mLine.Add(new OneLine(index, wstr, string.Empty, string.Empty));
 		}
 	}
 
@@ -380,9 +377,7 @@ public class ChariCredit
 		int i = 0;
 		for(i = 0; i < (int)layout_credit.count; i++)
 		{
-			Vector2 pos = mPrintOffset[i];
-			Vector2 newpos = new Vector2(pos.X, mCreditPos + mPrintOffset[i].Y);
-			mspList[i].Position = newpos;
+			mspList[i].Position = new Vector2(mPrintOffset[i].X, mCreditPos + mPrintOffset[i].Y);
 		}
 
 		int ln = (int)(mCreditPos / mCreditPosInterval);
