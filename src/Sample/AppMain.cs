@@ -138,7 +138,7 @@ namespace Sample
 			camera.SetViewFromHeightAndCenter(screenSize.Y, screenSize/2);
 			// テキスト表示
 			_textureFont = new Texture2D("/Application/resources/image/DebugFont.png", false);
-			debugString = new Tutorial.Utility.DebugString(graphics, _textureFont, (int)10, (int)20);
+			debugString = new Tutorial.Utility.DebugString(graphics, _textureFont, 10, 20);
 			System.Console.WriteLine ("Initialize()");
 
 			_stopwatch = new System.Diagnostics.Stopwatch();
@@ -155,10 +155,10 @@ namespace Sample
 			FPS ();
 			GamePadData pad = GamePad.GetData (0);
 			Syvatro.UserInput.Update (pad);
-			long basicTicks;
-			basicTicks = AppMain.Watch.ElapsedMilliseconds;
+			long startMilliseconds;
+			startMilliseconds = AppMain.Watch.ElapsedMilliseconds;
 			Director.Instance.Update ();
-			_updateTime = AppMain.Watch.ElapsedMilliseconds - basicTicks;
+			_updateTime = AppMain.Watch.ElapsedMilliseconds - startMilliseconds;
 			if (Syvatro.UserInput.Select.Press) {
 			}
 			if (Syvatro.MenuScene.IsSystemDebug) {
@@ -171,10 +171,10 @@ namespace Sample
 
 		public static void Render ()
 		{
-			long basicTicks;
-			basicTicks = AppMain.Watch.ElapsedMilliseconds;
+			long startMilliseconds;
+			startMilliseconds = AppMain.Watch.ElapsedMilliseconds;
 			Director.Instance.Render ();
-			_renderTime = AppMain.Watch.ElapsedMilliseconds - basicTicks;
+			_renderTime = AppMain.Watch.ElapsedMilliseconds - startMilliseconds;
 			if (Syvatro.MenuScene.IsSystemDebug) {
 				// デバッグ情報の描画
 				debugString.Render();
@@ -200,7 +200,7 @@ namespace Sample
 			// frames per second.
 			if (1000 <= now - _before_time) {
 				float measureTime = (now - _before_time) / (float)System.Diagnostics.Stopwatch.Frequency;
-				_fpsPrint = (float)_counter / measureTime;
+				_fpsPrint = _counter / measureTime;
 
 				_before_time = now;
 				_counter = 0f;

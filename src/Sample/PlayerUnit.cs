@@ -33,18 +33,18 @@ namespace Sample
 		/// <summary>
 		/// Shows tile 0 at startup. The unit starts in Setup and accepts movement before PlayStart.
 		/// </summary>
-		public PlayerUnit( string name, SpriteTile textrue )
+		public PlayerUnit( string name, SpriteTile sprite )
 		{
-			m_player = textrue;
+			m_player = sprite;
 			
 			Support.IncrementTile(m_player, 0, 0, 11, true); 
 			
        		Support.SetTile(m_player,0);
        			m_player.BlendMode = BlendMode.Normal;
-			Initilize();
+			Initialize();
 		}
 
-		public void Initilize(){
+		public void Initialize(){
 			playerStatus = PlayerStatus.Setup;
 			m_playerSizeW = 64;
 			m_playerSizeH = 64;
