@@ -187,7 +187,7 @@ namespace Syvatro
 			Achievement.ReportGrandPrixScore(mFinalScore, diff);
 			ms.checkAndChangeUserDataForOpenGrandPrixHardMode(score);
 			ms.checkAndGoAroundJapanOPEN(score);
-			ms.checkAndGroundPrixOPEN(score);
+			ms.checkAndGrandPrixOPEN(score);
 		}
 
 		static int countMedals(int flag)

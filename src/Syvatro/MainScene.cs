@@ -367,7 +367,7 @@ namespace Syvatro
             return ret;
         }
 
-        public bool checkAndGroundPrixOPEN(uint socre)
+        public bool checkAndGrandPrixOPEN(uint socre)
         {
 			bool ret = false;
             if (Game.Instance.mGrandprixDifficulty == 1)
