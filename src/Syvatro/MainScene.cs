@@ -304,12 +304,12 @@ namespace Syvatro
         /// Applies on difficulty 0 at 10000 or more. It sets bit 1 (Hard open) and latches on it;
         /// bit 2 is left for the menu to set once it has shown the unlock.
         /// </summary>
-        public bool checkAndChangeUserDataForOpenGrandPrixHardMode(uint socre)
+        public bool checkAndChangeUserDataForOpenGrandPrixHardMode(uint score)
         {
             bool ret = false;
             if (Game.Instance.mGrandprixDifficulty == 0)
             {
-                if (socre >= 10000)
+                if (score >= 10000)
                 {
                     FenlerenUserData userData = FenlerenUserData.getData();
                     if ((userData.mMiscData.mOver10000m & 1) == 0)
@@ -329,12 +329,12 @@ namespace Syvatro
         /// Each of the following unlock checks latches its own mCreditOnce bit, so it reports true
         /// at most once per save data.
         /// </summary>
-        public bool checkAndGoAroundJapanOPEN(uint socre)
+        public bool checkAndGoAroundJapanOPEN(uint score)
         {
             bool ret = false;
 			if (Game.Instance.mGrandprixDifficulty == 0)
 			{
-				if (socre >= 5000)
+				if (score >= 5000)
 				{
 					FenlerenUserData userData = FenlerenUserData.getData();
 					if ((userData.mMiscData.mCreditOnce & 0x0010) == 0)
@@ -367,12 +367,12 @@ namespace Syvatro
             return ret;
         }
 
-        public bool checkAndGrandPrixOPEN(uint socre)
+        public bool checkAndGrandPrixOPEN(uint score)
         {
 			bool ret = false;
             if (Game.Instance.mGrandprixDifficulty == 1)
             {
-				if (socre >= 5000)
+				if (score >= 5000)
 				{
 					FenlerenUserData userData = FenlerenUserData.getData();
 					if ((userData.mMiscData.mCreditOnce & 0x0040) == 0)
