@@ -139,7 +139,7 @@ namespace Sample
 		public bool isNotDraw_MainScene = false;
 		public bool isNotDraw_JointScene = false;
 		public bool isNotClear = false;
-    public bool isNotDrow = false;
+    public bool isNotDraw = false;
 
     public int CUTFRAME_TIME = 40;
     

@@ -438,13 +438,13 @@ namespace Syvatro
         
 		/// <summary>
 		/// Per-frame update. When the frame rate is at or below CUTFRAME_TIME, input and object
-		/// ticks run only on alternate frames, and the skipped frame sets isNotDrow.
+		/// ticks run only on alternate frames, and the skipped frame sets isNotDraw.
 		/// </summary>
 		public void Tick(float dt)
 		{
             Game.exeNum = 0;
 			bool updateCheck = false;
-			Game.Instance.isNotDrow = false;
+			Game.Instance.isNotDraw = false;
 			if (Game.Instance.sGameFps <= Game.Instance.CUTFRAME_TIME)
 			{
 				 if (Game.Instance.isNotDraw_MainScene)
@@ -462,7 +462,7 @@ namespace Syvatro
 			if (updateCheck) {
 				UpdateInput (dt);
 			} else {
-				Game.Instance.isNotDrow = true;
+				Game.Instance.isNotDraw = true;
 			}
 
 			// Reset before mUpdate so the callback and the stage objects start from a zero offset
