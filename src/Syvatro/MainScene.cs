@@ -112,7 +112,7 @@ namespace Syvatro
 				for (int i = 0; i < (int)layout_grandprix.count; i++) {
 					// For example, i = 2 reads record 16..23, so PX is index 18 and PY is index
 					// 19.
-					int number = (int)i * paramMax;
+					int number = i * paramMax;
 					mspList [i].Visible = false;
 					mspList [i].Position = new Vector2 (setParams_gr [number + PX], setParams_gr [number + PY]);
 					mspList [i].Scale = new Vector2 (setParams_gr [number + scaleX], setParams_gr [number + scaleY]);
