@@ -613,6 +613,6 @@ namespace Syvatro
         public bool mSelectedIsExtraStage = false;
         public bool IsRankingRefresh = false;
         public System.Collections.Generic.List<ChariDrawObject> m_stageList;
-        public System.Collections.Generic.List<Sample.GroundParts> m_patsList;
+        public System.Collections.Generic.List<Sample.GroundParts> m_partsList;
     }
 }
