@@ -425,10 +425,10 @@ namespace Syvatro
         /// recorded as bit num in m_getCoinList. A num outside 0-2 throws on the list index.
         /// </summary>
         public void GetCoin(int num){
-            GUIObject ledNumber = new GUIObject("getcoin_" + num, m_uvlist[3+num], new Vector2(5.8f+num*70, 470.0f));
-                m_guiList.Add(ledNumber);
-                ledNumber.mPrintOffset = 1.0f;
-                AddChild(ledNumber.m_textrue);
+            GUIObject coinIcon = new GUIObject("getcoin_" + num, m_uvlist[3+num], new Vector2(5.8f+num*70, 470.0f));
+                m_guiList.Add(coinIcon);
+                coinIcon.mPrintOffset = 1.0f;
+                AddChild(coinIcon.m_textrue);
 			m_getCoinList |= 1 << num;
         }
         public int m_getCoinList = 0;
