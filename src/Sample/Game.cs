@@ -54,7 +54,7 @@ namespace Sample
     public int mGrandprixDifficulty = 0;
 
     private bool isTitleLoad = false;
-    private int isTitleLoadStep = 0;
+    private int titleLoadStep = 0;
 
     public bool isCreditSelect = false;
 
@@ -301,12 +301,12 @@ namespace Sample
         // Step 0 builds the title scene once. Later calls wait until both the menu and the title
         // report InitialEnd, then switch to the title screen; isTitleLoad keeps this from running
         // again.
-        if (isTitleLoadStep == 0)
+        if (titleLoadStep == 0)
         {
           titleScene = new TitleScene();
           OptionScene.AddChild(titleScene);
           titleScene.init();
-          isTitleLoadStep = 1;
+          titleLoadStep = 1;
         }
         else{
 	        if (menuScene.InitialEnd() && titleScene.InitialEnd())
