@@ -180,8 +180,8 @@ namespace Sample
       doja = new Doja();
       DojaScene.AddChild(doja);
 
-      Scene[] Scener = { OptionScene, WaitScene, OptionScene2, LoadingScene, DojaScene };
-      foreach (Scene scene in Scener)
+      Scene[] scenes = { OptionScene, WaitScene, OptionScene2, LoadingScene, DojaScene };
+      foreach (Scene scene in scenes)
       {
         scene.Camera2D.SetViewFromHeightAndCenter(m_screenSize.Y, m_screenSize / 2f);
       }
