@@ -86,15 +86,13 @@ namespace Sample
     /// </summary>
     public long getNowTime()
     {
-    	TimeSpan s = DateTime.Now - Jan1980;
-    	return (long)s.TotalSeconds;
+    	return (long)(DateTime.Now - Jan1980).TotalSeconds;
     }
     public string getNowTimeString(long checktime)
     {
-    	DateTime _s = Jan1980.AddSeconds(checktime);
     	// Formats the time as a date, "|", and the raw seconds; for example 86400 gives
     	// "1980/01/02 00:00:00|86400".
-    	return _s.ToString("yyyy/MM/dd HH:mm:ss") + "|" + checktime.ToString();
+    	return Jan1980.AddSeconds(checktime).ToString("yyyy/MM/dd HH:mm:ss") + "|" + checktime.ToString();
     }
 
     public static int BgTheme { get; set; }
