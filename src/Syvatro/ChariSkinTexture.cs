@@ -75,12 +75,10 @@ namespace Syvatro
             // throws.
             if (mSideSkinSizeList.Count <= index)
             {
-                Vector2 w2 = Vector2.Zero;
-                mSideSkinSizeList.Add(w2);
+                mSideSkinSizeList.Add(Vector2.Zero);
             }
 
-            Vector2 wk = new Vector2((float)width, (float)height);
-            mSideSkinSizeList[index] = wk;
+            mSideSkinSizeList[index] = new Vector2(width, height);
         }
 
         public void getSideSkinSize(int index, ref float width, ref float height)
@@ -100,12 +98,10 @@ namespace Syvatro
             // Same growth rule as the side skin sizes: the index may be at most one past the end.
             if (mBillboardSizeList.Count <= index)
             {
-                Vector2 w2 = Vector2.Zero;
-                mBillboardSizeList.Add(w2);
+                mBillboardSizeList.Add(Vector2.Zero);
             }
 
-            Vector2 wk = new Vector2((float)width, (float)height);
-            mBillboardSizeList[index] = wk;
+            mBillboardSizeList[index] = new Vector2(width, height);
         }
 
         public void getBillboardSize(int index, ref float width, ref float height)
