@@ -110,7 +110,7 @@ namespace Syvatro
 
         public void setCourseDefinition(List<float> points)
         {
-            int num = (int)points.Count;
+            int num = points.Count;
 
             // Reads four floats per row; a count that is not a multiple of four throws on the last
             // partial row.
@@ -141,7 +141,7 @@ namespace Syvatro
                 {
                     if (i == 0)
                     {
-                        wk = new Vector4((float)sDefaultTheme
+                        wk = new Vector4(sDefaultTheme
                                         , sDefaultOver
                                         , sDefaultBottom
                                         , sDefaultDeadline
