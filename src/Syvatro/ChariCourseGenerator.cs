@@ -226,8 +226,7 @@ namespace Syvatro
 
       Vector2 offsetPosition = new Vector2( mLastPos, mLastHeight );
       var pChariComponentRoot = ChariComponent.getRoot();
-      var temp = pChariCourseParts.duplicateAndRegist( pChariComponentRoot, ref offsetPosition, null );
-      ChariCourseParts pRegistObject = (ChariCourseParts)temp;
+      ChariCourseParts pRegistObject = (ChariCourseParts)pChariCourseParts.duplicateAndRegist( pChariComponentRoot, ref offsetPosition, null );
 
       List<ChariObject> courseObjectlist = pChariCourseParts.getChariObjectList();
 
