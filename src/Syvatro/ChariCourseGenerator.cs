@@ -132,14 +132,14 @@ namespace Syvatro
 
       float initialX = -350.0f;
       // The flat start floor runs from x = -350 to 350 + 50 × level offset.
-      float initialY = (350.0f + mpGameManager.getLevelOffset() * 50);
+      float initialEndX = (350.0f + mpGameManager.getLevelOffset() * 50);
       float initialHeight = 0.0f;
       float leftHeight = initialHeight;
       float rightHeight = initialHeight;
       List<float> floatArray = new List<float>();
       floatArray.Add( initialX );
       floatArray.Add( initialHeight );
-      floatArray.Add( initialY );
+      floatArray.Add( initialEndX );
       floatArray.Add( initialHeight );
       var pChariFloor = new ChariFloor();
       pChariFloor.setFloorPoints( floatArray,0  ,0,0);
@@ -150,10 +150,10 @@ namespace Syvatro
       temp.X = 0;
       // These four points follow setCoursePartsInfo's layout: origin, x min/max, y min/max, and
       // start/end height.
-      temp.Y = initialY - initialX;
+      temp.Y = initialEndX - initialX;
       points.Add( temp );
       temp.X = initialX;
-      temp.Y = initialY;
+      temp.Y = initialEndX;
       points.Add( temp );
       temp.X = leftHeight;
       temp.Y = rightHeight;
@@ -169,7 +169,7 @@ namespace Syvatro
 
       pChariComponentRoot.addChild( pChariCourseParts ,true);
 
-      mLastPos = initialY;
+      mLastPos = initialEndX;
       mLastHeight = initialHeight;
 
       mTinyMt = new TinyMt();
