@@ -199,8 +199,7 @@ namespace Syvatro
           break;
 
         case 1:
-          string bufferSkin = mSelectedSkinResource;
-          ChariSkinTexture pChariSkinTexture = _chariobjectutil.readChariSkinTextureFromXml("grandprix/skin/" + bufferSkin, 0);
+          ChariSkinTexture pChariSkinTexture = _chariobjectutil.readChariSkinTextureFromXml("grandprix/skin/" + mSelectedSkinResource, 0);
           mChariComponent.addChild(pChariSkinTexture,true);
 
           // A generator kept from an earlier load is reattached and the table read is skipped by
@@ -289,9 +288,8 @@ namespace Syvatro
       {
         // The line length minus 2 is subtracted from a local total that is never stored.
         int nEndOffset = balkFileName.Length - 2;
-        string stTarget = balkFileName;
         byte[] freq = new byte[10];
-        string courseBalkName = getFilenameAndSetFreq(stTarget, ref freq);
+        string courseBalkName = getFilenameAndSetFreq(balkFileName, ref freq);
         if (isNormalOnlyParts(ref freq))
         {
           totalNormalOnlyNum++;
