@@ -288,7 +288,7 @@ namespace Syvatro
       {
         // The line length minus 2 is subtracted from a local total that is never stored.
         int nEndOffset = balkFileName.Length - 2;
-        byte[] freq = new byte[10];
+        byte[] freq = new byte[ChariCourseGenerator.sLevelCount];
         string courseBalkName = getFilenameAndSetFreq(balkFileName, ref freq);
         if (isNormalOnlyParts(ref freq))
         {
@@ -313,7 +313,7 @@ namespace Syvatro
     {
       bool bOk = false;
       bool bBreak = false;
-      byte[] freq = new byte[10];
+      byte[] freq = new byte[ChariCourseGenerator.sLevelCount];
 
       int nOffsetLinelength = 0;
       string wideString = string.Empty;
@@ -332,7 +332,7 @@ namespace Syvatro
           break;
         }
 
-        for (int i = 0; i < 10; i++) freq[i] = 0;
+        for (int i = 0; i < ChariCourseGenerator.sLevelCount; i++) freq[i] = 0;
         string courseBalkname = getFilenameAndSetFreq(wideString, ref freq);
 
         bOk = isReadOkCourse(wideString, ref freq);
@@ -375,7 +375,7 @@ namespace Syvatro
     public string getFilenameAndSetFreq(string stTarget, ref byte[] freq)
     {
       string filenameString = string.Empty;
-      for (int i = 0; i < 10; i++) freq[i] = 0;
+      for (int i = 0; i < ChariCourseGenerator.sLevelCount; i++) freq[i] = 0;
       string[] strArray = stTarget.Split(',');
       if (strArray.Length > 0)
       {
