@@ -38,8 +38,7 @@ namespace Syvatro {
 		/// </summary>
 		public void	setBookmark( Vector2 points, int num ) {
 			for( int i= 0 ; i < num ; i++ ) {
-				Vector2	posJoint= new Vector2( points.X, points.Y );
-				mPointList.Add( posJoint  );
+				mPointList.Add( new Vector2( points.X, points.Y ) );
 			}
 		}
 
@@ -49,14 +48,12 @@ namespace Syvatro {
 		/// </summary>
 		public void	setBookmark( List<float> points ) {
 			for( int i= 0, num= points.Count ; i < num ; i+= 2 ) {
-				Vector2		posJoint= new Vector2( points[i], points[i+1] );
-				mPointList.Add( posJoint );
+				mPointList.Add( new Vector2( points[i], points[i+1] ) );
 			}
 		}
 
 		public void	addBookmark( Vector2 pPoint ) {
-			Vector2	posJoint= new Vector2( pPoint.X, pPoint.Y );
-			mPointList.Add( posJoint );
+			mPointList.Add( new Vector2( pPoint.X, pPoint.Y ) );
 		}
 		
 		/// <summary>
