@@ -54,7 +54,7 @@ namespace Sample
     public int mGrandprixDifficulty = 0;
 
     private bool isTitleLoad = false;
-    private int isTitleLoadStep = 0;
+    private int titleLoadStep = 0;
 
     public bool isCreditSelect = false;
 
@@ -86,15 +86,13 @@ namespace Sample
     /// </summary>
     public long getNowTime()
     {
-    	TimeSpan s = DateTime.Now - Jan1980;
-    	return (long)s.TotalSeconds;
+    	return (long)(DateTime.Now - Jan1980).TotalSeconds;
     }
     public string getNowTimeString(long checktime)
     {
-    	DateTime _s = Jan1980.AddSeconds(checktime);
     	// Formats the time as a date, "|", and the raw seconds; for example 86400 gives
     	// "1980/01/02 00:00:00|86400".
-    	return _s.ToString("yyyy/MM/dd HH:mm:ss") + "|" + checktime.ToString();
+    	return Jan1980.AddSeconds(checktime).ToString("yyyy/MM/dd HH:mm:ss") + "|" + checktime.ToString();
     }
 
     public static int BgTheme { get; set; }
@@ -139,7 +137,7 @@ namespace Sample
 		public bool isNotDraw_MainScene = false;
 		public bool isNotDraw_JointScene = false;
 		public bool isNotClear = false;
-    public bool isNotDrow = false;
+    public bool isNotDraw = false;
 
     public int CUTFRAME_TIME = 40;
     
@@ -180,8 +178,8 @@ namespace Sample
       doja = new Doja();
       DojaScene.AddChild(doja);
 
-      Scene[] Scener = { OptionScene, WaitScene, OptionScene2, LoadingScene, DojaScene };
-      foreach (Scene scene in Scener)
+      Scene[] scenes = { OptionScene, WaitScene, OptionScene2, LoadingScene, DojaScene };
+      foreach (Scene scene in scenes)
       {
         scene.Camera2D.SetViewFromHeightAndCenter(m_screenSize.Y, m_screenSize / 2f);
       }
@@ -301,12 +299,12 @@ namespace Sample
         // Step 0 builds the title scene once. Later calls wait until both the menu and the title
         // report InitialEnd, then switch to the title screen; isTitleLoad keeps this from running
         // again.
-        if (isTitleLoadStep == 0)
+        if (titleLoadStep == 0)
         {
           titleScene = new TitleScene();
           OptionScene.AddChild(titleScene);
           titleScene.init();
-          isTitleLoadStep = 1;
+          titleLoadStep = 1;
         }
         else{
 	        if (menuScene.InitialEnd() && titleScene.InitialEnd())

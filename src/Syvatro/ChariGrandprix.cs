@@ -199,8 +199,7 @@ namespace Syvatro
           break;
 
         case 1:
-          string bufferSkin = mSelectedSkinResource;
-          ChariSkinTexture pChariSkinTexture = _chariobjectutil.readChariSkinTextureFromXml("grandprix/skin/" + bufferSkin, 0);
+          ChariSkinTexture pChariSkinTexture = _chariobjectutil.readChariSkinTextureFromXml("grandprix/skin/" + mSelectedSkinResource, 0);
           mChariComponent.addChild(pChariSkinTexture,true);
 
           // A generator kept from an earlier load is reattached and the table read is skipped by
@@ -289,9 +288,8 @@ namespace Syvatro
       {
         // The line length minus 2 is subtracted from a local total that is never stored.
         int nEndOffset = balkFileName.Length - 2;
-        string stTarget = balkFileName;
-        byte[] freq = new byte[10];
-        string courseBalkName = getFilenameAndSetFreq(stTarget, ref freq);
+        byte[] freq = new byte[ChariCourseGenerator.sLevelCount];
+        string courseBalkName = getFilenameAndSetFreq(balkFileName, ref freq);
         if (isNormalOnlyParts(ref freq))
         {
           totalNormalOnlyNum++;
@@ -315,7 +313,7 @@ namespace Syvatro
     {
       bool bOk = false;
       bool bBreak = false;
-      byte[] freq = new byte[10];
+      byte[] freq = new byte[ChariCourseGenerator.sLevelCount];
 
       int nOffsetLinelength = 0;
       string wideString = string.Empty;
@@ -334,7 +332,7 @@ namespace Syvatro
           break;
         }
 
-        for (int i = 0; i < 10; i++) freq[i] = 0;
+        for (int i = 0; i < ChariCourseGenerator.sLevelCount; i++) freq[i] = 0;
         string courseBalkname = getFilenameAndSetFreq(wideString, ref freq);
 
         bOk = isReadOkCourse(wideString, ref freq);
@@ -377,7 +375,7 @@ namespace Syvatro
     public string getFilenameAndSetFreq(string stTarget, ref byte[] freq)
     {
       string filenameString = string.Empty;
-      for (int i = 0; i < 10; i++) freq[i] = 0;
+      for (int i = 0; i < ChariCourseGenerator.sLevelCount; i++) freq[i] = 0;
       string[] strArray = stTarget.Split(',');
       if (strArray.Length > 0)
       {

@@ -112,7 +112,7 @@ namespace Syvatro
 				for (int i = 0; i < (int)layout_grandprix.count; i++) {
 					// For example, i = 2 reads record 16..23, so PX is index 18 and PY is index
 					// 19.
-					int number = (int)i * paramMax;
+					int number = i * paramMax;
 					mspList [i].Visible = false;
 					mspList [i].Position = new Vector2 (setParams_gr [number + PX], setParams_gr [number + PY]);
 					mspList [i].Scale = new Vector2 (setParams_gr [number + scaleX], setParams_gr [number + scaleY]);
@@ -304,12 +304,12 @@ namespace Syvatro
         /// Applies on difficulty 0 at 10000 or more. It sets bit 1 (Hard open) and latches on it;
         /// bit 2 is left for the menu to set once it has shown the unlock.
         /// </summary>
-        public bool checkAndChangeUserDataForOpenGrandPrixHardMode(uint socre)
+        public bool checkAndChangeUserDataForOpenGrandPrixHardMode(uint score)
         {
             bool ret = false;
             if (Game.Instance.mGrandprixDifficulty == 0)
             {
-                if (socre >= 10000)
+                if (score >= 10000)
                 {
                     FenlerenUserData userData = FenlerenUserData.getData();
                     if ((userData.mMiscData.mOver10000m & 1) == 0)
@@ -329,12 +329,12 @@ namespace Syvatro
         /// Each of the following unlock checks latches its own mCreditOnce bit, so it reports true
         /// at most once per save data.
         /// </summary>
-        public bool checkAndGoAroundJapanOPEN(uint socre)
+        public bool checkAndGoAroundJapanOPEN(uint score)
         {
             bool ret = false;
 			if (Game.Instance.mGrandprixDifficulty == 0)
 			{
-				if (socre >= 5000)
+				if (score >= 5000)
 				{
 					FenlerenUserData userData = FenlerenUserData.getData();
 					if ((userData.mMiscData.mCreditOnce & 0x0010) == 0)
@@ -367,12 +367,12 @@ namespace Syvatro
             return ret;
         }
 
-        public bool checkAndGroundPrixOPEN(uint socre)
+        public bool checkAndGrandPrixOPEN(uint score)
         {
 			bool ret = false;
             if (Game.Instance.mGrandprixDifficulty == 1)
             {
-				if (socre >= 5000)
+				if (score >= 5000)
 				{
 					FenlerenUserData userData = FenlerenUserData.getData();
 					if ((userData.mMiscData.mCreditOnce & 0x0040) == 0)
@@ -425,10 +425,10 @@ namespace Syvatro
         /// recorded as bit num in m_getCoinList. A num outside 0-2 throws on the list index.
         /// </summary>
         public void GetCoin(int num){
-            GUIObject ledNumber = new GUIObject("getcoin_" + num, m_uvlist[3+num], new Vector2(5.8f+num*70, 470.0f));
-                m_guiList.Add(ledNumber);
-                ledNumber.mPrintOffset = 1.0f;
-                AddChild(ledNumber.m_textrue);
+            GUIObject coinIcon = new GUIObject("getcoin_" + num, m_uvlist[3+num], new Vector2(5.8f+num*70, 470.0f));
+                m_guiList.Add(coinIcon);
+                coinIcon.mPrintOffset = 1.0f;
+                AddChild(coinIcon.m_textrue);
 			m_getCoinList |= 1 << num;
         }
         public int m_getCoinList = 0;
@@ -438,13 +438,13 @@ namespace Syvatro
         
 		/// <summary>
 		/// Per-frame update. When the frame rate is at or below CUTFRAME_TIME, input and object
-		/// ticks run only on alternate frames, and the skipped frame sets isNotDrow.
+		/// ticks run only on alternate frames, and the skipped frame sets isNotDraw.
 		/// </summary>
 		public void Tick(float dt)
 		{
             Game.exeNum = 0;
 			bool updateCheck = false;
-			Game.Instance.isNotDrow = false;
+			Game.Instance.isNotDraw = false;
 			if (Game.Instance.sGameFps <= Game.Instance.CUTFRAME_TIME)
 			{
 				 if (Game.Instance.isNotDraw_MainScene)
@@ -462,7 +462,7 @@ namespace Syvatro
 			if (updateCheck) {
 				UpdateInput (dt);
 			} else {
-				Game.Instance.isNotDrow = true;
+				Game.Instance.isNotDraw = true;
 			}
 
 			// Reset before mUpdate so the callback and the stage objects start from a zero offset
@@ -613,6 +613,6 @@ namespace Syvatro
         public bool mSelectedIsExtraStage = false;
         public bool IsRankingRefresh = false;
         public System.Collections.Generic.List<ChariDrawObject> m_stageList;
-        public System.Collections.Generic.List<Sample.GroundParts> m_patsList;
+        public System.Collections.Generic.List<Sample.GroundParts> m_partsList;
     }
 }
