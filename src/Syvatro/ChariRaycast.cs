@@ -31,12 +31,7 @@ namespace Syvatro
       /// cross((0,1),(1,0)) is -1.
       /// </summary>
       private static float cross(Sce.PlayStation.Core.Vector2 a,Sce.PlayStation.Core.Vector2 b){
-     	float X1 =  a.X;
-     	float X2 =  b.X;
-     	float Y1 =  a.Y;
-     	float Y2 =  b.Y;
-     	
-		return X1*Y2-Y1*X2 ;
+		return a.X*b.Y-a.Y*b.X ;
      }
      /// <summary>
      /// Must run after the game manager exists, because the cast assumes the first GAME_MANAGER
@@ -725,15 +720,11 @@ public Boolean raycastUpDownFrailBlock(Sce.PlayStation.Core.Vector2 origin
 /// </summary>
 public bool checkCeil(Sce.PlayStation.Core.Vector2 pos, float checkHeight, ref float ceilHeight) {
 
-	Sce.PlayStation.Core.Vector2 origin;
-	origin.X = pos.X;
-	origin.Y = pos.Y;
-	 
 	Sce.PlayStation.Core.Vector2 point;
 	 
 	Sce.PlayStation.Core.Vector2 normal;
 
- 	bool ret = raycastCeil(origin, out point,true,out normal,true, checkHeight);
+ 	bool ret = raycastCeil(pos, out point,true,out normal,true, checkHeight);
  	
  	if (ret) ceilHeight = point.Y;
  	
@@ -1322,17 +1313,13 @@ private bool getOutsideCaberPoint(ref Sce.PlayStation.Core.Vector2 point) {
 	/// <returns>壁が見つかればtrue</returns>
 private bool checkWallPoint(Sce.PlayStation.Core.Vector2 pos, float checkFront, ref float wallPosX) {
 	
-	Sce.PlayStation.Core.Vector2 origin;
-	origin.X = pos.X;
-	origin.Y = pos.Y;
-	
 	 float orgPosX = 0;
 	
 	 float orgPosY = 0;
 	
  	// The top distance is not requested, so only the wall X comes back. wallPosX is written only
  	// on a hit.
- 	bool ret = raycastRight(origin, checkFront, ref orgPosX, true, ref orgPosY, false);
+ 	bool ret = raycastRight(pos, checkFront, ref orgPosX, true, ref orgPosY, false);
  	
  	if (ret) wallPosX = orgPosX;
  	
@@ -1379,15 +1366,11 @@ private bool checkWallPoint(Sce.PlayStation.Core.Vector2 pos, float checkFront, 
     /// <returns>押し出した場合はtrue</returns>
     public bool checkCaberCircle(Sce.PlayStation.Core.Vector2 pos, float radius, ref float resultPosY, float myPosY)
     {
-        Sce.PlayStation.Core.Vector2 origin;
-        origin.X = pos.X;
-        origin.Y = pos.Y;
-
     Sce.PlayStation.Core.Vector2 resultPoint = Sce.PlayStation.Core.Vector2.Zero;
     
     // resultPosY is left unchanged when no caber overlaps. Hit cabers get mSkipCollision set as a
     // side effect.
-    bool ret = getOutsideCaberCircle(origin, ref resultPoint, radius, myPosY);
+    bool ret = getOutsideCaberCircle(pos, ref resultPoint, radius, myPosY);
     
     if (ret) {
     resultPosY = resultPoint.Y ;
@@ -1410,13 +1393,9 @@ private bool checkWallPoint(Sce.PlayStation.Core.Vector2 pos, float checkFront, 
 	        public ChariConst.WALL_HIT_MODE checkWallCircle(Sce.PlayStation.Core.Vector2 pos, float radius, ref Sce.PlayStation.Core.Vector2 resultPos, Sce.PlayStation.Core.Vector2 prevPos)
 	        {
 	        	
-           Sce.PlayStation.Core.Vector2 origin;
-                origin.X = pos.X;
-                origin.Y = pos.Y;
-
                 Sce.PlayStation.Core.Vector2 resultPoint = Sce.PlayStation.Core.Vector2.Zero;
 
-                ChariConst.WALL_HIT_MODE resultMode = getOutsideWallCircle(origin, ref resultPoint, radius, prevPos);
+                ChariConst.WALL_HIT_MODE resultMode = getOutsideWallCircle(pos, ref resultPoint, radius, prevPos);
 
                 // resultPos is written only on a hit, so callers can pass their current position
                 // and use it either way.
