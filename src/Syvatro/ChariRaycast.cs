@@ -260,9 +260,9 @@ namespace Syvatro
             if (needPoint) point = point_work;
             
             if (needNormal) {
-              float len_sq = 1.0f / Sce.PlayStation.Core.FMath.Sqrt( Sce.PlayStation.Core.Vector2.LengthSquared(normal_work) );
-              normal.X = normal_work.Y * len_sq;
-              normal.Y = normal_work.X * len_sq;
+              float invLength = 1.0f / Sce.PlayStation.Core.FMath.Sqrt( Sce.PlayStation.Core.Vector2.LengthSquared(normal_work) );
+              normal.X = normal_work.Y * invLength;
+              normal.Y = normal_work.X * invLength;
             }
         }
         return ret;
@@ -489,11 +489,11 @@ public Boolean raycastUpDownFrailBlock(Sce.PlayStation.Core.Vector2 origin
     Sce.PlayStation.Core.Vector2 point_work = Sce.PlayStation.Core.Vector2.Zero;
     float posX = origin.X;
 
-    List<ChariObject> listChariSinMovingBlock =   mpChariComponent.getTypedList(ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_MOVING_BLOCK);
-    foreach (ChariObject pObject in listChariSinMovingBlock) {
-        ChariGimmickMovingBlock pSinMovingBlock = (ChariGimmickMovingBlock)pObject;
+    List<ChariObject> listChariMovingBlock =   mpChariComponent.getTypedList(ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_MOVING_BLOCK);
+    foreach (ChariObject pObject in listChariMovingBlock) {
+        ChariGimmickMovingBlock pMovingBlock = (ChariGimmickMovingBlock)pObject;
 
-        List < ChariGimmickMovingBlock.OneBlock > containerOneBlock = pSinMovingBlock.getBlockList();
+        List < ChariGimmickMovingBlock.OneBlock > containerOneBlock = pMovingBlock.getBlockList();
         int sizeOfcontainerOneBlock = containerOneBlock.Count;
 
         for (int i = 0; i < sizeOfcontainerOneBlock; ++i) {
@@ -560,9 +560,9 @@ public Boolean raycastUpDownFrailBlock(Sce.PlayStation.Core.Vector2 origin
 
  List<ChariObject> listChariBridge = mpChariComponent.getTypedList(ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_BRIDGE);
  foreach (ChariObject pObject in listChariBridge) {
-     ChariGimmickBridge pBasket = (ChariGimmickBridge)pObject;
+     ChariGimmickBridge pBridge = (ChariGimmickBridge)pObject;
 
-     List <ChariGimmickBridge.OneBlock> containerOneBlock = pBasket.getBlockList();
+     List <ChariGimmickBridge.OneBlock> containerOneBlock = pBridge.getBlockList();
      int sizeOfcontainerOneBlock = containerOneBlock.Count;
      for (int i = 0; i < sizeOfcontainerOneBlock - 1; ++i) {
          ChariGimmickBridge.OneBlock pOneBlockFront = containerOneBlock[i];
@@ -606,9 +606,9 @@ public Boolean raycastUpDownFrailBlock(Sce.PlayStation.Core.Vector2 origin
      }
 
      if (needNormal) {
-         float len_sq = 1.0f / Sce.PlayStation.Core.FMath.Sqrt(Sce.PlayStation.Core.Vector2.LengthSquared(normal_work));
-         normal.X = normal_work.Y * len_sq ;
-         normal.Y = normal_work.X * len_sq ;
+         float invLength = 1.0f / Sce.PlayStation.Core.FMath.Sqrt(Sce.PlayStation.Core.Vector2.LengthSquared(normal_work));
+         normal.X = normal_work.Y * invLength ;
+         normal.Y = normal_work.X * invLength ;
      }
  }
  return ret;
@@ -792,9 +792,9 @@ private bool raycastUpBlockContainer(Sce.PlayStation.Core.Vector2 origin
          if (posX < xMin || xMax < posX ) continue;
 
          List <OneBlock> pBlocks = pBlockContainer.getBlockList();
-         int sizeVec3 = pBlocks.Count;
+         int blockCount = pBlocks.Count;
 
-         for (int i = 0; i < sizeVec3; ++i) {
+         for (int i = 0; i < blockCount; ++i) {
              OneBlock pBlock = pBlocks[i];
 
              // Indices 2 and 3 are taken as the lower-left and lower-right corners. A block whose
@@ -837,9 +837,9 @@ private bool raycastUpBlockContainer(Sce.PlayStation.Core.Vector2 origin
          }
 
          if (needNormal) {
-             float len_sq = 1.0f / Sce.PlayStation.Core.FMath.Sqrt ( Sce.PlayStation.Core.Vector2.LengthSquared(normal_work));
-             normal.X = normal_work.Y * len_sq;
-             normal.Y = normal_work.X * len_sq;
+             float invLength = 1.0f / Sce.PlayStation.Core.FMath.Sqrt ( Sce.PlayStation.Core.Vector2.LengthSquared(normal_work));
+             normal.X = normal_work.Y * invLength;
+             normal.Y = normal_work.X * invLength;
          }
      }
 
@@ -926,9 +926,9 @@ private bool raycastDownCaber(Sce.PlayStation.Core.Vector2 origin
 	        point = point_work ;
 	    }
 	    if (needNormal) {
-	        float len_sq = 1.0f / Sce.PlayStation.Core.FMath.Sqrt( Sce.PlayStation.Core.Vector2.LengthSquared(normal_work) );
-	        normal.X = normal_work.X * len_sq;
-	        normal.Y = normal_work.Y * len_sq;
+	        float invLength = 1.0f / Sce.PlayStation.Core.FMath.Sqrt( Sce.PlayStation.Core.Vector2.LengthSquared(normal_work) );
+	        normal.X = normal_work.X * invLength;
+	        normal.Y = normal_work.Y * invLength;
 	    }
     }
 
@@ -972,12 +972,12 @@ private bool getOutsideCaberPoint(ref Sce.PlayStation.Core.Vector2 point) {
                      float dx = posX - pOneBlock.mWork.X;
                      float dy = Sce.PlayStation.Core.FMath.Sqrt( 0.5f * pOneBlock.mScale * (0.5f * pOneBlock.mScale) - dx * dx ) ;
 
-                     float posYmm = pOneBlock.mWork.Y + dy;
+                     float arcY = pOneBlock.mWork.Y + dy;
                      // Only points below the arc are moved. A point on or above the surface is
                      // left alone.
-                     if (posY < posYmm ) {
+                     if (posY < arcY ) {
 
-                        point.Y = posYmm;
+                        point.Y = arcY;
                              
                         isHitCaber = true;
 
@@ -1034,7 +1034,7 @@ private bool getOutsideCaberPoint(ref Sce.PlayStation.Core.Vector2 point) {
                  if ( cxmax < xminBlock || xmaxBlock < cxmin ) continue;
 
                  // The vertical gate uses myPosY rather than the circle center.
-                 float zminBlock = myPosY;//player Y
+                 float playerY = myPosY;//player Y
                  float yminBlock = pOneBlock.mWork.Y;
                  float ymaxBlock  = pOneBlock.mWork.Y + halfBlockWidth;
 
@@ -1043,7 +1043,7 @@ private bool getOutsideCaberPoint(ref Sce.PlayStation.Core.Vector2 point) {
 
 
                  // Y方向判定
-                 if ( yminBlock <= zminBlock && zminBlock <= ymaxBlock ) {
+                 if ( yminBlock <= playerY && playerY <= ymaxBlock ) {
 
 					float resultX = center.X;
 					// center.Y may already have been raised by an earlier caber, so later overlap
@@ -1202,14 +1202,14 @@ private bool getOutsideCaberPoint(ref Sce.PlayStation.Core.Vector2 point) {
     /// <summary>
     /// Classifies how a circle moving from prevCenter to centerWork meets a vertical wall at x0
     /// spanning y0..y1. LEFT means it reached the wall's face, UP means it caught the top end y1
-    /// and DOWN the bottom end y0. The order of the tests depends on the sign of cxMove, so the end
+    /// and DOWN the bottom end y0. The order of the tests depends on the sign of cyMove, so the end
     /// on the moving side wins when more than one test passes. Assumes y0 &lt;= y1.
     /// </summary>
     ChariConst.WALL_HIT_MODE wallCollisionCheck(Sce.PlayStation.Core.Vector2 prevCenter, ref Sce.PlayStation.Core.Vector2 centerWork, float x0, float y0, float y1, float radius) {
         ChariConst.WALL_HIT_MODE hitMode = ChariConst.WALL_HIT_MODE.WALL_HIT_MODE_NONE;
 
-        float cxMove = centerWork.Y - prevCenter.Y;
-        if (cxMove == 0) {
+        float cyMove = centerWork.Y - prevCenter.Y;
+        if (cyMove == 0) {
             // The face test counts a hit when either center is in the strip one radius left of the
             // wall, or the path crosses the line x0 - radius within the wall's height.
             if (
@@ -1231,7 +1231,7 @@ private bool getOutsideCaberPoint(ref Sce.PlayStation.Core.Vector2 point) {
                     }
                 }
             }
-        } else if (cxMove < 0) {
+        } else if (cyMove < 0) {
             float distSq = getDistSqOfLineSegmentAndPoint(prevCenter, centerWork, x0, y1);
             if (distSq < radius*radius) {
                 hitMode = ChariConst.WALL_HIT_MODE.WALL_HIT_MODE_UP;
