@@ -245,7 +245,7 @@ namespace Syvatro
 		{
 			// This lerps toward the default 0.5. A ratio of 1 sets it at once; a ratio of 0 leaves
 			// it unchanged.
-			mCamHorizontalOffset = mCamHorizontalOffset * (1.0f - ratio) + 0.5f * ratio;
+			mCamHorizontalOffset = mCamHorizontalOffset * (1.0f - ratio) + ChariCameraConst.s_camHorizontalOffset * ratio;
 		}
 		
 		public 
@@ -265,20 +265,20 @@ namespace Syvatro
 			{
 				// Each step is 1/150 of the offset range. Holding it for 150 frames moves the
 				// offset by 1.0.
-				mCamHorizontalOffset += 0.006666667f;
+				mCamHorizontalOffset += ChariCameraConst.s_camHorizontalOffsetSpeed;
 				
-				if(mCamHorizontalOffset > 0.9791667f && !ignoreLimit)
+				if(mCamHorizontalOffset > ChariCameraConst.s_camHorizontalOffsetLimitLeft && !ignoreLimit)
 				{
-					mCamHorizontalOffset = 0.9791667f;
+					mCamHorizontalOffset = ChariCameraConst.s_camHorizontalOffsetLimitLeft;
 				}
 			}
 			else
 			{
-				mCamHorizontalOffset -= 0.006666667f;
+				mCamHorizontalOffset -= ChariCameraConst.s_camHorizontalOffsetSpeed;
 				
-				if(mCamHorizontalOffset < -0.9791667f && !ignoreLimit)
+				if(mCamHorizontalOffset < ChariCameraConst.s_camHorizontalOffsetLimitRight && !ignoreLimit)
 				{
-					mCamHorizontalOffset = -0.9791667f;
+					mCamHorizontalOffset = ChariCameraConst.s_camHorizontalOffsetLimitRight;
 				}
 			}
 		}
@@ -294,11 +294,11 @@ namespace Syvatro
 		{
 			if(toLeft)
 			{
-				return 	( mCamHorizontalOffset < 0.9791667f );
+				return 	( mCamHorizontalOffset < ChariCameraConst.s_camHorizontalOffsetLimitLeft );
 			}
 			else
 			{
-				return 	( mCamHorizontalOffset > -0.9791667f );
+				return 	( mCamHorizontalOffset > ChariCameraConst.s_camHorizontalOffsetLimitRight );
 			}
 		}
 		
@@ -351,8 +351,8 @@ namespace Syvatro
 			void calcDebugMatrix()
 		{
 			// The debug view uses the same scale with X centred at 160 instead of 480.
-			calcMatrix(ref mWorldToWindowDebugMtx, mCamDebugPos, 160.0f, 272.0f, 5.44f);
-			calcInvMatrix(ref mWindowToWorldDebugMtx, mCamDebugPos, 160.0f, 272.0f, 5.44f);
+			calcMatrix(ref mWorldToWindowDebugMtx, mCamDebugPos, ChariCameraConst.s_camFactorDebugOffsetX, ChariCameraConst.s_camFactorOffsetY, ChariCameraConst.s_camFactorScale);
+			calcInvMatrix(ref mWindowToWorldDebugMtx, mCamDebugPos, ChariCameraConst.s_camFactorDebugOffsetX, ChariCameraConst.s_camFactorOffsetY, ChariCameraConst.s_camFactorScale);
 		}
 		
 		public 
@@ -381,8 +381,8 @@ namespace Syvatro
 			void calcMatrix()
 		{
 			// The camera position maps to window point (480, 272) at 5.44 pixels per world unit.
-			calcMatrix(ref mWorldToWindowMtx, mCamPos, 480.0f, 272.0f, 5.44f);
-			calcInvMatrix(ref mWindowToWorldMtx, mCamPos, 480.0f, 272.0f, 5.44f);
+			calcMatrix(ref mWorldToWindowMtx, mCamPos, ChariCameraConst.s_camFactorOffsetX, ChariCameraConst.s_camFactorOffsetY, ChariCameraConst.s_camFactorScale);
+			calcInvMatrix(ref mWindowToWorldMtx, mCamPos, ChariCameraConst.s_camFactorOffsetX, ChariCameraConst.s_camFactorOffsetY, ChariCameraConst.s_camFactorScale);
 		}
 		
 		public 
@@ -392,7 +392,7 @@ namespace Syvatro
 			{
 				// While frozen, only X follows the last recorded player X; Y and the path logic
 				// are not updated.
-				mCamPos.X = mLastPlayerPosX + 88.23529f * mCamHorizontalOffset;
+				mCamPos.X = mLastPlayerPosX + ChariCameraConst.s_camWidth * mCamHorizontalOffset;
 				
 				calcMatrix();
 			}
@@ -406,9 +406,9 @@ namespace Syvatro
                 if (0.0f <= vec2.X) mLastPlayerPosX = vec2.X;
 				// The offset ranges over ±0.979, so the camera shifts up to about ±86 world units
 				// from the player.
-				float camPosX 				= mLastPlayerPosX + 88.23529f * mCamHorizontalOffset;
+				float camPosX 				= mLastPlayerPosX + ChariCameraConst.s_camWidth * mCamHorizontalOffset;
 				float camPosY 				= mCamPos.Y;
-				float speed 				= 6f;
+				float speed 				= ChariCameraConst.s_camVerticalUpSpeed;
 				float diff 					= 0f;
 				ChariCameraPath pPath 		= null;
 				int index 					= 0;
@@ -422,7 +422,7 @@ namespace Syvatro
 					targetY 				= value.Y;
 					speed 					= value.W;
 				}
-				float margin 				= 0.8f;
+				float margin 				= ChariCameraConst.s_camDownMargin;
 				float velocityRatio 		= 1f;
 				
 				float stageVelocity;
@@ -445,19 +445,19 @@ namespace Syvatro
 				if (targetY > camPosY)
 				{
 					diff 					= targetY - camPosY;
-					margin 					= 3f;
+					margin 					= ChariCameraConst.s_camUpMargin;
 					if (pPath == null)
 					{
-						speed 				= 6f * velocityRatio;
+						speed 				= ChariCameraConst.s_camVerticalUpSpeed * velocityRatio;
 					}
 				}
 				else if (targetY < camPosY)
 				{
 					diff 					= camPosY - targetY;
-					margin 					= 0.8f;
+					margin 					= ChariCameraConst.s_camDownMargin;
 					if (pPath == null) 
 					{
-						speed 				= 12f * velocityRatio;
+						speed 				= ChariCameraConst.s_camVerticalDownSpeed * velocityRatio;
 					}
 				}
 				if (pPath != null) 
@@ -472,7 +472,7 @@ namespace Syvatro
 				// Each frame moves the camera a fraction of the remaining gap, scaled by speed and
 				// the 0.025 step. With gap 10, divisor 6.67 and speed 6, the move is 0.225 per
 				// frame.
-				camPosY 					= camPosY + ((targetY - camPosY) / divisor) * speed * 0.025f;
+				camPosY 					= camPosY + ((targetY - camPosY) / divisor) * speed * s_fixedDeltaTime;
 
 				// While invincible and landing, the camera snaps straight to the target and skips
 				// smoothing.
@@ -504,26 +504,26 @@ namespace Syvatro
 						{
 							float prevCamPosY 	= mCamPos.Y;
 							float prevDiff 		= 0f;
-							float prevMargin	= 0.8f;
+							float prevMargin	= ChariCameraConst.s_camDownMargin;
 
 							if (mPrevTargetY > prevCamPosY)
 							{
 								prevDiff 	= mPrevTargetY - prevCamPosY;
-								prevMargin 	= 3f;
+								prevMargin 	= ChariCameraConst.s_camUpMargin;
 							}
 							else if (mPrevTargetY < prevCamPosY)
 							{
 								prevDiff 	= prevCamPosY - mPrevTargetY;
-								prevMargin 	= 0.8f;
+								prevMargin 	= ChariCameraConst.s_camDownMargin;
 							}
 							
 							float prevSpeed  	= mPrevSpeed * velocityRatio;
 							float prevDivisor  	= (prevDiff > (16.666666f - prevMargin)) ? prevMargin : (16.666666f - prevDiff);
-							prevCamPosY 		+= ((mPrevTargetY - prevCamPosY) / prevDivisor) * prevSpeed * 0.025f;
+							prevCamPosY 		+= ((mPrevTargetY - prevCamPosY) / prevDivisor) * prevSpeed * s_fixedDeltaTime;
 							// The blend weight steps 3/4, 2/4, 1/4 over the frames after a change.
 							// The pass where the counter reaches 0 is skipped, so the new motion
 							// takes over fully.
-							float blendRatio  	= ((float)mGrandPrixCameraChangeFrameCount) / 4f;
+							float blendRatio  	= ((float)mGrandPrixCameraChangeFrameCount) / sGrandPrixCameraChangeFrameCountMax;
 							camPosY 			= (prevCamPosY * blendRatio) + (camPosY * (1f - blendRatio));
 						}
 					}
@@ -554,7 +554,6 @@ namespace Syvatro
 					{
 						camPosY = playerPosY - 37.5f;
 					}
-					Vector2 velocity 	= mpPlayer.getVelocity();
 					float limit 		= 37.5f;
 					if ((camPosY - limit) > playerPosY)
 					{
@@ -624,7 +623,7 @@ namespace Syvatro
 			
 			setCurrentPath(null, 0);
 			
-			mCamHorizontalOffset 	= 0.5f;
+			mCamHorizontalOffset 	= ChariCameraConst.s_camHorizontalOffset;
 			mLastPlayerPosX 		= 0.0f;
 			
 			mFreeze 				= false;
