@@ -49,7 +49,7 @@ namespace Syvatro
 		private bool mIsCamDebugPos2Enable;
 		private bool mIsCopyNormalMtx;
 		private bool mFreeze;
-		private bool mFreezex;
+		private bool mFreezeX;
 		
 		public float	mCamHorizontalOffset;
 		
@@ -173,7 +173,7 @@ namespace Syvatro
 			mGrandPrixCameraChangeFrameCount		= 0;
 
 			mFreeze									= false;
-			mFreezex								= false;
+			mFreezeX								= false;
 
 			mIsCopyNormalMtx						= true;
 			mIsCamDebugPos2Enable					= false;
@@ -286,7 +286,7 @@ namespace Syvatro
 		public 
 			void setFreezeX(bool freeze)
 		{
-			mFreezex = freeze;
+			mFreezeX = freeze;
 		}
 		
 		public 
@@ -305,7 +305,7 @@ namespace Syvatro
 		public 
 			bool		IsFreezeX()
 		{
-			return mFreezex;
+			return mFreezeX;
 		}
 
 		public 
@@ -398,12 +398,12 @@ namespace Syvatro
 			}
 			else
 			{
-				Vector2 vec2 				= mpPlayer.getPos();
-				float targetY 				= vec2.Y + 15.000001f;
+				Vector2 playerPos 				= mpPlayer.getPos();
+				float targetY 				= playerPos.Y + 15.000001f;
 				mLastPlayerPosX 			= 0;
                 // Negative player X is treated as 0, so the camera never scrolls left of the
                 // course start.
-                if (0.0f <= vec2.X) mLastPlayerPosX = vec2.X;
+                if (0.0f <= playerPos.X) mLastPlayerPosX = playerPos.X;
 				// The offset ranges over ±0.979, so the camera shifts up to about ±86 world units
 				// from the player.
 				float camPosX 				= mLastPlayerPosX + ChariCameraConst.s_camWidth * mCamHorizontalOffset;
@@ -534,7 +534,7 @@ namespace Syvatro
 						mSpeed 			= value.W;
 					}
 				}
-				float playerPosY 		= vec2.Y;
+				float playerPosY 		= playerPos.Y;
 				// This keeps the player within 50 units plus the margin above or below the camera
 				// centre, however slow the smoothing is.
 				if ((camPosY + 50f + margin) < playerPosY)
@@ -612,9 +612,9 @@ namespace Syvatro
 			// This needs a vehicle and a game manager already in the root, or the casts and later
 			// calls fail.
 			mpPlayer 				= (ChariVehicle)root.getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_VEHICLE);
-			Vector2 vec2			= mpPlayer.getPos();
-			mCamPos.X 				= Math.Max(vec2.X, 0.0f);
-			mCamPos.Y 				= vec2.Y + 15.000001f;
+			Vector2 playerPos			= mpPlayer.getPos();
+			mCamPos.X 				= Math.Max(playerPos.X, 0.0f);
+			mCamPos.Y 				= playerPos.Y + 15.000001f;
 			mpGameManager 			= (ChariGameManager)root.getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GAME_MANAGER);
 			// The floor sits 60 units above the course deadline, which gives the 50 unit tracking
 			// band plus 10.
@@ -627,7 +627,7 @@ namespace Syvatro
 			mLastPlayerPosX 		= 0.0f;
 			
 			mFreeze 				= false;
-			mFreezex 				= false;
+			mFreezeX 				= false;
 			
 			mIsCopyNormalMtx 		= true;
 			mIsCamDebugPos2Enable 	= false;
