@@ -32,8 +32,8 @@ namespace Syvatro
 			setType(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_FLOOR);
 			setExecutionOrder(-1);
 			setTriggerOrder(-1);
-			setDrawOrder(3);
-			setDrawLowerOrder(3);
+			setDrawOrder((int)_COD_.CHARI_OBJECT_DRAW_FLOOR);
+			setDrawLowerOrder((int)_CODD_.CHARI_OBJECT_DLOW_FLOOR);
 			setDrawTextOrder(-1);
 		}
 		
@@ -129,9 +129,8 @@ namespace Syvatro
 		public float getBeatRest(float bpm)
 		{
 			TimeSpan ts = getTimeSpan();
-			double xapper = ts.TotalMinutes;
 			// TotalMinutes already holds the seconds and milliseconds as its fraction.
-			double now_min = xapper;
+			double now_min = ts.TotalMinutes;
 			float now_bpm = (float) (now_min * bpm);
 			return now_bpm;
 		}
@@ -213,8 +212,8 @@ namespace Syvatro
 				Vector2[] tex_t = new Vector2[4];
 				// Texture repeats once every 0.18382353 of the texture size in world units, so UV
 				// = world position times the reciprocal.
-				float xx = 1.0f / (mSideTexWidth * 0.18382353f);
-				float yy = 1.0f / (mSideTexHeight * 0.18382353f);
+				float xx = 1.0f / (mSideTexWidth * ChariCameraConst.s_camTexZoom);
+				float yy = 1.0f / (mSideTexHeight * ChariCameraConst.s_camTexZoom);
 				Vector2 yoko = new Vector2(xx, yy);
 				float addx = 0.0f;
 				bool first = false;
