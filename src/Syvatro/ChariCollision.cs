@@ -46,7 +46,7 @@ namespace Syvatro {
 		public float mMinY;
 		public float mMaxY;
 		public bool mSelected;
-		public bool[] mDadding= new bool[3];
+		public bool[] mPadding= new bool[3];
 		public bool mDraw;
 
 		/// <summary>
@@ -85,8 +85,8 @@ namespace Syvatro {
 			setType( (int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_BLOCK_CONTAINER );
 			setExecutionOrder( CHARI_COMPONENT_NONE_ORDER );
 			setTriggerOrder( CHARI_COMPONENT_NONE_ORDER );;
-			setDrawOrder( 2 );
-			setDrawLowerOrder( 2 );
+			setDrawOrder( (int)_COD_.CHARI_OBJECT_DRAW_BLOCK_CONTAINER );
+			setDrawLowerOrder( (int)_CODD_.CHARI_OBJECT_DLOW_BLOCK_CONTAINER );
 			setDrawTextOrder( CHARI_COMPONENT_NONE_ORDER );
 		}
 
@@ -208,7 +208,7 @@ namespace Syvatro {
 		public void	calcPointsAndTexcoords() {
 			// World units per texel factor for the side texture; UV X = world X / (texWidth * gr),
 			// so the texture tiles along the course.
-			float	gr= 0.18382353f;
+			float	gr= ChariCameraConst.s_camTexZoom;
 
 			Vector2[]	tvpos= new Vector2[4];
 			// Corner order is RT, LT, LB, RB, the order DrawRequestRT_LT_LB_RB expects; mPoints[2]
@@ -441,7 +441,6 @@ namespace Syvatro {
 			// then keeps its previous value for the shadow pass.
 			if( ( 0.0f != mSideTexWidth ) && ( 0.0f != mSideTexHeight ) ) {
 				// 上下面部分
-				int		sideTexNo= 31 + mSideTexIndex;
 				int		blockListCnt= mBlockList.Count;
 				for( int oneBlockIndex= 0 ; oneBlockIndex < blockListCnt ; oneBlockIndex++ ) {
 					OneBlock	oneBlock= mBlockList[oneBlockIndex];
