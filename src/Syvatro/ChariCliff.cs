@@ -52,7 +52,7 @@ namespace Syvatro
 
         public void setCliffPoints(List<float> points)
         {
-            int num = (int)points.Count;
+            int num = points.Count;
 
             // Reads three floats per point; a count that is not a multiple of three throws.
             for (int i = 0; i < num; i += 3)
@@ -67,7 +67,7 @@ namespace Syvatro
 
         public void setCliffPoints(List<Vector3> points, ref Vector2 offset)
         {
-            int num = (int)points.Count;
+            int num = points.Count;
 
             for (int i = 0; i < num; ++i)
             {
