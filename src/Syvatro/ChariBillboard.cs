@@ -91,11 +91,11 @@ namespace Syvatro
         //--------------------------------------------------------------------------
         public void setBillboardPoints(List<float> points, int texIndex)
         {
-            int nextNum = (int)points.Count;
+            int count = points.Count;
 
             // Six floats per billboard: X, Y, scale X, scale Y, rotation Z and depth. A count that
             // is not a multiple of six throws.
-            for (int num = 0; num < nextNum; num += 6)
+            for (int num = 0; num < count; num += 6)
             {
                 Vector2 p = new Vector2(points[num]
                                         , points[num + 1]
@@ -296,7 +296,7 @@ namespace Syvatro
 
                     float z = ob.mPosZ;
                     // Depth is capped at 99 before scaling into the draw offset.
-                    if (z > 99.0f) z = 99.0f;
+                    if (z > sBillboardMaxZ) z = sBillboardMaxZ;
 
                     Renderer.DrawRequestRT_LT_LB_RB(37 + mTexIndex, s, uv, -1.0f, z * sDrawOffsetScale, false);
                 }
