@@ -214,7 +214,7 @@ namespace Syvatro
 				// = world position times the reciprocal.
 				float xx = 1.0f / (mSideTexWidth * ChariCameraConst.s_camTexZoom);
 				float yy = 1.0f / (mSideTexHeight * ChariCameraConst.s_camTexZoom);
-				Vector2 yoko = new Vector2(xx, yy);
+				Vector2 uvScale = new Vector2(xx, yy);
 				float addx = 0.0f;
 				bool first = false;
 				int listmax=mPointList.Count;
@@ -239,10 +239,10 @@ namespace Syvatro
 						pp[1] = ChariMath.Vec2Transform(mat, vs2);
 						pp[2] = ChariMath.Vec2Transform(mat, pos[1]);
 						pp[3] = ChariMath.Vec2Transform(mat, pos[0]);
-						Vector2.Multiply(ref vs1, ref yoko, out tex_t[0]);
-						Vector2.Multiply(ref vs2, ref yoko, out tex_t[1]);
-						Vector2.Multiply(ref pos[1], ref yoko, out tex_t[2]);
-						Vector2.Multiply(ref pos[0], ref yoko, out tex_t[3]);
+						Vector2.Multiply(ref vs1, ref uvScale, out tex_t[0]);
+						Vector2.Multiply(ref vs2, ref uvScale, out tex_t[1]);
+						Vector2.Multiply(ref pos[1], ref uvScale, out tex_t[2]);
+						Vector2.Multiply(ref pos[0], ref uvScale, out tex_t[3]);
 						// The first visible segment's whole-number U is subtracted from every U,
 						// keeping texture coordinates small while preserving the fractional
 						// tiling.
