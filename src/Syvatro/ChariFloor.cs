@@ -32,8 +32,8 @@ namespace Syvatro
 			setType(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_FLOOR);
 			setExecutionOrder(-1);
 			setTriggerOrder(-1);
-			setDrawOrder(3);
-			setDrawLowerOrder(3);
+			setDrawOrder((int)_COD_.CHARI_OBJECT_DRAW_FLOOR);
+			setDrawLowerOrder((int)_CODD_.CHARI_OBJECT_DLOW_FLOOR);
 			setDrawTextOrder(-1);
 		}
 		
@@ -129,9 +129,8 @@ namespace Syvatro
 		public float getBeatRest(float bpm)
 		{
 			TimeSpan ts = getTimeSpan();
-			double xapper = ts.TotalMinutes;
 			// TotalMinutes already holds the seconds and milliseconds as its fraction.
-			double now_min = xapper;
+			double now_min = ts.TotalMinutes;
 			float now_bpm = (float) (now_min * bpm);
 			return now_bpm;
 		}
@@ -213,9 +212,9 @@ namespace Syvatro
 				Vector2[] tex_t = new Vector2[4];
 				// Texture repeats once every 0.18382353 of the texture size in world units, so UV
 				// = world position times the reciprocal.
-				float xx = 1.0f / (mSideTexWidth * 0.18382353f);
-				float yy = 1.0f / (mSideTexHeight * 0.18382353f);
-				Vector2 yoko = new Vector2(xx, yy);
+				float xx = 1.0f / (mSideTexWidth * ChariCameraConst.s_camTexZoom);
+				float yy = 1.0f / (mSideTexHeight * ChariCameraConst.s_camTexZoom);
+				Vector2 uvScale = new Vector2(xx, yy);
 				float addx = 0.0f;
 				bool first = false;
 				int listmax=mPointList.Count;
@@ -240,10 +239,10 @@ namespace Syvatro
 						pp[1] = ChariMath.Vec2Transform(mat, vs2);
 						pp[2] = ChariMath.Vec2Transform(mat, pos[1]);
 						pp[3] = ChariMath.Vec2Transform(mat, pos[0]);
-						Vector2.Multiply(ref vs1, ref yoko, out tex_t[0]);
-						Vector2.Multiply(ref vs2, ref yoko, out tex_t[1]);
-						Vector2.Multiply(ref pos[1], ref yoko, out tex_t[2]);
-						Vector2.Multiply(ref pos[0], ref yoko, out tex_t[3]);
+						Vector2.Multiply(ref vs1, ref uvScale, out tex_t[0]);
+						Vector2.Multiply(ref vs2, ref uvScale, out tex_t[1]);
+						Vector2.Multiply(ref pos[1], ref uvScale, out tex_t[2]);
+						Vector2.Multiply(ref pos[0], ref uvScale, out tex_t[3]);
 						// The first visible segment's whole-number U is subtracted from every U,
 						// keeping texture coordinates small while preserving the fractional
 						// tiling.
