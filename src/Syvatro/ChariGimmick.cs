@@ -45,11 +45,11 @@ namespace Syvatro
 		public ChariGimmickBridge()
 		{
 			setType(ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_BRIDGE);
-			setExecutionOrder(16);
-			setTriggerOrder(7);
-			setDrawOrder(11);
-			setDrawLowerOrder(11);
-			setDrawTextOrder(-1);
+			setExecutionOrder((int)_COE_.CHARI_OBJECT_EXEC_GIMMICK_BRIDGE);
+			setTriggerOrder((int)_COT_.CHARI_OBJECT_TRIG_GIMMICK_BRIDGE);
+			setDrawOrder((int)_COD_.CHARI_OBJECT_DRAW_GIMMICK_BRIDGE);
+			setDrawLowerOrder((int)_CODD_.CHARI_OBJECT_DLOW_GIMMICK_BRIDGE);
+			setDrawTextOrder((int)_COD_DT_.CHARI_OBJECT_DTXT_GIMMICK_BRIDGE);
 		}
 		public void setGimmickBridgeInfo(List<float> points)
 		{
@@ -462,11 +462,11 @@ namespace Syvatro
 		public ChariGimmickSwamp()
 		{
 			setType(ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_SWAMP);
-			setExecutionOrder(17);
-			setTriggerOrder(8);
-			setDrawOrder(12);
-			setDrawLowerOrder(12);
-			setDrawTextOrder(-1);
+			setExecutionOrder((int)_COE_.CHARI_OBJECT_EXEC_GIMMICK_SWAMP);
+			setTriggerOrder((int)_COT_.CHARI_OBJECT_TRIG_GIMMICK_SWAMP);
+			setDrawOrder((int)_COD_.CHARI_OBJECT_DRAW_GIMMICK_SWAMP);
+			setDrawLowerOrder((int)_CODD_.CHARI_OBJECT_DLOW_GIMMICK_SWAMP);
+			setDrawTextOrder((int)_COD_DT_.CHARI_OBJECT_DTXT_GIMMICK_SWAMP);
 		}
 		public void setGimmickSwampPoints(List<float> points)
 		{
@@ -778,11 +778,11 @@ namespace Syvatro
 		public ChariGimmickRival()
 		{
 			setType(ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_RIVAL);
-			setExecutionOrder(18);
-			setTriggerOrder(9);
-			setDrawOrder(22);
-			setDrawLowerOrder(13);
-			setDrawTextOrder(-1);
+			setExecutionOrder((int)_COE_.CHARI_OBJECT_EXEC_GIMMICK_RIVAL);
+			setTriggerOrder((int)_COT_.CHARI_OBJECT_TRIG_GIMMICK_RIVAL);
+			setDrawOrder((int)_COD_.CHARI_OBJECT_DRAW_GIMMICK_RIVAL);
+			setDrawLowerOrder((int)_CODD_.CHARI_OBJECT_DLOW_GIMMICK_RIVAL);
+			setDrawTextOrder((int)_COD_DT_.CHARI_OBJECT_DTXT_GIMMICK_RIVAL);
 		}
 		public void setGimmickRivalInfo(List<float> points)
 		{
