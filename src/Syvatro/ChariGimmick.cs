@@ -554,7 +554,7 @@ namespace Syvatro
 				}
 				// Once a block falls far enough behind the camera's left side, its 0x01 flag is
 				// cleared for good. It is then skipped by update, collision and draw.
-				if(ob.mPos.X < lCamX0-88.23529f-(10.0f*ob.mSize.X)){
+				if(ob.mPos.X < lCamX0-ChariCameraConst.s_camWidth-(10.0f*ob.mSize.X)){
 					ob.mFlags &= ~(int)0x01;
 					continue;
 				}

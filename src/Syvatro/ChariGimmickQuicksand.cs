@@ -140,7 +140,7 @@ namespace Syvatro
 				// A block is switched off once its right edge falls more than 88.23529 behind the
 				// camera X; the decorative width is left out of this margin on purpose because of
 				// scrolling.
-				if(oneBlock.mPos.X < camPosX - 88.23529f - oneBlock.mHalfScale.X )//ハリボテの横幅はスクロールの関係上含まない
+				if(oneBlock.mPos.X < camPosX - ChariCameraConst.s_camWidth - oneBlock.mHalfScale.X )//ハリボテの横幅はスクロールの関係上含まない
 				{
 					// Clearing bit 1 is permanent; nothing here sets it again, so passed blocks
 					// stay skipped by update, collision and draw.
