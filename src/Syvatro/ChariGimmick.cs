@@ -96,7 +96,7 @@ namespace Syvatro
 				Vector2 pos = new Vector2(-mInfo.mBridgeScale.X/2.0f + sPieceHalfSize + wI*sPieceScale,
 										  (1.0f - FMath.Sin(s))*mInfo.mBridgeScale.Y - mInfo.mBridgeScale.Y/2.0f + mInfo.mPieceScaleY/2.0f);
 				pos += mInfo.mPos;
-				OneBlock ob = new OneBlock(pos, 0x01);
+				OneBlock ob = new OneBlock(pos, GimmickFlagsActive);
 				mBlockList.Add(ob);
 			}
 
@@ -105,7 +105,7 @@ namespace Syvatro
 			mPilePos[1] = new Vector2(mInfo.mBridgeScale.X/2.0f, mInfo.mBridgeScale.Y);
 			mPilePos[1] += mInfo.mPos;
 
-			mFlags = 0x01;
+			mFlags = GimmickFlagsActive;
 		}
 		public void setGimmickBridgePoints(List<OneBlock> points, Vector2 offset)
 		{
@@ -116,7 +116,7 @@ namespace Syvatro
 			{
 				Vector2 pos = points[i].mBasePosition;
 				pos += offset;
-				OneBlock ob = new OneBlock(pos, 0x01);
+				OneBlock ob = new OneBlock(pos, GimmickFlagsActive);
 				mBlockList.Add(ob);
 			}
 		}
@@ -175,16 +175,16 @@ namespace Syvatro
 			for( int i=0,c=mBlockList.Count; i<c; i++)
 			{
 				OneBlock ob = mBlockList[i];
-				if((ob.mFlags&0x01) == 0x00)
+				if((ob.mFlags&GimmickFlagsActive) == 0x00)
 				{
 					continue;
 				}
-				if((ob.mFlags&0x02) != 0x00)
+				if((ob.mFlags&GimmickFlagsAfterEffect) != 0x00)
 				{
 					AfterEffect(ob);
 				}
 			}
-			if((mFlags&0x02) != 0x00)
+			if((mFlags&GimmickFlagsAfterEffect) != 0x00)
 			{
 				AfterEffect();
 			}
@@ -207,7 +207,7 @@ namespace Syvatro
 				else
 				{
 					oneBlock.mWork.Y = oneBlock.mBasePosition.Y;
-					oneBlock.mFlags &= ~(int)(0x02|0x04);
+					oneBlock.mFlags &= ~(GimmickFlagsAfterEffect|0x04);
 					goto case 2;
 				}
 				break;
@@ -225,7 +225,7 @@ namespace Syvatro
 				// Stop.
 				if(!mBridgeSoundPlaying)
 				{
-					mFlags &= ~(int)0x02;
+					mFlags &= ~GimmickFlagsAfterEffect;
 					break;
 				}
 				goto case 1;
@@ -244,7 +244,7 @@ namespace Syvatro
 			case 2:
 				SoundSystem.Instance.Stop("SoundSE316.wav");
 				mBridgeSoundPlaying = false;
-				mFlags &= ~(int)0x02;
+				mFlags &= ~GimmickFlagsAfterEffect;
 				mAfterEffectStep = 0;
 				break;
 			}
@@ -338,7 +338,7 @@ namespace Syvatro
 			if((oneBlock.mFlags&0x04) != 0x00){
 				return;
 			}
-			oneBlock.mFlags |= 0x02;
+			oneBlock.mFlags |= GimmickFlagsAfterEffect;
 			oneBlock.mAfterEffectStep = 0;
 		}
 		private void onTriggerEnter()
@@ -347,7 +347,7 @@ namespace Syvatro
 			{
 				mBridgeSoundPlaying = true;
 				SoundSystem.Instance.PlayRepeat("SoundSE316.wav");
-				mFlags |= 0x02;
+				mFlags |= GimmickFlagsAfterEffect;
 				mAfterEffectStep = 0;
 			}
 			const float FrameAdjust = 4.0f;
@@ -416,7 +416,7 @@ namespace Syvatro
 			// The copy takes the block base positions plus the offset. Each block starts again at
 			// flag 0x01 with no sag or recovery state, and the copy without the creak (0x02),
 			// which stays with the original.
-			self.mFlags = mFlags & ~(int)0x02;
+			self.mFlags = mFlags & ~GimmickFlagsAfterEffect;
 			self.mPilePos[0] = mPilePos[0]+offset;
 			self.mPilePos[1] = mPilePos[1]+offset;
 			self.setGimmickBridgePoints(getBlockList(), offset);
@@ -481,7 +481,7 @@ namespace Syvatro
 				float posZ = points[2+i];
 				Vector2 size = new Vector2(points[3+i], points[4+i]);
 				float friction = points[5+i];
-				OneBlock ob = new OneBlock(pos, posZ, size, friction, 0x01);
+				OneBlock ob = new OneBlock(pos, posZ, size, friction, GimmickFlagsActive);
 				mBlockList.Add(ob);
 			}
 		}
@@ -497,7 +497,7 @@ namespace Syvatro
 				float posZ = points[i].mPosZ;
 				Vector2 size = points[i].mSize;
 				float friction = points[i].mFriction;
-				OneBlock ob = new OneBlock(pos, posZ, size, friction, 0x01);
+				OneBlock ob = new OneBlock(pos, posZ, size, friction, GimmickFlagsActive);
 				mBlockList.Add(ob);
 			}
 		}
@@ -509,7 +509,7 @@ namespace Syvatro
 			mpCamera = (ChariCamera)root.getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_CAMERA);
 
 			mSwampSoundPlaying = false;
-			mFlags = 0x01;
+			mFlags = GimmickFlagsActive;
 
 			mSprite =  new SpriteUV();
 			mNewDrawObject = new ChariDrawObject("swamp", mSprite, mSprite.Position, getDrawOrder());
@@ -548,22 +548,22 @@ namespace Syvatro
 			for( int i=0,c=mBlockList.Count; i<c; i++)
 			{
 				OneBlock ob = mBlockList[i];
-				if((ob.mFlags&0x01) == 0x00)
+				if((ob.mFlags&GimmickFlagsActive) == 0x00)
 				{
 					continue;
 				}
 				// Once a block falls far enough behind the camera's left side, its 0x01 flag is
 				// cleared for good. It is then skipped by update, collision and draw.
 				if(ob.mPos.X < lCamX0-ChariCameraConst.s_camWidth-(10.0f*ob.mSize.X)){
-					ob.mFlags &= ~(int)0x01;
+					ob.mFlags &= ~GimmickFlagsActive;
 					continue;
 				}
-				if((ob.mFlags&0x02) != 0x00)
+				if((ob.mFlags&GimmickFlagsAfterEffect) != 0x00)
 				{
 					AfterEffect(ob);
 				}
 			}
-			if((mFlags&0x02) != 0x00)
+			if((mFlags&GimmickFlagsAfterEffect) != 0x00)
 			{
 				AfterEffect();
 			}
@@ -596,7 +596,7 @@ namespace Syvatro
 			for( int i=0,c=mBlockList.Count; i<c; i++)
 			{
 				OneBlock ob = mBlockList[i];
-				if((ob.mFlags&0x01) == 0x00)
+				if((ob.mFlags&GimmickFlagsActive) == 0x00)
 				{
 					continue;
 				}
@@ -643,7 +643,7 @@ namespace Syvatro
 			}
 			mSwampSoundPlaying = true;
 			SoundSystem.Instance.PlayRepeat("SoundSE303.wav");
-			mFlags |= 0x02;
+			mFlags |= GimmickFlagsAfterEffect;
 			mAfterEffectStep = 0;
 		}
 		private void AfterEffect()
@@ -653,7 +653,7 @@ namespace Syvatro
 			case 0:
 				if(!mSwampSoundPlaying)
 				{
-					mFlags &= ~(int)0x02;
+					mFlags &= ~GimmickFlagsAfterEffect;
 					break;
 				}
 				goto case 1;
@@ -670,7 +670,7 @@ namespace Syvatro
 			case 2:
 				SoundSystem.Instance.Stop("SoundSE303.wav");
 				mSwampSoundPlaying = false;
-				mFlags &= ~(int)0x02;
+				mFlags &= ~GimmickFlagsAfterEffect;
 				mAfterEffectStep = 0;
 				break;
 			}
@@ -684,7 +684,7 @@ namespace Syvatro
 			for( int i=0,c=mBlockList.Count; i<c; i++)
 			{
 				OneBlock ob = mBlockList[i];
-				if((ob.mFlags&0x01) == 0x00)
+				if((ob.mFlags&GimmickFlagsActive) == 0x00)
 				{
 					continue;
 				}

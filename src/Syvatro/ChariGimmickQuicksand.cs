@@ -53,7 +53,7 @@ namespace Syvatro
 				Vector2 scale = new Vector2(points[i+3], points[i+4]);
 				float scaleZ  = points[i+5];
 				// Flag 1 marks the block active; bit 2 would trigger AfterEffect.
-				uint flag = 1;
+				uint flag = GimmickFlagsActive;
 				OneBlock newBlock = new OneBlock(pos, posZ, scale, scaleZ, flag);
 				mBlockList.Add(newBlock);
 			}
@@ -71,7 +71,7 @@ namespace Syvatro
 				float posZ  = points[i].mPosZ;
 				Vector2 scale = points[i].mScale;
 				float scaleZ  = points[i].mScaleZ;
-				uint flag = 1;
+				uint flag = GimmickFlagsActive;
 				OneBlock newBlock = new OneBlock(pos, posZ, scale, scaleZ, flag);
 				mBlockList.Add(newBlock);
 			}
@@ -133,7 +133,7 @@ namespace Syvatro
 			for(int i=0; i < blockNum; ++i)
 			{
 				OneBlock oneBlock = mBlockList[i];
-				if( (oneBlock.mFlags & 1) == 0 )//有効化
+				if( (oneBlock.mFlags & GimmickFlagsActive) == 0 )//有効化
 				{
 					continue;
 				}
@@ -144,7 +144,7 @@ namespace Syvatro
 				{
 					// Clearing bit 1 is permanent; nothing here sets it again, so passed blocks
 					// stay skipped by update, collision and draw.
-					mBlockList[i].mFlags &= ~1;//無効化
+					mBlockList[i].mFlags &= ~GimmickFlagsActive;//無効化
 					continue;
 				}
 				
@@ -152,7 +152,7 @@ namespace Syvatro
 				// offset+1 the pattern repeats seamlessly.
 				mBlockList[i].mTextureOffsetY = (mBlockList[i].mTextureOffsetY + 0.001f) % 1.0f;
 				
-				if( (oneBlock.mFlags & 2) != 0)
+				if( (oneBlock.mFlags & GimmickFlagsAfterEffect) != 0)
 				{
 					AfterEffect(oneBlock);
 				}
@@ -192,7 +192,7 @@ namespace Syvatro
 			for(int i=0; i < blockNum; ++i)
 			{
 				OneBlock oneBlock = mBlockList[i];
-				if((oneBlock.mFlags & 1) == 0) continue;
+				if((oneBlock.mFlags & GimmickFlagsActive) == 0) continue;
 				
 				float woodMinX = oneBlock.mPos.X - oneBlock.mHalfScale.X;
 				float woodMaxX = oneBlock.mPos.X + oneBlock.mHalfScale.X;
@@ -268,7 +268,7 @@ namespace Syvatro
 			for(int i=0; i < blockNum; ++i)
 			{
 				OneBlock oneBlock = mBlockList[i];
-				if( (oneBlock.mFlags & 1) == 0 )//有効化
+				if( (oneBlock.mFlags & GimmickFlagsActive) == 0 )//有効化
 				{
 					continue;
 				}
