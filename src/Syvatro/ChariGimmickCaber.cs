@@ -219,7 +219,7 @@ namespace Syvatro
                 ob.mScale = FMath.Abs(ob.mScaleAndAutoSweep);
                 // Converts seconds into update frames of 0.025 s each, so an active time of 1.5
                 // gives a lifetime of 60 frames.
-                ob.mActiveCounter = (uint)(ob.mActiveTimer / 0.025f);
+                ob.mActiveCounter = (uint)(ob.mActiveTimer / s_fixedDeltaTime);
                 ob.mHalfScale = ob.mScale * 0.5f;
 
                 ////// init scale and auto & initial
@@ -320,17 +320,17 @@ namespace Syvatro
 
             // Semi-implicit step: the acceleration changes the velocity first, and then the
             // position moves with the new velocity.
-            oneBlock.mVelocity += oneBlock.mAcceleration * 0.025f;
+            oneBlock.mVelocity += oneBlock.mAcceleration * s_fixedDeltaTime;
             
             // The start-of-step position is saved for the ground ray offset and for the contact
             // test against the player.
             oneBlock.mColliderPrevCenter = oneBlock.mWork;
-            oneBlock.mWork += oneBlock.mVelocity * 0.025f;
+            oneBlock.mWork += oneBlock.mVelocity * s_fixedDeltaTime;
             
             // Gravity is applied after the move, so it first affects the position on the next
             // frame. 9.81 × 0.025 = 0.24525 per frame.
             oneBlock.mVelocity.Y -= 0.245250f; 
-            oneBlock.mRotZ += oneBlock.mAngularVelocityZ * 0.025f;
+            oneBlock.mRotZ += oneBlock.mAngularVelocityZ * s_fixedDeltaTime;
         }
         
         //after effect
@@ -542,7 +542,7 @@ namespace Syvatro
                     moveDist = -moveDist;
                 }
                 
-                float velocityMain = moveDist / 0.025f;
+                float velocityMain = moveDist / s_fixedDeltaTime;
                 float sizeRadius = velocityMain / oneBlock.mColliderRadius;
 
                 oneBlock.mAngularVelocityZ = -sizeRadius * 57.295780f;        // rad2deg
