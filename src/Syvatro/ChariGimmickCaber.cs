@@ -158,19 +158,19 @@ namespace Syvatro
 				offset.Y = points[i + 1];
                 float centerX = points [i + 2];
                 float scaleX = points [i + 3];
-				var scaleAndAutoSweep = new Vector2();
+				var velocity = new Vector2();
 
 				// Entries 4 and 5 become the ball's starting velocity (the OneBlock velocity
-				// argument), despite the variable name.
-				scaleAndAutoSweep.X = points[i + 4];
-				scaleAndAutoSweep.Y = points[i + 5];
+				// argument).
+				velocity.X = points[i + 4];
+				velocity.Y = points[i + 5];
                 var vAcceleration = new Vector2 (points [i + 6], points [i + 7]);
                 float fInitAngVelocityZ = points [i + 8];
                 float fActiveTimer = points[i + 9];
                 float fBounciness = points[i + 10];
                 float fScaleAndAutoSweep = points [i + 11];
 
-                var oneBlock = new OneBlock(offset, centerX, scaleX, scaleAndAutoSweep, vAcceleration, fInitAngVelocityZ, fActiveTimer, fBounciness , fScaleAndAutoSweep , (uint)OneBlock_Flags.ENABLE);
+                var oneBlock = new OneBlock(offset, centerX, scaleX, velocity, vAcceleration, fInitAngVelocityZ, fActiveTimer, fBounciness , fScaleAndAutoSweep , (uint)OneBlock_Flags.ENABLE);
                 mBlockList.Add(oneBlock);
 			}
         }
@@ -416,8 +416,8 @@ namespace Syvatro
         {
             // How far the ball dropped this frame, clamped at 0. The ray starts that much higher,
             // so a fast fall that passes through the ground surface is still caught.
-            float col_dd = oneBlock.mColliderPrevCenter.Y - oneBlock.mWork.Y;
-            if (col_dd < 0.0f) col_dd = 0;
+            float dropDistance = oneBlock.mColliderPrevCenter.Y - oneBlock.mWork.Y;
+            if (dropDistance < 0.0f) dropDistance = 0;
 
             float maxDist = 20000;
             
@@ -426,7 +426,7 @@ namespace Syvatro
             float hitDeltaDown = 0;
             Vector2 posInter = Vector2.Zero;
             Vector2 normalInter = Vector2.Zero;            // contact grounded angle
-            Vector2 posHit = new Vector2(oneBlock.mWork.X, oneBlock.mWork.Y + oneBlock.mColliderRadius + col_dd);
+            Vector2 posHit = new Vector2(oneBlock.mWork.X, oneBlock.mWork.Y + oneBlock.mColliderRadius + dropDistance);
 
             bHitDown = mpRaycast.raycastDown(posHit, ref posInter, true, ref normalInter, true, maxDist, true);
             // A positive value means the ground surface is above the bottom of the ball, and the
@@ -462,7 +462,7 @@ namespace Syvatro
                 // its center.
                 if (!oneBlock.mIsFalling)     //mIsFalling == false
                 {   
-                    Vector2 posHitSideLeft = new Vector2(oneBlock.mWork.X - oneBlock.mColliderRadius, oneBlock.mWork.Y + oneBlock.mColliderRadius + col_dd);
+                    Vector2 posHitSideLeft = new Vector2(oneBlock.mWork.X - oneBlock.mColliderRadius, oneBlock.mWork.Y + oneBlock.mColliderRadius + dropDistance);
                     Vector2 posInterSideLeft = Vector2.Zero;
                     Vector2 normalInterLeft = Vector2.Zero;
 
@@ -480,7 +480,7 @@ namespace Syvatro
                     if (!bAlsoIsHit)
                     {
                         //check right front corner
-                        Vector2 posHitSideRight = new Vector2(oneBlock.mWork.X + oneBlock.mColliderRadius, oneBlock.mWork.Y + oneBlock.mColliderRadius + col_dd);
+                        Vector2 posHitSideRight = new Vector2(oneBlock.mWork.X + oneBlock.mColliderRadius, oneBlock.mWork.Y + oneBlock.mColliderRadius + dropDistance);
                         Vector2 posInterSideRight = Vector2.Zero;
                         Vector2 normalInterRight = Vector2.Zero;
 
@@ -533,27 +533,27 @@ namespace Syvatro
             if (!oneBlock.mIsFalling)
             {
                 //// rotation
-                Vector2 angVelocity = oneBlock.mWork - oneBlock.mColliderPrevCenter;
-                float moveDist = Vector2.Length(angVelocity);
+                Vector2 moveDelta = oneBlock.mWork - oneBlock.mColliderPrevCenter;
+                float moveDist = Vector2.Length(moveDelta);
 
                 // The sign of the horizontal move sets the direction of the spin.
-                if (angVelocity.X < 0)
+                if (moveDelta.X < 0)
                 {
                     moveDist = -moveDist;
                 }
                 
                 float velocityMain = moveDist / s_fixedDeltaTime;
-                float sizeRadius = velocityMain / oneBlock.mColliderRadius;
+                float angularSpeed = velocityMain / oneBlock.mColliderRadius;
 
-                oneBlock.mAngularVelocityZ = -sizeRadius * 57.295780f;        // rad2deg
+                oneBlock.mAngularVelocityZ = -angularSpeed * 57.295780f;        // rad2deg
             }
             
         }
 
         private void onCheckCollision(ChariVehicle pVehicle)
         {
-            Vector2 centerOfsprite = pVehicle.getCenterPos(); 
-			Vector2 prevCenterOfSpiteMain = pVehicle.getPrevCenterPos();    
+            Vector2 vehicleCenter = pVehicle.getCenterPos(); 
+			Vector2 vehiclePrevCenter = pVehicle.getPrevCenterPos();    
             
             for (int i = 0, size = mBlockList.Count; i < size; i++)
             {
@@ -574,11 +574,11 @@ namespace Syvatro
                     continue;
 
                 //// distance check
-                if (Vector2.DistanceSquared(centerOfsprite, oneBlock.mWork) > oneBlock.mColliderConst)
+                if (Vector2.DistanceSquared(vehicleCenter, oneBlock.mWork) > oneBlock.mColliderConst)
                     continue;
 
                 //// if Missed?
-                if (Vector2.DistanceSquared(prevCenterOfSpiteMain, oneBlock.mColliderPrevCenter) > oneBlock.mColliderConst)
+                if (Vector2.DistanceSquared(vehiclePrevCenter, oneBlock.mColliderPrevCenter) > oneBlock.mColliderConst)
                     pVehicle.miss(ChariVehicle.MISS.CRASH);
             }
 
@@ -622,9 +622,8 @@ namespace Syvatro
 
                 //// setTransform
                 // 2d
-                Matrix3 mTransFrom = ChariMath.Mtx23RotFIdx(ob.mRotZ * -0.7111111f);
-                Vector2 bulletWork = ob.mWork;
-                Matrix3 rResult = ChariMath.Mtx23MultTranslate(bulletWork, mTransFrom);
+                Matrix3 rotation = ChariMath.Mtx23RotFIdx(ob.mRotZ * -0.7111111f);
+                Matrix3 rResult = ChariMath.Mtx23MultTranslate(ob.mWork, rotation);
                 rResult = worldToWindow * rResult;
 
                 vertDraw[0] = new Vector2(halfScale, halfScale);
