@@ -56,12 +56,12 @@ namespace Syvatro
         public ChariGimmickGoal()
         {
             setType((int)CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GOAL);
-            setExecutionOrder(-1);
+            setExecutionOrder((int)_COE_.CHARI_OBJECT_EXEC_GIMMICK_GOAL);
             // The goal has trigger order 1, so its collision check runs.
-            setTriggerOrder(1);
+            setTriggerOrder((int)_COT_.CHARI_OBJECT_TRIG_GIMMICK_GOAL);
             setDrawOrder((int)CHARI_DRAW_STAGE_ENUM.CHARI_DRAW_STAGE_GOAL);
             setDrawLowerOrder((int)CHARI_DRAW_STAGE_ENUM.CHARI_DRAW_STAGE_GOAL);
-            setDrawTextOrder(-1);
+            setDrawTextOrder((int)_COD_DT_.CHARI_OBJECT_DTXT_GIMMICK_GOAL);
         }
 
         //--------------------------------------------------------------------------
@@ -193,10 +193,9 @@ namespace Syvatro
             Matrix3 cws02Mtx = mpCamera.getWorldToWindowMtx();
 
             // もし、１画面に見えていなかったら、ＯＵＴ
-            float k_val = mpCamera.getWindowMaxX();
             // Culls against the left-top corner only; the goal is skipped once it lies beyond the
             // right window edge.
-            if (mPoints[1].X > k_val) return;
+            if (mPoints[1].X > mpCamera.getWindowMaxX()) return;
 
             //--------------------------------------------------------------------------
             var uv = new Vector2[4];
