@@ -194,14 +194,14 @@ namespace Syvatro
 				OneBlock oneBlock = mBlockList[i];
 				if((oneBlock.mFlags & GimmickFlagsActive) == 0) continue;
 				
-				float woodMinX = oneBlock.mPos.X - oneBlock.mHalfScale.X;
-				float woodMaxX = oneBlock.mPos.X + oneBlock.mHalfScale.X;
-				float woodMinY = oneBlock.mPos.Y - oneBlock.mHalfScale.Y;
-				float woodMaxY = oneBlock.mPos.Y + oneBlock.mHalfScale.Y;
+				float sandMinX = oneBlock.mPos.X - oneBlock.mHalfScale.X;
+				float sandMaxX = oneBlock.mPos.X + oneBlock.mHalfScale.X;
+				float sandMinY = oneBlock.mPos.Y - oneBlock.mHalfScale.Y;
+				float sandMaxY = oneBlock.mPos.Y + oneBlock.mHalfScale.Y;
 				
 				// Axis-aligned box overlap, treating the vehicle circle as a square of side twice
 				// the radius; touching edges count as overlap.
-				if(woodMinX <= vMaxX && vMinX <= woodMaxX && woodMinY <= vMaxY && vMinY <= woodMaxY)
+				if(sandMinX <= vMaxX && vMinX <= sandMaxX && sandMinY <= vMaxY && vMinY <= sandMaxY)
 				{//軸並行ボックス判定
 					onTriggerStay(oneBlock, pVehicle);
 					// Each overlapping block applies its effect, so a vehicle across two blocks is
@@ -217,8 +217,8 @@ namespace Syvatro
             // Bottom is centre Y minus the radius, as Y grows upward; the crash test compares
             // against the top edge minus sDeep.
             float vehicleBottom = vehiclePos.Y - ChariVehicle.sColliderRadius;
-			float woodTopPos = oneBlock.mPos.Y + oneBlock.mHalfScale.Y;
-			float deepPos = woodTopPos - sDeep;
+			float sandTopPos = oneBlock.mPos.Y + oneBlock.mHalfScale.Y;
+			float deepPos = sandTopPos - sDeep;
 			
 			if(vehicleBottom <= deepPos)
 			{
