@@ -624,9 +624,9 @@ namespace Syvatro
 			// blocks stack this drop.
 			newVelocity = new Vector2(newVelocity.X - 1.25f, newVelocity.Y);
 			pVehicle.setVelocityBySwamp(newVelocity);
-			// k is the top edge of the swamp block, passed on for the effect.
-			float k = oneBlock.mPos.Y + oneBlock.mSize.Y*10.0f*0.5f;
-			pVehicle.setEffectSwamp(k);
+			// surfaceY is the top edge of the swamp block, passed on for the effect.
+			float surfaceY = oneBlock.mPos.Y + oneBlock.mSize.Y*10.0f*0.5f;
+			pVehicle.setEffectSwamp(surfaceY);
 
 			if(pVehicle != mpPlayer)
 			{
@@ -857,7 +857,7 @@ namespace Syvatro
 				playerPos = mpPlayer.getCenterPos();
 				Vector2 playerPrePos = mpPlayer.getPrevCenterPos();
 				float playerR = playerPos.X+sColliderRadius;
-				float playerR2 = playerPrePos.X+sColliderRadius;
+				float playerPrevR = playerPrePos.X+sColliderRadius;
 
 				float adjust = 1.5f;
 				// The trigger line sits 1.5 units left of mPos.X + mCenterX. For example, a pos of
@@ -866,7 +866,7 @@ namespace Syvatro
 
 				// This fires only on the frame when the player's right edge crosses the line
 				// moving right. Once 0x04 is set, this branch is not reached again.
-				if( playerR2<=triggerL && triggerL<playerR ){
+				if( playerPrevR<=triggerL && triggerL<playerR ){
 					onTriggerEnter();
 				}
 			}else{
@@ -876,8 +876,8 @@ namespace Syvatro
 					float length = sColliderRadius*2.0f;
 					// Both colliders have radius sColliderRadius, so they touch when the centres
 					// are closer than 2r. Squared lengths avoid a square root.
-					float distance = Vector2.LengthSquared(playerPos-enemyPos);
-					if(distance < length*(length))
+					float distanceSq = Vector2.LengthSquared(playerPos-enemyPos);
+					if(distanceSq < length*(length))
 					{
 						Vector2 dir = playerPos-enemyPos;
 						dir.Y += sColliderHandicap;	// プレイヤの円心とプレイヤが踏みつけることが出来る線分の最高点の上下関係
