@@ -45,11 +45,11 @@ namespace Syvatro
 		public ChariGimmickBridge()
 		{
 			setType(ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_BRIDGE);
-			setExecutionOrder(16);
-			setTriggerOrder(7);
-			setDrawOrder(11);
-			setDrawLowerOrder(11);
-			setDrawTextOrder(-1);
+			setExecutionOrder((int)_COE_.CHARI_OBJECT_EXEC_GIMMICK_BRIDGE);
+			setTriggerOrder((int)_COT_.CHARI_OBJECT_TRIG_GIMMICK_BRIDGE);
+			setDrawOrder((int)_COD_.CHARI_OBJECT_DRAW_GIMMICK_BRIDGE);
+			setDrawLowerOrder((int)_CODD_.CHARI_OBJECT_DLOW_GIMMICK_BRIDGE);
+			setDrawTextOrder((int)_COD_DT_.CHARI_OBJECT_DTXT_GIMMICK_BRIDGE);
 		}
 		public void setGimmickBridgeInfo(List<float> points)
 		{
@@ -96,7 +96,7 @@ namespace Syvatro
 				Vector2 pos = new Vector2(-mInfo.mBridgeScale.X/2.0f + sPieceHalfSize + wI*sPieceScale,
 										  (1.0f - FMath.Sin(s))*mInfo.mBridgeScale.Y - mInfo.mBridgeScale.Y/2.0f + mInfo.mPieceScaleY/2.0f);
 				pos += mInfo.mPos;
-				OneBlock ob = new OneBlock(pos, 0x01);
+				OneBlock ob = new OneBlock(pos, GimmickFlagsActive);
 				mBlockList.Add(ob);
 			}
 
@@ -105,7 +105,7 @@ namespace Syvatro
 			mPilePos[1] = new Vector2(mInfo.mBridgeScale.X/2.0f, mInfo.mBridgeScale.Y);
 			mPilePos[1] += mInfo.mPos;
 
-			mFlags = 0x01;
+			mFlags = GimmickFlagsActive;
 		}
 		public void setGimmickBridgePoints(List<OneBlock> points, Vector2 offset)
 		{
@@ -116,7 +116,7 @@ namespace Syvatro
 			{
 				Vector2 pos = points[i].mBasePosition;
 				pos += offset;
-				OneBlock ob = new OneBlock(pos, 0x01);
+				OneBlock ob = new OneBlock(pos, GimmickFlagsActive);
 				mBlockList.Add(ob);
 			}
 		}
@@ -175,16 +175,16 @@ namespace Syvatro
 			for( int i=0,c=mBlockList.Count; i<c; i++)
 			{
 				OneBlock ob = mBlockList[i];
-				if((ob.mFlags&0x01) == 0x00)
+				if((ob.mFlags&GimmickFlagsActive) == 0x00)
 				{
 					continue;
 				}
-				if((ob.mFlags&0x02) != 0x00)
+				if((ob.mFlags&GimmickFlagsAfterEffect) != 0x00)
 				{
 					AfterEffect(ob);
 				}
 			}
-			if((mFlags&0x02) != 0x00)
+			if((mFlags&GimmickFlagsAfterEffect) != 0x00)
 			{
 				AfterEffect();
 			}
@@ -207,7 +207,7 @@ namespace Syvatro
 				else
 				{
 					oneBlock.mWork.Y = oneBlock.mBasePosition.Y;
-					oneBlock.mFlags &= ~(int)(0x02|0x04);
+					oneBlock.mFlags &= ~(GimmickFlagsAfterEffect|0x04);
 					goto case 2;
 				}
 				break;
@@ -225,7 +225,7 @@ namespace Syvatro
 				// Stop.
 				if(!mBridgeSoundPlaying)
 				{
-					mFlags &= ~(int)0x02;
+					mFlags &= ~GimmickFlagsAfterEffect;
 					break;
 				}
 				goto case 1;
@@ -244,7 +244,7 @@ namespace Syvatro
 			case 2:
 				SoundSystem.Instance.Stop("SoundSE316.wav");
 				mBridgeSoundPlaying = false;
-				mFlags &= ~(int)0x02;
+				mFlags &= ~GimmickFlagsAfterEffect;
 				mAfterEffectStep = 0;
 				break;
 			}
@@ -338,7 +338,7 @@ namespace Syvatro
 			if((oneBlock.mFlags&0x04) != 0x00){
 				return;
 			}
-			oneBlock.mFlags |= 0x02;
+			oneBlock.mFlags |= GimmickFlagsAfterEffect;
 			oneBlock.mAfterEffectStep = 0;
 		}
 		private void onTriggerEnter()
@@ -347,7 +347,7 @@ namespace Syvatro
 			{
 				mBridgeSoundPlaying = true;
 				SoundSystem.Instance.PlayRepeat("SoundSE316.wav");
-				mFlags |= 0x02;
+				mFlags |= GimmickFlagsAfterEffect;
 				mAfterEffectStep = 0;
 			}
 			const float FrameAdjust = 4.0f;
@@ -416,7 +416,7 @@ namespace Syvatro
 			// The copy takes the block base positions plus the offset. Each block starts again at
 			// flag 0x01 with no sag or recovery state, and the copy without the creak (0x02),
 			// which stays with the original.
-			self.mFlags = mFlags & ~(int)0x02;
+			self.mFlags = mFlags & ~GimmickFlagsAfterEffect;
 			self.mPilePos[0] = mPilePos[0]+offset;
 			self.mPilePos[1] = mPilePos[1]+offset;
 			self.setGimmickBridgePoints(getBlockList(), offset);
@@ -462,11 +462,11 @@ namespace Syvatro
 		public ChariGimmickSwamp()
 		{
 			setType(ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_SWAMP);
-			setExecutionOrder(17);
-			setTriggerOrder(8);
-			setDrawOrder(12);
-			setDrawLowerOrder(12);
-			setDrawTextOrder(-1);
+			setExecutionOrder((int)_COE_.CHARI_OBJECT_EXEC_GIMMICK_SWAMP);
+			setTriggerOrder((int)_COT_.CHARI_OBJECT_TRIG_GIMMICK_SWAMP);
+			setDrawOrder((int)_COD_.CHARI_OBJECT_DRAW_GIMMICK_SWAMP);
+			setDrawLowerOrder((int)_CODD_.CHARI_OBJECT_DLOW_GIMMICK_SWAMP);
+			setDrawTextOrder((int)_COD_DT_.CHARI_OBJECT_DTXT_GIMMICK_SWAMP);
 		}
 		public void setGimmickSwampPoints(List<float> points)
 		{
@@ -481,7 +481,7 @@ namespace Syvatro
 				float posZ = points[2+i];
 				Vector2 size = new Vector2(points[3+i], points[4+i]);
 				float friction = points[5+i];
-				OneBlock ob = new OneBlock(pos, posZ, size, friction, 0x01);
+				OneBlock ob = new OneBlock(pos, posZ, size, friction, GimmickFlagsActive);
 				mBlockList.Add(ob);
 			}
 		}
@@ -497,7 +497,7 @@ namespace Syvatro
 				float posZ = points[i].mPosZ;
 				Vector2 size = points[i].mSize;
 				float friction = points[i].mFriction;
-				OneBlock ob = new OneBlock(pos, posZ, size, friction, 0x01);
+				OneBlock ob = new OneBlock(pos, posZ, size, friction, GimmickFlagsActive);
 				mBlockList.Add(ob);
 			}
 		}
@@ -509,7 +509,7 @@ namespace Syvatro
 			mpCamera = (ChariCamera)root.getTypedFirstObject(CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_CAMERA);
 
 			mSwampSoundPlaying = false;
-			mFlags = 0x01;
+			mFlags = GimmickFlagsActive;
 
 			mSprite =  new SpriteUV();
 			mNewDrawObject = new ChariDrawObject("swamp", mSprite, mSprite.Position, getDrawOrder());
@@ -548,22 +548,22 @@ namespace Syvatro
 			for( int i=0,c=mBlockList.Count; i<c; i++)
 			{
 				OneBlock ob = mBlockList[i];
-				if((ob.mFlags&0x01) == 0x00)
+				if((ob.mFlags&GimmickFlagsActive) == 0x00)
 				{
 					continue;
 				}
 				// Once a block falls far enough behind the camera's left side, its 0x01 flag is
 				// cleared for good. It is then skipped by update, collision and draw.
-				if(ob.mPos.X < lCamX0-88.23529f-(10.0f*ob.mSize.X)){
-					ob.mFlags &= ~(int)0x01;
+				if(ob.mPos.X < lCamX0-ChariCameraConst.s_camWidth-(10.0f*ob.mSize.X)){
+					ob.mFlags &= ~GimmickFlagsActive;
 					continue;
 				}
-				if((ob.mFlags&0x02) != 0x00)
+				if((ob.mFlags&GimmickFlagsAfterEffect) != 0x00)
 				{
 					AfterEffect(ob);
 				}
 			}
-			if((mFlags&0x02) != 0x00)
+			if((mFlags&GimmickFlagsAfterEffect) != 0x00)
 			{
 				AfterEffect();
 			}
@@ -596,7 +596,7 @@ namespace Syvatro
 			for( int i=0,c=mBlockList.Count; i<c; i++)
 			{
 				OneBlock ob = mBlockList[i];
-				if((ob.mFlags&0x01) == 0x00)
+				if((ob.mFlags&GimmickFlagsActive) == 0x00)
 				{
 					continue;
 				}
@@ -624,9 +624,9 @@ namespace Syvatro
 			// blocks stack this drop.
 			newVelocity = new Vector2(newVelocity.X - 1.25f, newVelocity.Y);
 			pVehicle.setVelocityBySwamp(newVelocity);
-			// k is the top edge of the swamp block, passed on for the effect.
-			float k = oneBlock.mPos.Y + oneBlock.mSize.Y*10.0f*0.5f;
-			pVehicle.setEffectSwamp(k);
+			// surfaceY is the top edge of the swamp block, passed on for the effect.
+			float surfaceY = oneBlock.mPos.Y + oneBlock.mSize.Y*10.0f*0.5f;
+			pVehicle.setEffectSwamp(surfaceY);
 
 			if(pVehicle != mpPlayer)
 			{
@@ -643,7 +643,7 @@ namespace Syvatro
 			}
 			mSwampSoundPlaying = true;
 			SoundSystem.Instance.PlayRepeat("SoundSE303.wav");
-			mFlags |= 0x02;
+			mFlags |= GimmickFlagsAfterEffect;
 			mAfterEffectStep = 0;
 		}
 		private void AfterEffect()
@@ -653,7 +653,7 @@ namespace Syvatro
 			case 0:
 				if(!mSwampSoundPlaying)
 				{
-					mFlags &= ~(int)0x02;
+					mFlags &= ~GimmickFlagsAfterEffect;
 					break;
 				}
 				goto case 1;
@@ -670,7 +670,7 @@ namespace Syvatro
 			case 2:
 				SoundSystem.Instance.Stop("SoundSE303.wav");
 				mSwampSoundPlaying = false;
-				mFlags &= ~(int)0x02;
+				mFlags &= ~GimmickFlagsAfterEffect;
 				mAfterEffectStep = 0;
 				break;
 			}
@@ -684,7 +684,7 @@ namespace Syvatro
 			for( int i=0,c=mBlockList.Count; i<c; i++)
 			{
 				OneBlock ob = mBlockList[i];
-				if((ob.mFlags&0x01) == 0x00)
+				if((ob.mFlags&GimmickFlagsActive) == 0x00)
 				{
 					continue;
 				}
@@ -778,11 +778,11 @@ namespace Syvatro
 		public ChariGimmickRival()
 		{
 			setType(ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_RIVAL);
-			setExecutionOrder(18);
-			setTriggerOrder(9);
-			setDrawOrder(22);
-			setDrawLowerOrder(13);
-			setDrawTextOrder(-1);
+			setExecutionOrder((int)_COE_.CHARI_OBJECT_EXEC_GIMMICK_RIVAL);
+			setTriggerOrder((int)_COT_.CHARI_OBJECT_TRIG_GIMMICK_RIVAL);
+			setDrawOrder((int)_COD_.CHARI_OBJECT_DRAW_GIMMICK_RIVAL);
+			setDrawLowerOrder((int)_CODD_.CHARI_OBJECT_DLOW_GIMMICK_RIVAL);
+			setDrawTextOrder((int)_COD_DT_.CHARI_OBJECT_DTXT_GIMMICK_RIVAL);
 		}
 		public void setGimmickRivalInfo(List<float> points)
 		{
@@ -857,7 +857,7 @@ namespace Syvatro
 				playerPos = mpPlayer.getCenterPos();
 				Vector2 playerPrePos = mpPlayer.getPrevCenterPos();
 				float playerR = playerPos.X+sColliderRadius;
-				float playerR2 = playerPrePos.X+sColliderRadius;
+				float playerPrevR = playerPrePos.X+sColliderRadius;
 
 				float adjust = 1.5f;
 				// The trigger line sits 1.5 units left of mPos.X + mCenterX. For example, a pos of
@@ -866,7 +866,7 @@ namespace Syvatro
 
 				// This fires only on the frame when the player's right edge crosses the line
 				// moving right. Once 0x04 is set, this branch is not reached again.
-				if( playerR2<=triggerL && triggerL<playerR ){
+				if( playerPrevR<=triggerL && triggerL<playerR ){
 					onTriggerEnter();
 				}
 			}else{
@@ -876,8 +876,8 @@ namespace Syvatro
 					float length = sColliderRadius*2.0f;
 					// Both colliders have radius sColliderRadius, so they touch when the centres
 					// are closer than 2r. Squared lengths avoid a square root.
-					float distance = Vector2.LengthSquared(playerPos-enemyPos);
-					if(distance < length*(length))
+					float distanceSq = Vector2.LengthSquared(playerPos-enemyPos);
+					if(distanceSq < length*(length))
 					{
 						Vector2 dir = playerPos-enemyPos;
 						dir.Y += sColliderHandicap;	// プレイヤの円心とプレイヤが踏みつけることが出来る線分の最高点の上下関係

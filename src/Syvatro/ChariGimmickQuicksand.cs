@@ -53,7 +53,7 @@ namespace Syvatro
 				Vector2 scale = new Vector2(points[i+3], points[i+4]);
 				float scaleZ  = points[i+5];
 				// Flag 1 marks the block active; bit 2 would trigger AfterEffect.
-				uint flag = 1;
+				uint flag = GimmickFlagsActive;
 				OneBlock newBlock = new OneBlock(pos, posZ, scale, scaleZ, flag);
 				mBlockList.Add(newBlock);
 			}
@@ -71,7 +71,7 @@ namespace Syvatro
 				float posZ  = points[i].mPosZ;
 				Vector2 scale = points[i].mScale;
 				float scaleZ  = points[i].mScaleZ;
-				uint flag = 1;
+				uint flag = GimmickFlagsActive;
 				OneBlock newBlock = new OneBlock(pos, posZ, scale, scaleZ, flag);
 				mBlockList.Add(newBlock);
 			}
@@ -133,18 +133,18 @@ namespace Syvatro
 			for(int i=0; i < blockNum; ++i)
 			{
 				OneBlock oneBlock = mBlockList[i];
-				if( (oneBlock.mFlags & 1) == 0 )//有効化
+				if( (oneBlock.mFlags & GimmickFlagsActive) == 0 )//有効化
 				{
 					continue;
 				}
 				// A block is switched off once its right edge falls more than 88.23529 behind the
 				// camera X; the decorative width is left out of this margin on purpose because of
 				// scrolling.
-				if(oneBlock.mPos.X < camPosX - 88.23529f - oneBlock.mHalfScale.X )//ハリボテの横幅はスクロールの関係上含まない
+				if(oneBlock.mPos.X < camPosX - ChariCameraConst.s_camWidth - oneBlock.mHalfScale.X )//ハリボテの横幅はスクロールの関係上含まない
 				{
 					// Clearing bit 1 is permanent; nothing here sets it again, so passed blocks
 					// stay skipped by update, collision and draw.
-					mBlockList[i].mFlags &= ~1;//無効化
+					mBlockList[i].mFlags &= ~GimmickFlagsActive;//無効化
 					continue;
 				}
 				
@@ -152,7 +152,7 @@ namespace Syvatro
 				// offset+1 the pattern repeats seamlessly.
 				mBlockList[i].mTextureOffsetY = (mBlockList[i].mTextureOffsetY + 0.001f) % 1.0f;
 				
-				if( (oneBlock.mFlags & 2) != 0)
+				if( (oneBlock.mFlags & GimmickFlagsAfterEffect) != 0)
 				{
 					AfterEffect(oneBlock);
 				}
@@ -192,16 +192,16 @@ namespace Syvatro
 			for(int i=0; i < blockNum; ++i)
 			{
 				OneBlock oneBlock = mBlockList[i];
-				if((oneBlock.mFlags & 1) == 0) continue;
+				if((oneBlock.mFlags & GimmickFlagsActive) == 0) continue;
 				
-				float woodMinX = oneBlock.mPos.X - oneBlock.mHalfScale.X;
-				float woodMaxX = oneBlock.mPos.X + oneBlock.mHalfScale.X;
-				float woodMinY = oneBlock.mPos.Y - oneBlock.mHalfScale.Y;
-				float woodMaxY = oneBlock.mPos.Y + oneBlock.mHalfScale.Y;
+				float sandMinX = oneBlock.mPos.X - oneBlock.mHalfScale.X;
+				float sandMaxX = oneBlock.mPos.X + oneBlock.mHalfScale.X;
+				float sandMinY = oneBlock.mPos.Y - oneBlock.mHalfScale.Y;
+				float sandMaxY = oneBlock.mPos.Y + oneBlock.mHalfScale.Y;
 				
 				// Axis-aligned box overlap, treating the vehicle circle as a square of side twice
 				// the radius; touching edges count as overlap.
-				if(woodMinX <= vMaxX && vMinX <= woodMaxX && woodMinY <= vMaxY && vMinY <= woodMaxY)
+				if(sandMinX <= vMaxX && vMinX <= sandMaxX && sandMinY <= vMaxY && vMinY <= sandMaxY)
 				{//軸並行ボックス判定
 					onTriggerStay(oneBlock, pVehicle);
 					// Each overlapping block applies its effect, so a vehicle across two blocks is
@@ -217,8 +217,8 @@ namespace Syvatro
             // Bottom is centre Y minus the radius, as Y grows upward; the crash test compares
             // against the top edge minus sDeep.
             float vehicleBottom = vehiclePos.Y - ChariVehicle.sColliderRadius;
-			float woodTopPos = oneBlock.mPos.Y + oneBlock.mHalfScale.Y;
-			float deepPos = woodTopPos - sDeep;
+			float sandTopPos = oneBlock.mPos.Y + oneBlock.mHalfScale.Y;
+			float deepPos = sandTopPos - sDeep;
 			
 			if(vehicleBottom <= deepPos)
 			{
@@ -268,7 +268,7 @@ namespace Syvatro
 			for(int i=0; i < blockNum; ++i)
 			{
 				OneBlock oneBlock = mBlockList[i];
-				if( (oneBlock.mFlags & 1) == 0 )//有効化
+				if( (oneBlock.mFlags & GimmickFlagsActive) == 0 )//有効化
 				{
 					continue;
 				}
