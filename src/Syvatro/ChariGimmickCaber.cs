@@ -137,12 +137,12 @@ namespace Syvatro
 
         public ChariGimmickCaber()
         {
-            setType((int)ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_ELECTORN_BEAM_CABER); 
-            setExecutionOrder((int)ChariObject.CHARI_EXECUTION_ORDER_ENUM.CHARI_EXECUTION_ORDER_GIMMICK_BEAM);
-            setTriggerOrder((int)ChariObject.CHARI_TRIGGER_ORDER_ENUM.CHARI_TRIGGER_ORDER_GIMMICKELECTORNBEAMCABER);
-            setDrawOrder((int)ChariObject.CHARI_DRAW_ORDER_ENUM.CHARI_DRAW_ORDER_GIMMIC_LETTER);
-            setDrawLowerOrder((int)ChariObject.CHARI_DRAW_LOWER_ORDER_ENUM.CHARI_DRAW_LOWER_ORDER_GIMMICK_BEAMN);
-            setDrawTextOrder((int)ChariObject.CHARI_DRAW_LOWER_ORDER_ENUM.CHARI_DRAW_TEXT_ORDER_NONE);
+            setType((int)ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_CABER); 
+            setExecutionOrder((int)_COE_.CHARI_OBJECT_EXEC_GIMMICK_CABER);
+            setTriggerOrder((int)_COT_.CHARI_OBJECT_TRIG_GIMMICK_CABER);
+            setDrawOrder((int)_COD_.CHARI_OBJECT_DRAW_GIMMICK_CABER);
+            setDrawLowerOrder((int)_CODD_.CHARI_OBJECT_DLOW_GIMMICK_CABER);
+            setDrawTextOrder((int)_COD_DT_.CHARI_OBJECT_DTXT_GIMMICK_CABER);
         }
 
         //start place

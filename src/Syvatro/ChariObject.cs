@@ -291,8 +291,7 @@ namespace Syvatro
 													 CHARI_OBJECT_TYPE_MAX,
 													 // other names some objects use for the values above
 													 CHARI_OBJECT_TYPE_SIZE = CHARI_OBJECT_TYPE_MAX,
-													 CHARI_OBJECT_TYPE_GOAL = CHARI_OBJECT_TYPE_GIMMICK_GOAL,
-													 CHARI_OBJECT_TYPE_GIMMICK_ELECTORN_BEAM_CABER = CHARI_OBJECT_TYPE_GIMMICK_CABER };
+													 CHARI_OBJECT_TYPE_GOAL = CHARI_OBJECT_TYPE_GIMMICK_GOAL };
 
 
         /// <summary>
