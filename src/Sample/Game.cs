@@ -596,7 +596,7 @@ namespace Sample
 			foreach (var name in TitleScene.NoCacheResources) {
 				Support.RemoveWithDisposeTexture(name);
 			}
-			MenuScene.ReleaseManagableTexture();
+			MenuScene.ReleaseManageableTexture();
 
 			if (Renderer == null) {
         Instance.mRenderer = new SceneRenderer();
@@ -637,7 +637,7 @@ namespace Sample
 			foreach (var name in TitleScene.NoCacheResources) {
 				Support.RemoveWithDisposeTexture(name);
 			}
-			MenuScene.ReleaseManagableTexture();
+			MenuScene.ReleaseManageableTexture();
 
 			if (Renderer == null) {
         Instance.mRenderer = new SceneRenderer();
@@ -1264,7 +1264,7 @@ namespace Sample
       }
 
       // Menu textures are recreated before the game renderer is freed.
-      MenuScene.CreateManagableTexture();
+      MenuScene.CreateManageableTexture();
 
       DisposeGameRenderer();
       JointScene.DisposeSceneTexture();

@@ -764,7 +764,7 @@ namespace Syvatro
 	
 	
 		// テクスチャをForManyから生成する
-		public static void CreateManagableTexture(){
+		public static void CreateManageableTexture(){
 			
 			// This method is static but writes into getRoot(), so the root MenuScene must already
 			// exist and its mspList must already hold a sprite at every layout_menu index used

@@ -546,10 +546,10 @@ namespace Syvatro
 		}
 
 		/// <summary>
-		/// Frees the large menu textures before a stage loads; CreateManagableTexture loads them
+		/// Frees the large menu textures before a stage loads; CreateManageableTexture loads them
 		/// again and gives them back to the menu's sprites.
 		/// </summary>
-		public static void ReleaseManagableTexture()
+		public static void ReleaseManageableTexture()
 		{
 			Sample.Support.RemoveWithDisposeTexture("/Application/resources/img_PSMsize/05c.png");
 			Sample.Support.RemoveWithDisposeTexture("/Application/resources/img_PSMsize/05a.png");
