@@ -32,7 +32,7 @@ namespace Syvatro
 			mOrder = order;
 		}
 		
-		public virtual void Initilize()
+		public virtual void Initialize()
 		{
 		}
 		
