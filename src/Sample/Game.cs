@@ -736,8 +736,8 @@ namespace Sample
 				rs78.Sprite.TextureInfo.Texture.SetWrap(Sce.PlayStation.Core.Graphics.TextureWrapMode.Repeat, Sce.PlayStation.Core.Graphics.TextureWrapMode.Repeat);
         sCommonResList.Add(Renderer.Register(idBase + 79, "/Application/resources/img_PSMsize/n_TextureGimmickRock00.png"));
       }
-      // The particle sheet goes through RegisterX with the bare id 67, not an idBegin offset.
-      sCommonResList.Add(Renderer.RegisterX(67, "/Application/resources/particle/particleSet.png"));
+      // The particle sheet goes through RegisterParticleSheet with the bare id 67, not an idBegin offset.
+      sCommonResList.Add(Renderer.RegisterParticleSheet(67, "/Application/resources/particle/particleSet.png"));
     }
     
     /// <summary>
@@ -812,7 +812,7 @@ namespace Sample
         	});
         stack.Add(() => { sCommonResList.Add(Renderer.Register(idBegin + 79, "/Application/resources/img_PSMsize/n_TextureGimmickRock00.png")); });
       }
-      stack.Add(() => { sCommonResList.Add(Renderer.RegisterX(67, "/Application/resources/particle/particleSet.png")); });
+      stack.Add(() => { sCommonResList.Add(Renderer.RegisterParticleSheet(67, "/Application/resources/particle/particleSet.png")); });
     }
 
     public static void LoadBgWithFlagTexture(bool isReloadBg = true)

@@ -52,7 +52,7 @@ namespace Syvatro
 		/// <summary>
 		/// The particle sheet, registered like any other texture.
 		/// </summary>
-		public RenderSource RegisterX(int id, string filename)
+		public RenderSource RegisterParticleSheet(int id, string filename)
 		{
 			return Register(id, filename);
 		}
