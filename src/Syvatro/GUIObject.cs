@@ -14,19 +14,19 @@ namespace Syvatro
 	{
 		private String m_name;
 
-		public SpriteUV m_textrue;
+		public SpriteUV m_sprite;
 
 		public float mPrintOffset = 0.0f;
 
 		public GUIObject(String name, SpriteUV tex, Vector2 position)
 		{
 			m_name = name;
-			m_textrue = tex;
+			m_sprite = tex;
 
-			m_textrue.TextureInfo.Texture.SetWrap(TextureWrapMode.Repeat);
-			m_textrue.BlendMode = BlendMode.Normal;
+			m_sprite.TextureInfo.Texture.SetWrap(TextureWrapMode.Repeat);
+			m_sprite.BlendMode = BlendMode.Normal;
 
-			m_textrue.Position = position;
+			m_sprite.Position = position;
 
 
 		}
@@ -36,17 +36,17 @@ namespace Syvatro
 		}
 		public void Dispose()
 		{
-			m_textrue = null;
+			m_sprite = null;
 		}
 
 		public void Tick(float dt)
 		{
 			// Moves up 3 units per tick, whatever dt is, then clamps so the panel stops at 470
 			// plus mPrintOffset and never passes that height.
-			Vector2 pos = m_textrue.Position;
+			Vector2 pos = m_sprite.Position;
 			pos.Y -= 3.0f;
 			if( pos.Y <= 470 + mPrintOffset )pos.Y = 470 + mPrintOffset;
-			m_textrue.Position = pos;
+			m_sprite.Position = pos;
 		}
 
 	}

@@ -144,7 +144,7 @@ namespace Syvatro
             cnt = m_guiList.Count - 1;
             for (int i = cnt; i >= 0; --i)
             {
-                RemoveChild(m_guiList[i].m_textrue, false);
+                RemoveChild(m_guiList[i].m_sprite, false);
                 m_guiList[i].Dispose();
                 
                 m_guiList.RemoveAt(i);
@@ -428,7 +428,7 @@ namespace Syvatro
             GUIObject coinIcon = new GUIObject("getcoin_" + num, m_uvlist[3+num], new Vector2(5.8f+num*70, 470.0f));
                 m_guiList.Add(coinIcon);
                 coinIcon.mPrintOffset = 1.0f;
-                AddChild(coinIcon.m_textrue);
+                AddChild(coinIcon.m_sprite);
 			m_getCoinList |= 1 << num;
         }
         public int m_getCoinList = 0;
@@ -527,7 +527,7 @@ namespace Syvatro
 						for ( int i = 0; i <= 2; i++ ){
 							GUIObject uvObject = new GUIObject ("coin_" + i, m_uvlist [ i ], new Vector2 (5+i*70, 546.0f));	
 							m_guiList.Add (uvObject);
-							AddChild (uvObject.m_textrue);
+							AddChild (uvObject.m_sprite);
 						}
                     }
 					else
