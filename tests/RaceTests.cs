@@ -69,7 +69,7 @@ public class RaceTests
 		Frames(root, 150);
 		Assert.Equal(new Vector2(47, 0), Rider.getPos());
 		Assert.False(Rider.isMiss());
-		Assert.Equal(2, MainScene.getRoot().m_getCoinList);
+		Assert.Equal(2, MainScene.getRoot().m_getCoinFlags);
 		Assert.Single(MainScene.getRoot().m_guiList);
 	}
 
@@ -129,7 +129,7 @@ public class RaceTests
 		root.removeChild(ref medal);
 		Frames(root, 60);
 		Assert.Empty(root.getTypedList(ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GIMMICK_MEDAL));
-		Assert.Equal(0, MainScene.getRoot().m_getCoinList);
+		Assert.Equal(0, MainScene.getRoot().m_getCoinFlags);
 	}
 
 	[Fact]

@@ -1108,7 +1108,7 @@ namespace Sample
 	          mainScene.Refresh();
 	          MainScene.gPos = Vector2.Zero;
 	          MainScene.getRoot().mUpdate -= cc.updateFrame;
-	          MainScene.getRoot().m_getCoinList = 0;
+	          MainScene.getRoot().m_getCoinFlags = 0;
 
 	          if (mChariTitle != null)
 	          {
@@ -1161,7 +1161,7 @@ namespace Sample
           mainScene.Refresh();
           MainScene.gPos = Vector2.Zero;
           MainScene.getRoot().mUpdate -= cc.updateFrame;
-          MainScene.getRoot().m_getCoinList = 0;
+          MainScene.getRoot().m_getCoinFlags = 0;
 
           if (mChariTitle != null) mChariTitle.Delete();
 
@@ -1253,7 +1253,7 @@ namespace Sample
 			MainScene.gPos = Vector2.Zero;
 			MainScene.getRoot().mUpdate = null;
 			MainScene.getRoot().mPlayGrandPrixSkinID = -1;
-			MainScene.getRoot().m_getCoinList = 0;
+			MainScene.getRoot().m_getCoinFlags = 0;
 
       if (mChariTitle != null) mChariTitle.Delete();
       if (Instance.isGrandprix)

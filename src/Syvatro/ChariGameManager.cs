@@ -126,7 +126,7 @@ namespace Syvatro
 			bool extra = ms.mSelectedIsExtraStage;
 			int idx = ms.mSelectedCountry - (extra ? 12 : 1);
 			int area = ms.mSelectedArea - 1;
-			int coins = ms.m_getCoinList & 7;
+			int coins = ms.m_getCoinFlags & 7;
 			int oldFlag = ms.getMedalAndCrownFlag(extra, idx, area);
 			int flag = oldFlag | coins | (coins == 7 ? 8 : 0);
 			ms.setMedalAndCrownFlag(extra, idx, area, flag);

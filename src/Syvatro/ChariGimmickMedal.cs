@@ -63,7 +63,7 @@ namespace Syvatro
 				if (Vector2.DistanceSquared(mpPlayer.getCenterPos(), ob.mPos) > reach * reach) continue;
 				ob.mFlags &= ~GimmickFlagsActive;
 				MainScene.getRoot().GetCoin(ob.mNumber);
-				Sample.Support.SoundSystem.Instance.Play(MainScene.getRoot().m_getCoinList == 7 ? "SoundSE319.wav" : "SoundSE318.wav");
+				Sample.Support.SoundSystem.Instance.Play(MainScene.getRoot().m_getCoinFlags == 7 ? "SoundSE319.wav" : "SoundSE318.wav");
 			}
 		}
 

@@ -69,7 +69,7 @@ namespace Syvatro
 				Support.MusicSystem.Instance.StopAll();
 				Support.SoundSystem.Instance.Play("SoundBGM202.wav");
 				Add("15a.png", 480, 420);
-				int coins = MainScene.getRoot().m_getCoinList;
+				int coins = MainScene.getRoot().m_getCoinFlags;
 				for (int i = 0; i < 3; i++) {
 					Add((coins & (1 << i)) != 0 ? "16e.png" : "16f.png", 400 + 80 * i, 330);
 				}

@@ -422,16 +422,16 @@ namespace Syvatro
 
         /// <summary>
         /// num selects the coin slot (0-2) and the icon m_uvlist[3+num], 70 px apart. The coin is
-        /// recorded as bit num in m_getCoinList. A num outside 0-2 throws on the list index.
+        /// recorded as bit num in m_getCoinFlags. A num outside 0-2 throws on the list index.
         /// </summary>
         public void GetCoin(int num){
             GUIObject coinIcon = new GUIObject("getcoin_" + num, m_uvlist[3+num], new Vector2(5.8f+num*70, 470.0f));
                 m_guiList.Add(coinIcon);
                 coinIcon.mPrintOffset = 1.0f;
                 AddChild(coinIcon.m_sprite);
-			m_getCoinList |= 1 << num;
+			m_getCoinFlags |= 1 << num;
         }
-        public int m_getCoinList = 0;
+        public int m_getCoinFlags = 0;
 
         public int mPlayGrandPrixSkinID = -1;
         public bool isGrandPrixLoad = false;
@@ -489,7 +489,7 @@ namespace Syvatro
                         ChariComponent chariComponent = ChariComponent.getRoot();
                         mChariGameManager = (ChariGameManager)chariComponent.getTypedFirstObject(ChariObject.CHARI_OBJECT_TYPE_ENUM.CHARI_OBJECT_TYPE_GAME_MANAGER);
                         mChariGameManager.SetScoreEnabled(true);
-                        MainScene.getRoot().m_getCoinList = 0;
+                        MainScene.getRoot().m_getCoinFlags = 0;
                     }
                     if(mChariGameManager != null)
                     {
