@@ -4,7 +4,7 @@ namespace Syvatro
 	/// The top byte of each ID gives its kind: 0x01 for single sounds, 0x02 for sound sets and 0x04
 	/// for the rest. The low 24 bits hold a running index within that kind.
 	/// </summary>
-	public static class SyvaTroundID
+	public static class SyvatroSoundID
 	{
 		/// <summary>
 		/// Indices run 0..59 in declaration order, not in name order (SE604 follows SE502). Each
