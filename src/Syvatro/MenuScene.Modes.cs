@@ -13,7 +13,7 @@ namespace Syvatro
 		private static readonly int[] sExtraColour = { 1, 2, 3, 0, 2, 1 };
 		/// <summary>
 		/// mCreditOnce bit that earns classic 0-3 (MainScene.checkAnd2ndRandOPEN, GoAroundJapan,
-		/// Driving, GroundPrix); the menu's confirm then sets mOver10000m bit 0x04 &lt;&lt; n.
+		/// Driving, GrandPrix); the menu's confirm then sets mOver10000m bit 0x04 &lt;&lt; n.
 		/// </summary>
 		private static readonly int[] sClassicEarned = { 0x04, 0x10, 0x20, 0x40 };
 
